@@ -1,0 +1,174 @@
+using InternalMobileMAUI.Enums;
+using InternalMobileMAUI.Interfaces;
+using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Models.Notification;
+using InternalMobileMAUI.Services.System;
+using InternalMobileMAUI.Views;
+using Microsoft.Extensions.Logging;
+using Newtonsoft.Json;
+using Prism.DryIoc;
+using Prism.Ioc;
+
+namespace InternalMobileMAUI;
+
+public partial class App : Application
+{
+    #region Fields
+
+    /// <summary>
+    /// Shared by every thread that writes the exception file, so that one read-and-rewrite cannot
+    /// interleave with another and drop an entry.
+    /// </summary>
+    public static readonly object zentelinLock = new();
+    private static IContainerProvider _container;
+
+    /// <summary>
+    /// Write-only. The container is stored for this class, and no getter is exposed.
+    /// </summary>
+    public static IContainerProvider Container
+    {
+        set => _container = value;
+    }
+
+    public static OTPMessage OTPMsgLogin;
+    public static OTPMessage OTPMsgRstPwd;
+
+    /// <summary>
+    /// The AppHelper is created on first access to AppInstance, and Lazy&lt;T&gt; lets only one
+    /// thread build it.
+    /// </summary>
+    private static readonly Lazy<AppHelper> app = new();
+
+    #endregion
+
+    #region Properties
+
+    public static string VersionName { get; }
+
+    public static string VersionNum { get; }
+
+    public static string Year { get; }
+
+    public static FlowDirection FlowDirection { get; }
+
+    public static string App_Name { get; }
+
+    #endregion
+
+    #region Constructors
+
+    public App()
+    {
+        InitializeComponent();
+    }
+
+    #endregion
+
+    #region Life Cycle Methods
+
+    protected override async void OnStart()
+    {
+        // async void, because MAUI calls OnStart without awaiting it.
+        await AppInstance.NotiCntrl.ResetingBadgeCounter();
+    }
+
+    protected override async void OnSleep()
+    {
+        try
+        {
+        }
+        catch (Exception ex)
+        {
+            App.Current?.Dispatcher.Dispatch(async () => await App.Current.MainPage!.DisplayAlert("Warning", "No internet is available, Please check your connection.", AppResources.Ok));
+        }
+    }
+
+    protected override void OnResume()
+    {
+        // A stored UserDetails value marks a signed-in user. A missing key gives null, so nothing
+        // is refreshed.
+        if (Preferences.Default.Get(nameof(SettingFilesNames.UserDetails), default(string)) is not null)
+        {
+            // Runs on a pool thread and is not awaited, so OnResume returns before the refresh
+            // completes.
+            Task.Run(async () => await AppInstance.CurrentUser.UpdateUserInfo());
+        }
+    }
+
+    #endregion
+
+    #region Private Methods
+
+    private static AppHelper AppInstance
+    {
+        get => app.Value;
+    }
+
+    #endregion
+
+    #region Public Methods
+    public static void Close()
+    {
+        App.Current!.Quit();
+    }
+
+    public static void EnableCaptureScreen()
+    {
+    }
+
+    public static void DisableCaptureScreen()
+    {
+    }
+
+    public static void StopCaptureSms()
+    {
+        SmsConfirmationServices.StopReceiver();
+    }
+
+    public static void CreateExceptionFile(Exception ex)
+    {
+        // A null exception writes nothing and notifies no one.
+        if (ex == null)
+        {
+            return;
+        }
+
+        string newContent = $"[Exception]{DateTime.Now}{Environment.NewLine}" +
+                            $"{JsonConvert.SerializeObject(ex)}{Environment.NewLine}" +
+                            $"{"+".PadLeft(48, '=')}{Environment.NewLine}";
+        string oldContent = string.Empty;
+        string filePath = Path.Combine(FileSystem.AppDataDirectory, ConstantConfig.ExceptionFilesFolderName, ConstantConfig.ExceptionContentFile);
+
+        // File.WriteAllText does not create missing folders, so the folder must exist first.
+        if (!Directory.Exists(Path.GetDirectoryName(filePath)))
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(filePath)!);
+        }
+
+        lock (zentelinLock)
+        {
+            try
+            {
+                if (File.Exists(filePath))
+                {
+                    oldContent = File.ReadAllText(filePath);
+                    if (oldContent.Contains($"{ex.GetType()}_{ex.Message}"))
+                    {
+                        // Returning here also skips the admin notification below.
+                        return;
+                    }
+                }
+
+                // The new entry goes before the old content, so the newest entry is at the top.
+                File.WriteAllText(filePath, $"{newContent}{oldContent}");
+            }
+            catch (Exception e)
+            {
+            }
+        }
+
+        // Called outside the lock, and still reached when the file write above threw.
+        AppInstance.ErrCntrl.NotifyCrashtoAdmin(ex);
+    }
+    #endregion
+}

@@ -1,0 +1,103 @@
+namespace InternalMobileMAUI.Controls;
+
+public partial class ExpandableTextView : VerticalStackLayout
+{
+    private bool _isExpanded = false;
+    /// <summary>
+    /// Collapsed text keeps the first 100 characters plus "...". A 250-character message shows 103
+    /// characters until expanded.
+    /// </summary>
+    private int _maxLength = 100; // Adjust the maximum length as needed
+
+    private string subText;
+    public static readonly BindableProperty TextProperty =
+        BindableProperty.Create(nameof(Text), typeof(string), typeof(ExpandableTextView),
+            propertyChanged: OnTextChanged);
+
+    public static readonly BindableProperty TimeProperty =
+        BindableProperty.Create(nameof(Time), typeof(string), typeof(ExpandableTextView));
+    public static readonly BindableProperty LogIdProperty =
+        BindableProperty.Create(nameof(LogId), typeof(int), typeof(ExpandableTextView));
+    /// <summary>
+    /// Read items get a white button background and unread ones a light blue. The IsReaded setter
+    /// applies the same pair of colors.
+    /// </summary>
+    public static BindableProperty IsReadedProperty = BindableProperty.Create(
+      nameof(IsReaded), typeof(bool), typeof(ExpandableTextView), propertyChanged: (_, __, newVal) => {
+          var control = (ExpandableTextView)_;
+          control.ToggleButton.BackgroundColor = (bool)newVal ? Microsoft.Maui.Graphics.Color.FromArgb("#FFFFFF") : Microsoft.Maui.Graphics.Color.FromArgb("#F1F7FE");
+
+      });
+    public ExpandableTextView()
+    {
+        InitializeComponent();
+        ToggleButton.Clicked += ToggleButton_Clicked; ;
+    }
+
+    public string Text
+    {
+        // Bindings set TextProperty directly and bypass this setter, so the label is filled here
+        // only when Text is assigned in code.
+        set
+        {
+            SetValue(TextProperty, value);
+            subText = value;
+            ContentLabel.Text = subText;
+        }
+    }
+
+    public string Time
+    {
+        set
+        {
+            SetValue(TimeProperty, value);
+            TimeLabel.Text = value;
+        }
+    }
+
+    public int LogId
+    {
+        set
+        {
+            SetValue(LogIdProperty, value);
+
+        }
+    }
+    public bool IsReaded
+    {
+        set
+        {
+            SetValue(IsReadedProperty, value);
+            ToggleButton.BackgroundColor = value ? Microsoft.Maui.Graphics.Color.FromArgb("#FFFFFF") : Microsoft.Maui.Graphics.Color.FromArgb("#F1F7FE");
+
+
+        }
+    }
+
+    private static void OnTextChanged(BindableObject bindable, object oldValue, object newValue)
+    {
+        if (bindable is ExpandableTextView control)
+        {
+            control.UpdateText();
+        }
+    }
+
+    private void UpdateText()
+    {
+        if (ContentLabel.Text.Length > _maxLength && !_isExpanded)
+        {
+            subText = ContentLabel.Text.Substring(0, _maxLength) + "...";
+        }
+    }
+
+    private void ToggleButton_Clicked(object sender, EventArgs e)
+    {
+        // The flag is flipped first, so the lines below render the new state.
+        _isExpanded = !_isExpanded;
+        var subString = ContentLabel.Text.Length > _maxLength ? ContentLabel.Text.Substring(0, _maxLength) + "..." : ContentLabel.Text.Substring(0, ContentLabel.Text.Length);
+        // Expanding takes the full text from TextProperty rather than the label, because the label
+        // may hold the shortened copy.
+        ContentLabel.Text = _isExpanded ? (string)GetValue(TextProperty) : subString;
+        ToggleButton.Text = _isExpanded ? "عرض اقل" : "عرض المزيد..";
+    }
+}

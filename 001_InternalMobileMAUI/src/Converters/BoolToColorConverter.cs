@@ -1,0 +1,8 @@
+using Microsoft.Maui.Controls;
+
+namespace InternalMobileMAUI.Converters
+{
+    public class BoolToColorConverter : IValueConverter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Microsoft.Maui.Controls;
+
+namespace InternalMobileMAUI.Converters
+{
+    public class TextToBoolConverter : IValueConverter
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace InternalMobileMAUI.Enums
+{
+    public class Vacation
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace InternalMobileMAUI.Helpers
+{
+    public class ValidateSAID
+    {
+    }
+}

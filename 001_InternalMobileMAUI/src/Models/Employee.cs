@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace InternalMobileMAUI.Models
+{
+    public class EmployeeModel
+    {
+        bool _status;
+        public bool status { set => _status = value; }
+        IEnumerable<EmpRecord> _data;
+        public IEnumerable<EmpRecord> data { set => _data = value; }
+    }
+
+    public class EmpRecord
+    {
+        int userID;
+        string fullName;
+        string code;
+
+        public int UserID { set => userID = value; }
+        public string FullName { set => fullName = value; }
+        public string Code { set => code = value; }
+    }
+}

@@ -1,0 +1,25 @@
+namespace InternalMobileMAUI.Models.PelreNorEservicesModels;
+
+/// <summary>
+/// A candidate substitute. EmpCode is text, so leading zeros are kept.
+/// </summary>
+public class SubstituteEmployee
+{
+    private string _FullEmpName;
+    public string FullEmpName
+    {
+        set
+        {
+            _FullEmpName = value;
+        }
+    }
+
+    private string _EmpCode;
+    public string EmpCode
+    {
+        set
+        {
+            _EmpCode = value;
+        }
+    }
+}

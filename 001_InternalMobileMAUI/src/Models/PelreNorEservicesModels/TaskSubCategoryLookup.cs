@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+
+namespace InternalMobileMAUI.Models.PelreNorEservicesModels
+{
+    using System;
+    using System.Collections.Generic;
+    
+    [Serializable]
+    public class TaskSubCategoryLookup
+    {
+        public int SubCategoryID { get; set; }
+        public string SubCategory { get; set; }
+        /// <summary>
+        /// A Task stores CategoryID and SubCategoryID separately; nothing here checks they agree
+        /// with this CategoryID.
+        /// </summary>
+        public int CategoryID { get; set; }
+        public bool isDeleted { get; set; }
+    
+        public virtual ICollection<Task> Tasks { get; set; }
+    }
+}

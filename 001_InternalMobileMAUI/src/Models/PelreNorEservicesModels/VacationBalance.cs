@@ -1,0 +1,35 @@
+namespace InternalMobileMAUI.Models.PelreNorEservicesModels;
+
+/// <summary>
+/// One balance line. Value and ValueAfterDiscount are strings, so any arithmetic on them needs
+/// parsing first.
+/// </summary>
+public class VacationBalance
+{
+    private string _description;
+    public string Description
+    {
+        set
+        {
+            _description = value;
+        }
+    }
+
+    private string _Value;
+    public string Value
+    {
+        set
+        {
+            _Value = value;
+        }
+    }
+
+    private string _valueAfterDiscount;
+    public string ValueAfterDiscount
+    {
+        set
+        {
+            _valueAfterDiscount = value;
+        }
+    }
+}

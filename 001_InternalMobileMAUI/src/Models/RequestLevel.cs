@@ -1,0 +1,25 @@
+using System;
+using InternalMobileMAUI.Services.EventTracking.Extensions;
+
+namespace InternalMobileMAUI.Models;
+
+public class RequestLevel
+{
+    public string ActionDescription { get; set; }
+    public string StageDescription { get; set; }
+    public string ActionNotes { get; set; }
+    public string ActionDateTime { get; set; }
+    public string TakenByEmployeeName { get; set; }
+    public string DurationStatus { get; set; }
+    public string DurationStatusColor { get; set; }
+    /// <summary>
+    /// Time drops everything from the first "." onward before formatting, so fractional seconds
+    /// like ".500" never reach ToTimeFormat. A null ActionDateTime throws.
+    /// </summary>
+    public string Time => ActionDateTime.IndexOf(".") < 0
+        ? ActionDateTime.ToTimeFormat()
+        : ActionDateTime.Substring(0, ActionDateTime.IndexOf(".")).ToTimeFormat();
+    public string Date => ActionDateTime.ToDateFormatNoTime();
+    public string ActionTime => ActionDateTime.ToTimeFormat();
+    public string StatusColor { get; set; }
+}

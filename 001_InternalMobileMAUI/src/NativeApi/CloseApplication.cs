@@ -1,0 +1,10 @@
+namespace InternalMobileMAUI.NativeApi
+{
+    public static  class CloseApplication
+    {
+        public static void CloseApp()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Foundation;
+using Plugin.Fingerprint;
+using System;
+using System.Threading.Tasks;
+
+namespace InternalMobileMAUI.NativeApi
+{
+    public static class DeviceSecurity
+    {
+        public static async Task<string> CheckDeviceSecurity()
+        {
+            try
+            {
+
+                var r1 = await CrossFingerprint.Current.AuthenticateAsync(new AuthenticationRequestConfiguration("PRO Mobile", "Access requires fingerprint/face authentication"));
+            }
+            catch
+            {
+
+            }
+
+            return "";
+        }
+    }
+}

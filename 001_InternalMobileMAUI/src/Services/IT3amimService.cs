@@ -1,0 +1,12 @@
+using InternalMobileMAUI.Models;
+
+namespace InternalMobileMAUI.Services;
+
+public interface IT3amimService
+{
+    /// <summary>
+    /// Defaults are pageCount 1 and pageSize 5.
+    /// </summary>
+    Task<IEnumerable<Tamim>> Get(int pageCount = 1, int pageSize = 5);
+    Task<Tamim> GetDetails(string requestId);
+}

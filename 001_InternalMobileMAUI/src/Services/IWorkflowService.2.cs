@@ -1,0 +1,14 @@
+using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
+
+namespace InternalMobileMAUI.Services;
+
+public interface IWorkflowService
+{
+    Task<IEnumerable<UserRequestModel>> GetMyTasks(int pageCount = 1, int pageSize = 5);
+    /// <summary>
+    /// The count is fetched separately from the paged GetMyTasks list.
+    /// </summary>
+    Task<int> GetMyTasksCount();
+    Task<IEnumerable<WFActionsHistory>> GetApprovalsHistory(string wfInstanceGuid);
+}

@@ -1,0 +1,521 @@
+using Microsoft.Maui.Devices;
+
+namespace InternalMobileMAUI.ViewModels.ServiceRequests.Taskrequest;
+
+using InternalMobileMAUI.BusinessProfileModuleServiceReference;
+using InternalMobileMAUI.Enums;
+using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
+using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Views.SearchModule.PelmeliaSearchModule;
+using Prism.Commands;
+using Prism.Common;
+using Prism.Navigation;
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
+
+public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
+{
+    #region Services
+    private ITaskRequestService taskServices;
+    private TaskView taskView;
+    #endregion
+
+    #region Fields
+    private ServiceRequest reqq;
+    private ServiceRequest taskk;
+
+    private int taskDuration;
+    private string requestNum;
+    private string taskTitle;
+    private string taskDetails;
+    private string startDate;
+    private string endDate;
+    private string userNotes;
+    private string statusIcon;
+    private string statusColor;
+    private string statusTitle;
+    private string btnSendText;
+    private string btnSendParam;
+
+    private Dictionary<DateTime, DateTime> allowedDates;
+
+    private KeyValuePair<string, string> toggleValue;
+    private Dictionary<string, string> toggleItems;
+
+    private List<IdValueModel> mainCategories;
+    private List<IdValueModel> subCategories;
+    private IdValueModel selectedMainCategory;
+    private IdValueModel selectedSubCategory;
+    private IdValueModel selectedEmployee;
+
+    private bool isNotificationVisible;
+    private bool isFormEnabled;
+    private bool isSelectEmpVisible;
+    private bool isIconVisible;
+    private bool isEmptyAttachment;
+    private bool isSendVisible;
+    private bool isAddNotesVisible;
+    private bool isEmpVisible;
+    private bool isMangVisible;
+    #endregion
+    /// <summary>
+    /// Runs once per navigation. A "Request" or "Task" parameter only fills the page the first
+    /// time, while the matching field is still null, so returning to the page keeps the loaded
+    /// data. Any exception ends in the catch, which only clears IsBusy.
+    /// </summary>
+    public async void Initialize(INavigationParameters parameters)
+    {
+        try
+        {
+            await Page.TurnOnBusyMode();
+
+            // With "BusyMode", the busy overlay is dropped after a fixed 2-second wait. It is
+            // turned off again further down, once the pending fetches finish.
+            if (parameters.ContainsKey("BusyMode"))
+            {
+                await Task.Delay(2000);
+                await Page.TurnOffBusyMode();
+            }
+            // Fetches are started here but awaited later, so the task and attachment calls can
+            // overlap.
+            Task<TaskView> taskTask = null;
+            Task<ObservableCollection<AttRecord>> attachementsTask = null;
+            bool isFirstInit = false;
+            if (parameters.ContainsKey("Request"))
+            {
+                if (reqq is null)
+                {
+                    Request = (ServiceRequest)parameters["Request"];
+                    taskTask = taskServices.GetTaskRequestByRequestNum(reqq.ReqNo);
+                    if (IsBusy)
+                        IsBusy = false;
+                    isFirstInit = true;
+                    IsIconVisible = true;
+                    IsEmptyAttachment = false;
+                }
+            }
+            else if (parameters.ContainsKey("Task"))
+            {
+                if (taskk is null)
+                {
+                    Task_ = (ServiceRequest)parameters["Task"];
+                    taskTask = taskServices.GetTaskRequestByRequestNum(taskk.ReqNo);
+                    if (IsBusy)
+                        IsBusy = false;
+                    isFirstInit = true;
+                    IsIconVisible = true;
+                    IsEmptyAttachment = false;
+                }
+            }
+            // Attachments passed in by the caller replace the server fetch. A null response or
+            // null Data gives an empty list, not null.
+            if (parameters.ContainsKey("ApprovalAtt"))
+            {
+                ApiResponseModel<AttRecord[]>? attachementsResult = (ApiResponseModel<AttRecord[]>?)parameters["ApprovalAtt"];
+                var attRecords = attachementsResult?.Data?.Select(att =>
+                    new AttRecord
+                    {
+                        Image = att.Image,
+                        Name = att.Name,
+                        Base64 = att.Base64,
+                        Extension = att.Extension,
+                        RecId = 0,
+                        RecGroup = 774040,
+                        RecGroupText = "طلب خدمات خارجي"
+                    });
+                Attachment = new(attRecords ?? Array.Empty<AttRecord>());
+                if (IsBusy)
+                    IsBusy = false;
+                IsIconVisible = true;
+                IsEmptyAttachment = false;
+            }
+            else if (isFirstInit)
+            {
+                attachementsTask = Services.GetApprovalAttachs(reqq.TypeNo, reqq.ReqNo);
+            }
+            if (parameters.ContainsKey("BusyMode"))
+            {
+                // In busy mode the form is disabled once the task has loaded.
+                if (taskTask is not null)
+                {
+                    await taskTask;
+                    IsFormEnabled = false;
+                }
+                if (attachementsTask is not null)
+                {
+                    await attachementsTask;
+                }
+                await Page.TurnOffBusyMode();
+            }
+            if (taskTask is not null)
+            {
+                TaskView task = await taskTask;
+                // Dates must match "dd-MM-yyyy HH:mm:ss" exactly, parsed with the invariant
+                // culture. Any other shape throws FormatException, which ends in the catch.
+                DateTime taskStartDate = DateTime.ParseExact(task.TaskStartDate, "dd-MM-yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                DateTime taskEndDate = DateTime.ParseExact(task.TaskEndDate, "dd-MM-yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                // Rebuilds Dates as a new dictionary. The entry whose key equals the task start
+                // takes the task end as its value. Every other pair is copied unchanged.
+                Dates = allowedDates.ToDictionary(k => k.Key, v => v.Key == taskStartDate ? taskEndDate : v.Value);
+            }
+
+            if (attachementsTask is not null)
+            {
+                ObservableCollection<AttRecord> attachments = await attachementsTask;
+                // The early return skips the empty flag below, so IsEmptyAttachment becomes true
+                // only when the fetch returns no items.
+                if (attachments.Count > 0)
+                {
+                    var attRecords = attachments?.Select(att =>
+                    new AttRecord
+                    {
+                        Image = att.Base64.ToImageSource(att.Extension),
+                        Name = att.AttRecName ?? string.Format("attchement-{0}", att.RecId),
+                        Description = att.AttRecDecription ?? null,
+                        Base64 = att.Base64,
+                        Extension = att.Extension,
+                        DocNo = att.DocNo ?? null,
+                        RecId = 0
+                    });
+
+                    Attachment = [..attRecords];
+
+                    IsEmptyAttachment = false;
+                    return;
+                }
+
+                IsEmptyAttachment = true;
+            }
+        }
+        catch
+        {
+            if (IsBusy)
+                IsBusy = false;
+        }
+    }
+    #region Properties
+    /// <summary>
+    /// Write-only. It copies the request's fields into the bound display properties. It does
+    /// nothing when the same instance is set again or when null is set.
+    /// </summary>
+    private ServiceRequest Request
+    {
+        set
+        {
+            if (reqq != value)
+            {
+                reqq = value;
+                if (reqq is not null)
+                {
+                    RequestNum = reqq.ReqNo;
+                    TaskTitle = reqq.ReqSubject;
+                    TaskDetails = reqq.ReqDescription;
+                    StartDate = reqq.ReqStartDate;
+                    EndDate = reqq.ReqEndDate;
+                    UserNotes = reqq.UserNotes;
+                    StatusIcon = reqq.StatusIcon;
+                    StatusColor = reqq.StatusColor;
+                    StatusTitle = reqq.StatusTitle;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Same copy as Request, for a page opened with a "Task" parameter.
+    /// </summary>
+    private ServiceRequest Task_
+    {
+        set
+        {
+            if (taskk != value)
+            {
+                taskk = value;
+                if (taskk is not null)
+                {
+                    RequestNum = taskk.ReqNo;
+                    TaskTitle = taskk.ReqSubject;
+                    TaskDetails = taskk.ReqDescription;
+                    StartDate = taskk.ReqStartDate;
+                    EndDate = taskk.ReqEndDate;
+                    UserNotes = taskk.UserNotes;
+                    StatusIcon = taskk.StatusIcon;
+                    StatusColor = taskk.StatusColor;
+                    StatusTitle = taskk.StatusTitle;
+                }
+            }
+        }
+    }
+
+    public int TaskDuration
+    {
+        set { SetProperty(ref taskDuration, value); }
+    }
+    public string RequestNum
+    {
+        set { SetProperty(ref requestNum, value); }
+    }
+    public string TaskTitle
+    {
+        set { SetProperty(ref taskTitle, value); }
+    }
+    public string TaskDetails
+    {
+        set { SetProperty(ref taskDetails, value); }
+    }
+    public string StartDate
+    {
+        set { SetProperty(ref startDate, value); }
+    }
+    public string EndDate
+    {
+        set { SetProperty(ref endDate, value); }
+    }
+    public string UserNotes
+    {
+        set { SetProperty(ref userNotes, value); }
+    }
+    public string StatusIcon
+    {
+        set { SetProperty(ref statusIcon, value); }
+    }
+    public string StatusColor
+    {
+        set { SetProperty(ref statusColor, value); }
+    }
+    public string StatusTitle
+    {
+        set { SetProperty(ref statusTitle, value); }
+    }
+    public string BtnSendText
+    {
+        set { SetProperty(ref btnSendText, value); }
+    }
+    public string BtnSendParam
+    {
+        // IsSendEnable reads btnSendParam, so it is re-raised here.
+        set { SetProperty(ref btnSendParam, value); OnPropertyChanged(nameof(IsSendEnable)); }
+    }
+
+    public Dictionary<DateTime, DateTime> Dates
+    {
+        set { SetProperty(ref allowedDates, value); }
+    }
+
+    public KeyValuePair<string, string> ToggleValue
+    {
+        set { SetProperty(ref toggleValue, value); }
+    }
+    public Dictionary<string, string> ToggleItems
+    {
+        set { SetProperty(ref toggleItems, value); }
+    }
+
+    #region Drop down Fields
+    public List<IdValueModel> MainCategories
+    {
+        set { SetProperty(ref mainCategories, value); }
+    }
+    public List<IdValueModel> SubCategories
+    {
+        set { SetProperty(ref subCategories, value); }
+    }
+    public IdValueModel SelectedMainCategory
+    {
+        set
+        {
+            // Sub-categories reload only when the selection actually changes. value.ID is read, so
+            // the new selection is expected to be non-null.
+            if (SetProperty(ref selectedMainCategory, value))
+            {
+                GetSubCategories(value.ID);
+            }
+        }
+    }
+    public IdValueModel SelectedSubCategory
+    {
+        set
+        {
+            SetProperty(ref selectedSubCategory, value);
+        }
+    }
+    public IdValueModel SelectedEmployee
+    {
+        set { SetProperty(ref selectedEmployee, value); }
+    }
+    #endregion
+
+    public bool IsNotificationVisible
+    {
+        // The change is marshalled to the main thread, so callers on background threads can set
+        // it.
+        set { Device.BeginInvokeOnMainThread(() => SetProperty(ref isNotificationVisible, value)); }
+    }
+
+    public bool IsFormEnabled
+    {
+        set { SetProperty(ref isFormEnabled, value); }
+    }
+
+    public bool IsSelectEmpVisible
+    {
+        set { SetProperty(ref isSelectEmpVisible, value); OnPropertyChanged(nameof(IsSendEnable)); }
+    }
+
+    public bool IsIconVisible
+    {
+        set { SetProperty(ref isIconVisible, value); }
+    }
+    public bool IsEmptyAttachment
+    {
+        set { SetProperty(ref isEmptyAttachment, value); }
+    }
+    
+    public bool IsSendVisible
+    {
+        set { SetProperty(ref isSendVisible, value); }
+    }
+
+    public bool IsAddNotesVisible
+    {
+        set 
+        { 
+            SetProperty(ref isAddNotesVisible , value);
+        }
+    }
+    public bool IsEmpVisible
+    {
+        set { SetProperty(ref isEmpVisible, value); }
+    }
+
+    public bool IsMangVisible
+    {
+        set 
+        { 
+            SetProperty(ref isMangVisible,value);
+            IsSelectEmpVisible = !value;
+            Device.BeginInvokeOnMainThread(() => ShowEmployee?.RaiseCanExecuteChanged());
+        }
+    }
+    /// <summary>
+    /// Send is enabled in two cases. With the picker shown, an employee with ID 0 or more must be
+    /// selected. With it hidden, the send parameter must be ClosingReject.
+    /// </summary>
+    public bool IsSendEnable => (isSelectEmpVisible && selectedEmployee is not null && selectedEmployee.ID >= 0) || (!isSelectEmpVisible && !string.IsNullOrEmpty(btnSendParam) && btnSendParam == ApprovalActions.ClosingReject.ToString());
+
+    LayoutOptions closeHorizontalOption;
+    public LayoutOptions CloseHorizontalOption
+    {
+        set { SetProperty(ref closeHorizontalOption, value); }
+    }
+    #endregion
+    #region Commands
+    private DelegateCommand showEmplyee;
+    private DelegateCommand<string> sendCmd;
+    private DelegateCommand<string> approvalActionCmd;
+    public DelegateCommand ShowEmployee => showEmplyee;
+    public DelegateCommand<string> SendCmd => sendCmd;
+    public DelegateCommand<string> ApprovalActionCmd => approvalActionCmd;
+    #endregion
+
+    #region Methods
+    /// <summary>
+    /// async void: the caller does not wait for the list.
+    /// </summary>
+    private async void GetMainCategories()
+    {
+        var result = await Services.GetMainCatTask(3061);
+        MainCategories = result.ToList();
+    }
+    private async void GetSubCategories(int mainCategoryID)
+    {
+        var result = await Services.GetSubCatTask(mainCategoryID);
+        SubCategories = result.ToList();
+    }
+
+
+    private async void OnShowEmplyee()
+    {
+        await ShowEmp();
+    }
+
+    /// <summary>
+    /// Shows only the type name of an ActionSheetResult, then waits 2 seconds. Any exception is
+    /// swallowed.
+    /// </summary>
+    private async void OnSend(object item)
+    {
+        try
+        {
+            if (item is ActionSheetResult result)
+            {
+                await Page.DisplayAlert("رسالة", result.GetType().Name, "موافق");
+            }
+
+            await Task.Delay(2000);
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// Only ClosingReject is handled; any other parameter does nothing.
+    /// </summary>
+    private async void OnApprovalCmd(string param)
+    {
+        if (param == ApprovalActions.ClosingReject.ToString())
+        {
+            bool resultMessage;
+            Banner banner;
+            if (await Page.DisplayAlert(title: "تأكيد الرفض", message: "من فضلك تأكيد عمليه رفض الاغلاق ثم ادخال الملاحظات", accept: "تأكيد", cancel: "الغاء"))
+            {
+                UserNotesPage notes = new();
+                notes.IsBusy = true;
+                // The popup's timer task starts before the popup opens. It is awaited only after
+                // the note is returned.
+                Task opertion = notes.TimerOff();
+                await PopUpNavigationService.NavigateAsync(notes, new NavigationParameters { { "Title", "الملاحظات" } }, new PageOption { IsShellNavigation = false });
+                string userNotes = await notes.GetNote();
+                await opertion;
+                // An empty or cancelled note sends nothing and shows no banner.
+                if (!string.IsNullOrEmpty(userNotes))
+                {
+                    await Page.TurnOnBusyMode();
+                    PostResult? res = await Services.RejectFinishTask(reqq.ReqNo, userNotes);
+                    await Page.TurnOffBusyMode();
+                    // Success means the service returned any non-null result.
+                    resultMessage = res is not null;
+                    banner = await resultMessage.MapMessage(PostModel.TaskClosingRejected, SuccessResult.TaskClosingRejected);
+                    if (resultMessage)
+                    {
+                        // Waits 1.5 seconds, goes back, then opens the success screen with the
+                        // returned serial.
+                        await Task.Delay(1500);
+                        await NavigationService.GoBackAsync();
+                        NavigationService.CreateNavigationCMD(Banner.SuccessSentResultDuplicateRoot).Execute(
+                                new { SerialNo = res!.Result, Banner = banner, ServiceNo = Switch.TwentyFourService });
+                    }
+                    // The banner is shown whether or not the rejection succeeded.
+                    await Page.ShowBanner(banner, topShape: false);
+                }
+            }
+            return;
+        }
+    }
+
+    /// <summary>
+    /// Passes both request and task. Whichever was not used to open this page is null.
+    /// </summary>
+    private async Task ShowEmp()
+    {
+        await NavigationService.NavigateAsync(nameof(AddEmployeePage),
+            new NavigationParameters
+            {
+                {"Request", reqq},
+                {"Task", taskk}
+            });
+    }
+    #endregion
+}

@@ -1,0 +1,50 @@
+using InternalMobileMAUI.Pages;
+using InternalMobileMAUI.Services;
+using Prism.Commands;
+
+namespace InternalMobileMAUI.ViewModels
+{
+    /// <summary>
+    /// Lets the user switch role or clear saved login data. Both actions end by restarting the
+    /// app's flow.
+    /// </summary>
+    public class SettingsPageViewModel : ViewModelBase
+    {
+        private bool isChecked;
+        private DelegateCommand cmdCheck;
+        private DelegateCommand clearLoginInfoCmd;
+        public bool IsChecked
+        {
+            set { isChecked = value; }
+        }
+
+        public SettingsPageViewModel(IUserRoleService userRoleService)
+        {
+            // The role sent is the last value bound to IsChecked. The leading "/" makes Prism
+            // reset the navigation stack, so pages opened under the old role are dropped.
+            CmdCheck = new DelegateCommand(async () =>
+            {
+                await userRoleService.ChangeUserRoleAsync(isChecked);
+                await Navigation.NavigateToPageAsync("/SplashPage");
+            });
+
+            ClearLoginInfoCmd = new DelegateCommand(async () =>
+            {
+                // These keys are overwritten with empty strings, so they still exist afterwards.
+                // Only IsRemember is removed outright.
+                await SecureStorage.Default.SetAsync("email", "");
+                await SecureStorage.Default.SetAsync("ip", ""); 
+                await SecureStorage.Default.SetAsync("password", "");
+                await SecureStorage.Default.SetAsync("token", "");
+                await SecureStorage.Default.SetAsync("expiration", "");
+                if(await SecureStorage.Default.GetAsync("IsRemember") is not null)
+                    SecureStorage.Default.Remove("IsRemember");
+                // The restart runs only after every storage call above has completed.
+                App.Restart();
+            });
+        }
+        public DelegateCommand CmdCheck { get; }
+        public DelegateCommand ClearLoginInfoCmd { get; }
+
+    }
+}

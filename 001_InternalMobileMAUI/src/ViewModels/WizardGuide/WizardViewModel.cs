@@ -1,0 +1,23 @@
+using InternalMobileMAUI.Enums;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
+using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Services.PelreNorEservices;
+using Mopups.Services;
+using Prism.Commands;
+using Prism.Navigation;
+using System;
+
+namespace InternalMobileMAUI.ViewModels.WizardGuide
+{
+    public class WizardViewModel : ViewModelBase
+    {
+        #region Commands
+        private DelegateCommand closeWizardCmd;
+        public DelegateCommand CloseWizardCmd => closeWizardCmd ?? (closeWizardCmd = new DelegateCommand(async () =>
+        {
+            // Pops only the top popup and pushes nothing back, so this ends the guided flow.
+            await MopupService.Instance.PopAsync();
+        }));
+        #endregion
+    }
+}

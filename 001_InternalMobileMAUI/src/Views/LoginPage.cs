@@ -1,0 +1,55 @@
+#pragma warning restore IDE0005
+
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Xaml;
+
+namespace InternalMobileMAUI.Views;
+[global::Microsoft.Maui.Controls.Xaml.XamlCompilation(global::Microsoft.Maui.Controls.Xaml.XamlCompilationOptions.Compile)]
+[XamlFilePath("Views/LoginPage.xaml")]
+public partial class LoginPage : ContentPage
+{
+#pragma warning disable CS9274 // Runtime provider is unused
+	public LoginPage()
+	{
+		InitializeComponent();
+	}
+	protected override void OnAppearing()
+	{
+		base.OnAppearing();
+
+		if (AppSecureStorage.GetAndParse(UserManager.PrivacyPolicyAcceptedDateTimeKey).Item1 == null)
+		{
+			// if non-existent, show privacy policy page
+			_ = Shell.Current.GoToAsync(nameof(PrivacyPolicyPage));
+		}
+	}
+
+	private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
+	{
+
+#pragma warning disable // Disable all warnings
+		Device.OpenUri(new Uri("https://203.0.113.10/Portal/PrivacyPolicy.aspx"));
+#pragma warning restore // Restore all warnings
+	}
+
+	[MemberNotNull(nameof(passRec), nameof(isNum), nameof(userRec))]
+	[GeneratedCode("Microsoft.Maui.Controls.SourceGen", "1.0.0.0")]
+#pragma warning disable CS0436 // Conflicts with imported type
+	[global::System.Diagnostics.CodeAnalysis.MemberNotNull(nameof(img))]
+	[global::System.Diagnostics.CodeAnalysis.MemberNotNull(nameof(userName))]
+	[global::System.Diagnostics.CodeAnalysis.MemberNotNull(nameof(sc))]
+	private void InitializeComponent()
+	{
+		global::Microsoft.Maui.Controls.Xaml.Extensions.LoadFromXaml(this, typeof(global::InternalMobileMAUI.Views.LoginPage));
+		img = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Microsoft.Maui.Controls.Image>(this, "img");
+		userName = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Microsoft.Maui.Controls.Entry>(this, "userName");
+		sc = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Microsoft.Maui.Controls.ScrollView>(this, "sc");
+		passRec = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Syncfusion.Maui.Toolkit.Buttons.SfButton>(this, "passRec");
+		isNum = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Syncfusion.Maui.Toolkit.Buttons.SfButton>(this, "isNum");
+		userRec = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Microsoft.Maui.Controls.Button>(this, "userRec");
+	}
+#pragma warning restore CS0436 // Conflicts with imported type
+}
