@@ -62,6 +62,15 @@ public partial class App : Application
         InitializeComponent();
     }
 
+    public App(NavigationPage navigationPage)
+    {
+        // Runs first so resources declared in App.xaml are loaded before the page is assigned.
+        InitializeComponent();
+        // Gives the navigation bar a white background.
+        navigationPage.BarBackgroundColor = Color.FromArgb("#FFFFFF");
+        MainPage = navigationPage;
+    }
+
     #endregion
 
     #region Life Cycle Methods
@@ -133,7 +142,7 @@ public partial class App : Application
             return;
         }
 
-        string newContent = $"[Exception]{DateTime.Now}{Environment.NewLine}" +
+        string newContent = $"[Exception]{DateTime.Now} {ex.GetType()}_{ex.Message}{Environment.NewLine}" +
                             $"{JsonConvert.SerializeObject(ex)}{Environment.NewLine}" +
                             $"{"+".PadLeft(48, '=')}{Environment.NewLine}";
         string oldContent = string.Empty;

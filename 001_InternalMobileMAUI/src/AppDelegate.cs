@@ -11,4 +11,9 @@ public class AppDelegate : MauiUIApplicationDelegate
     public AppDelegate()
     {
     }
+
+    /// <summary>
+    /// Builds the app from the shared MauiProgram setup.
+    /// </summary>
+    protected override MauiApp CreateMauiApp() => MauiProgram.CreateMauiApp();
 }

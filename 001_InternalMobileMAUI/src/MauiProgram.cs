@@ -1,3 +1,4 @@
+using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Interfaces;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.Notification;
@@ -28,11 +29,34 @@ public static class MauiProgram
 
     #region Helper Methods
 
+    /// <summary>
+    /// Builds the app: Prism's container with the services and pages, and the first page, which is
+    /// the Login page unless a signed-in user is stored.
+    /// </summary>
+    public static MauiApp CreateMauiApp()
+    {
+        var builder = MauiApp.CreateBuilder();
+        builder.UseMauiApp<App>()
+            .UsePrism(prism => prism
+                .RegisterTypes(RegisterServicesPages)
+                .CreateWindow(async (container, navigationService) =>
+                {
+                    App.Container = container;
+                    var signedIn = Preferences.Default.Get(nameof(SettingFilesNames.UserDetails), default(string)) is not null;
+                    await navigationService.NavigateAsync(signedIn ? Screens.HomePage : Screens.LoginPage);
+                }));
+        builder.Services.AddTransient<NavigationPage>();
+        AddHandlers();
+        return builder.Build();
+    }
+
     private static void AddHandlers()
     {
     }
     public static async void RegisterServicesPages(IContainerRegistry containerRegistry)
     {
+        containerRegistry.RegisterForNavigation<LoginPage>(Screens.LoginPage);
+        containerRegistry.RegisterForNavigation<PrivacyPolicyPage>(Screens.PrivacyPolicyPage);
     }
 
     /// <summary>
