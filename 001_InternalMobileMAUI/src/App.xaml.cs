@@ -6,7 +6,6 @@ using InternalMobileMAUI.Services.System;
 using InternalMobileMAUI.Views;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
-using Prism.DryIoc;
 using Prism.Ioc;
 
 namespace InternalMobileMAUI;
@@ -52,6 +51,11 @@ public partial class App : Application
     public static FlowDirection FlowDirection { get; }
 
     public static string App_Name { get; }
+
+    /// <summary>
+    /// True while the app's culture is Arabic (any region).
+    /// </summary>
+    public static bool CurrentCultureIsArabic => LanguageManager.Instance.CurrentLanguageCode == "ar";
 
     #endregion
 
@@ -116,6 +120,11 @@ public partial class App : Application
     #endregion
 
     #region Public Methods
+    /// <summary>
+    /// The time of day shown to the user, e.g. "02:30 PM" ("02:30 م" in Arabic).
+    /// </summary>
+    public static string GetTime(DateTime date) => date.ToString("hh:mm tt", System.Globalization.CultureInfo.CurrentCulture);
+
     public static void Close()
     {
         App.Current!.Quit();

@@ -2,19 +2,12 @@ using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Interfaces;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.Notification;
-using InternalMobileMAUI.Models.ValidationModels;
-using InternalMobileMAUI.Profiles;
 using InternalMobileMAUI.Services;
 using InternalMobileMAUI.Services.System;
-using InternalMobileMAUI.Services.Validators;
 using InternalMobileMAUI.ViewModels;
 using InternalMobileMAUI.Views;
 using Microsoft.Extensions.Logging;
-using Mopups.Hosting;
 using Newtonsoft.Json;
-using Plugin.Firebase.Auth;
-using Plugin.Firebase.CloudMessaging;
-using Plugin.Firebase.Crashlytics;
 using Prism.DryIoc;
 using Prism.Ioc;
 using Prism.Navigation;
@@ -55,6 +48,8 @@ public static class MauiProgram
     }
     public static async void RegisterServicesPages(IContainerRegistry containerRegistry)
     {
+        containerRegistry.RegisterSingleton<IAuthenticationService, AuthenticationService>();
+        containerRegistry.RegisterSingleton<INotificationService, NotificationService>();
         containerRegistry.RegisterForNavigation<LoginPage>(Screens.LoginPage);
         containerRegistry.RegisterForNavigation<PrivacyPolicyPage>(Screens.PrivacyPolicyPage);
     }

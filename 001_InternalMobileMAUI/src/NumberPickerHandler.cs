@@ -66,11 +66,16 @@ namespace InternalMobileMAUI
         /// </summary>
         internal class PickerDataSource : UIPickerViewDataSource
         {
-            public PickerDataSource(NumberPickerHandler handler) { }
+            readonly NumberPickerHandler handler;
+
+            public PickerDataSource(NumberPickerHandler handler) => this.handler = handler;
 
             public override nint GetComponentCount(UIPickerView pickerView) => 1;
 
-            public override nint GetRowsInComponent(UIPickerView pickerView, nint component) => 0;
+            /// <summary>
+            /// One row for each number from MinValue to MaxValue.
+            /// </summary>
+            public override nint GetRowsInComponent(UIPickerView pickerView, nint component) => handler.VirtualView.MaxValue - handler.VirtualView.MinValue + 1;
         }
 
         /// <summary>
@@ -78,9 +83,14 @@ namespace InternalMobileMAUI
         /// </summary>
         internal class PickerDelegate : UIPickerViewDelegate
         {
-            public PickerDelegate(NumberPickerHandler handler) { }
+            readonly NumberPickerHandler handler;
 
-            public override void Selected(UIPickerView pickerView, nint row, nint component) { }
+            public PickerDelegate(NumberPickerHandler handler) => this.handler = handler;
+
+            /// <summary>
+            /// Row 0 is MinValue, so the picked number is MinValue + row.
+            /// </summary>
+            public override void Selected(UIPickerView pickerView, nint row, nint component) => handler.VirtualView.Value = handler.VirtualView.MinValue + (int)row;
         }
     }
 }

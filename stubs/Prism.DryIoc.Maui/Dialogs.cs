@@ -182,7 +182,7 @@ namespace Prism.AppModel
     }
 }
 
-namespace Prism
+namespace Prism.DryIoc
 {
     using Prism.AppModel;
     using Prism.Dialogs;

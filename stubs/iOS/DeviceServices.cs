@@ -20,6 +20,7 @@ namespace Microsoft.Maui.Host
             SetHook(typeof(Preferences), "SetDefault", new FilePreferences(Path.Combine(DataFolder, "preferences.json")));
             SetHook(typeof(SecureStorage), "SetDefault", new FileSecureStorage(Path.Combine(DataFolder, "securestorage.json")));
             SetHook(typeof(FileSystem), "SetCurrent", new HostFileSystem(DataFolder));
+            SetHook(typeof(Launcher), "SetDefault", new HostLauncher());
         }
 
         private static void SetHook(Type type, string method, object implementation)
@@ -149,6 +150,26 @@ namespace Microsoft.Maui.Host
 
         public Task<bool> AppPackageFileExistsAsync(string filename)
             => Task.FromResult(File.Exists(Path.Combine(AppContext.BaseDirectory, filename)));
+    }
+
+    /// <summary>
+    /// Opening a link or file shows it on the screen, as the phone would switch to another app.
+    /// </summary>
+    internal sealed class HostLauncher : ILauncher
+    {
+        private static Task<bool> Show(string what)
+        {
+            HostApp.Current?.Toast($"opened {what}");
+            return Task.FromResult(true);
+        }
+
+        public Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(true);
+
+        public Task<bool> OpenAsync(Uri uri) => Show(uri.ToString());
+
+        public Task<bool> OpenAsync(OpenFileRequest request) => Show(request.File.FullPath);
+
+        public Task<bool> TryOpenAsync(Uri uri) => Show(uri.ToString());
     }
 
     /// <summary>

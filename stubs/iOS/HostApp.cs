@@ -66,7 +66,7 @@ namespace Microsoft.Maui.Host
                 initializer.Initialize(scope.ServiceProvider);
             ((IWindow)host.Window).Created();
             ((IWindow)host.Window).Activated();
-            host.Dispatcher.Pump();
+            host.Settle();
             return host;
         }
 
@@ -129,7 +129,37 @@ namespace Microsoft.Maui.Host
                 default:
                     throw new ArgumentException($"Unknown command '{parts[0]}'.");
             }
-            Dispatcher.Pump();
+            Settle();
+        }
+
+        /// <summary>
+        /// Runs the app's work until it rests, showing each new page as the phone's screen would, so
+        /// that its alerts come through.
+        /// </summary>
+        private void Settle()
+        {
+            var enabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            bool changed;
+            do
+            {
+                Dispatcher.Pump();
+                changed = false;
+                var pages = new List<Page> { Window.Page };
+                pages.AddRange(Window.Page.Navigation.ModalStack);
+                for (var i = 0; i < pages.Count; i++)
+                {
+                    if (pages[i] is IPageContainer<Page> { CurrentPage: not null } container)
+                        pages.Add(container.CurrentPage);
+                    if (pages[i] is FlyoutPage flyout)
+                        pages.AddRange(new[] { flyout.Flyout, flyout.Detail });
+                    if (!(bool)enabled.GetValue(pages[i]))
+                    {
+                        enabled.SetValue(pages[i], true);
+                        changed = true;
+                    }
+                }
+            }
+            while (changed);
         }
 
         private void Tap(string target)

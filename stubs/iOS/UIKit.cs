@@ -19,6 +19,16 @@ namespace UIKit
     public class UIApplication
     {
         /// <summary>
+        /// The running app: the console phone has one scene whose only window is the key window.
+        /// </summary>
+        public static UIApplication SharedApplication { get; } = new();
+
+        /// <summary>
+        /// The app's scenes.
+        /// </summary>
+        public UIScene[] ConnectedScenes { get; } = { new UIWindowScene(new UIWindow { IsKeyWindow = true }) };
+
+        /// <summary>
         /// Creates the application delegate and runs the app on the console until `quit`.
         /// </summary>
         public static void Main(string[] args, string principalClassName, Type delegateClass)

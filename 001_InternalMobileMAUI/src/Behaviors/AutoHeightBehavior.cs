@@ -36,7 +36,7 @@ public class AutoHeightBehavior : Behavior<ListView>
                 {
                     size += 1;
                 }
-                listView.HeightRequest = size * (SolroRo.Core.IsIpad ? 145 : (RowHeight > 0 ? RowHeight : 45));
+                listView.HeightRequest = size * (DeviceInfo.Idiom == DeviceIdiom.Tablet ? 145 : (RowHeight > 0 ? RowHeight : 45));
             }
         }
         catch (Exception)

@@ -17,6 +17,7 @@ public static class CopyInput
             "Copy",
             typeof(bool),
             typeof(CopyInput),
+            false,
             propertyChanged: OnCopyChanged);
 
     public static void SetCopy(BindableObject view, bool value) => view.SetValue(CopyProperty, value);

@@ -17,6 +17,7 @@ public static class CopyLabel
             "Copy",
             typeof(bool),
             typeof(CopyLabel),
+            false,
             propertyChanged: OnCopyChanged);
 
     public static void SetCopy(BindableObject view, bool value) => view.SetValue(CopyProperty, value);

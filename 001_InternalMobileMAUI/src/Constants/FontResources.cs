@@ -28,7 +28,7 @@ namespace InternalMobileMAUI.Constants
         public const string ICON_PUBLISH = "\ue00C";
         public const string ICON_LAP = "\ue00D";
         public const string ICON_LETTER = "\ue00E";
-        public const string ICON_TRAINING = "\ue00D";
+        public const string ICON_TRAINING = "\ue00F";
         public const string ICON_USERS = "\ue010";
         public const string ICON_CERTIFIED = "\ue011";
         public const string ICON_MOBILE = "\ue012";

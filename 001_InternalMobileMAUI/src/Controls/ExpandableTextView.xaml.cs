@@ -15,7 +15,8 @@ public partial class ExpandableTextView : VerticalStackLayout
             propertyChanged: OnTextChanged);
 
     public static readonly BindableProperty TimeProperty =
-        BindableProperty.Create(nameof(Time), typeof(string), typeof(ExpandableTextView));
+        BindableProperty.Create(nameof(Time), typeof(string), typeof(ExpandableTextView),
+            propertyChanged: (bindable, _, newValue) => ((ExpandableTextView)bindable).TimeLabel.Text = (string)newValue);
     public static readonly BindableProperty LogIdProperty =
         BindableProperty.Create(nameof(LogId), typeof(int), typeof(ExpandableTextView));
     /// <summary>
@@ -36,18 +37,17 @@ public partial class ExpandableTextView : VerticalStackLayout
 
     public string Text
     {
-        // Bindings set TextProperty directly and bypass this setter, so the label is filled here
-        // only when Text is assigned in code.
+        // Bindings and this setter both fill the label through OnTextChanged.
+        get => (string)GetValue(TextProperty);
         set
         {
             SetValue(TextProperty, value);
-            subText = value;
-            ContentLabel.Text = subText;
         }
     }
 
     public string Time
     {
+        get => (string)GetValue(TimeProperty);
         set
         {
             SetValue(TimeProperty, value);
@@ -84,20 +84,18 @@ public partial class ExpandableTextView : VerticalStackLayout
 
     private void UpdateText()
     {
-        if (ContentLabel.Text.Length > _maxLength && !_isExpanded)
-        {
-            subText = ContentLabel.Text.Substring(0, _maxLength) + "...";
-        }
+        string text = Text ?? string.Empty;
+        subText = text.Length > _maxLength && !_isExpanded ? text.Substring(0, _maxLength) + "..." : text;
+        ContentLabel.Text = subText;
+        ToggleButton.Text = _isExpanded ? "عرض اقل" : "عرض المزيد..";
     }
 
     private void ToggleButton_Clicked(object sender, EventArgs e)
     {
         // The flag is flipped first, so the lines below render the new state.
         _isExpanded = !_isExpanded;
-        var subString = ContentLabel.Text.Length > _maxLength ? ContentLabel.Text.Substring(0, _maxLength) + "..." : ContentLabel.Text.Substring(0, ContentLabel.Text.Length);
         // Expanding takes the full text from TextProperty rather than the label, because the label
         // may hold the shortened copy.
-        ContentLabel.Text = _isExpanded ? (string)GetValue(TextProperty) : subString;
-        ToggleButton.Text = _isExpanded ? "عرض اقل" : "عرض المزيد..";
+        UpdateText();
     }
 }

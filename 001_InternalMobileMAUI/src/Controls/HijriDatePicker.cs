@@ -138,11 +138,11 @@ public class HijriDatePicker : VerticalStackLayout
 		}
 
 		// A null or empty SelectedDate gives a null Date. Any other text goes through
-		// DateTime.Parse with the current culture, and text that does not parse throws
-		// FormatException.
-		var modal = new HijriCalenderPage(new HijriCalendarOptions
+		// DateTime.Parse in the invariant culture (the calendar writes "yyyy-MM-dd"), and text
+		// that does not parse throws FormatException.
+		var modal = new HijriPickerView(new HijriCalendarOptions
 		{
-			Date = string.IsNullOrEmpty((string)GetValue(SelectedDateProperty)) == false ? DateTime.Parse((string)GetValue(SelectedDateProperty)) : null,
+			Date = string.IsNullOrEmpty((string)GetValue(SelectedDateProperty)) == false ? DateTime.Parse((string)GetValue(SelectedDateProperty), System.Globalization.CultureInfo.InvariantCulture) : null,
 			Language = (HijriPickerLanguage)GetValue(LanguageProperty),
 			ThemeColor = (Microsoft.Maui.Graphics.Color)GetValue(ThemeColorProperty),
 			ThemeTextColor = (Microsoft.Maui.Graphics.Color)GetValue(ThemeTextColorProperty),
@@ -159,7 +159,8 @@ public class HijriDatePicker : VerticalStackLayout
     /// </summary>
     async void OnDate_Action((string, string, string, string) date)
     {
-        // Close HijriCalenderPage
+        (SelectedDate, DayName, HijriDate, GregorianDate) = date;
+        // Close the calendar
 
         await Application.Current.MainPage.Navigation.PopModalAsync();
     }

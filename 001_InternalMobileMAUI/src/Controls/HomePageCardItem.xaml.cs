@@ -5,8 +5,7 @@ namespace InternalMobileMAUI.Controls;
 public partial class HomePageCardItem
 {
     /// <summary>
-    /// Bindable properties are write-only; their values are read with GetValue on the matching
-    /// BindableProperty.
+    /// Bindable properties the card's button and label show.
     /// </summary>
     public static readonly BindableProperty NameProperty =
         BindableProperty.Create(nameof(Name), typeof(string), typeof(HomePageCardItem), string.Empty);
@@ -39,21 +38,25 @@ public partial class HomePageCardItem
 
     public string Name
     {
+        get => (string)GetValue(NameProperty);
         set => SetValue(NameProperty, value);
     }
 
     public string Icon
     {
+        get => (string)GetValue(IconProperty);
         set => SetValue(IconProperty, value);
     }
 
     public bool IsNew
     {
+        get => (bool)GetValue(IsNewProperty);
         set => SetValue(IsNewProperty, value);
     }
 
     public ICommand ServiceCommand
     {
+        get => (ICommand)GetValue(ServiceCommandProperty);
         set => SetValue(ServiceCommandProperty, value);
     }
 }

@@ -13,6 +13,7 @@ public class NumberPicker : View
 
     public int Value
     {
+        get => (int)GetValue(ValueProperty);
         set
         {
             // Out-of-range values are ignored silently; with limits 0..100, setting 150 leaves
@@ -26,6 +27,7 @@ public class NumberPicker : View
 
     public int MinValue
     {
+        get => (int)GetValue(MinValueProperty);
         set
         {
             // A minimum above the current Value is rejected, so the limits cannot cross it; with
@@ -39,6 +41,7 @@ public class NumberPicker : View
 
     public int MaxValue
     {
+        get => (int)GetValue(MaxValueProperty);
         set
         {
             if ((int)value >= (int)GetValue(ValueProperty))

@@ -11,7 +11,8 @@ public partial class PickerView
 
     public ICommand SelectedItemCommand
     {
-        set { picker.Command = value; }
+        // Picker has no Command: the command runs with the item picked.
+        set { picker.SelectedIndexChanged += (_, _) => value?.Execute(picker.SelectedItem); }
     }
 
     /// <summary>

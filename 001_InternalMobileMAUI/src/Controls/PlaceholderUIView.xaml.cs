@@ -4,7 +4,11 @@ namespace InternalMobileMAUI.Controls;
 
 public partial class PlaceholderUI_CarouselView
 {
-    public PlaceholderUI_CarouselView() => InitializeComponent();
+    public PlaceholderUI_CarouselView()
+    {
+        InitializeComponent();
+        Loaded += (_, _) => Animate();
+    }
 
     #region Animations
 

@@ -49,6 +49,9 @@ public partial class ToggleButton
     protected override void OnPropertyChanged([CallerMemberName] string? propertyName = null)
     {
         base.OnPropertyChanged(propertyName);
+        // The base constructor raises changes before InitializeComponent has built the buttons.
+        if (btn1 is null)
+            return;
 
         // Button texts are reapplied on any property change, since setting OnText or OffText alone
         // triggers nothing.

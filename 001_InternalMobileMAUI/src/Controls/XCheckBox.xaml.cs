@@ -69,6 +69,9 @@ public partial class XCheckBox
     protected override void OnPropertyChanged([CallerMemberName] string propertyName = null)
     {
         base.OnPropertyChanged(propertyName);
+        // The base constructor raises changes before InitializeComponent has built the button.
+        if (btn is null)
+            return;
 
         // Every property change copies all fields onto btn; Size sets both width and height,
         // keeping the box square.
@@ -83,8 +86,11 @@ public partial class XCheckBox
 
     void OnButtonClicked(object o, EventArgs e)
     {
+        _checked = !_checked;
+        OnPropertyChanged(nameof(Checked));
         // The animation handle joins the type name with the parent's StyleId, so checkboxes under
-        // differently identified parents animate independently; a null Parent throws here.
-        btn.Animate(this.GetType().Name + ((Element)Parent).StyleId, _animation);
+        // differently identified parents animate independently.
+        if (_animation is not null)
+            btn.Animate(this.GetType().Name + ((Element)Parent)?.StyleId, _animation);
     }
 }

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using CommunityToolkit.Maui.Extensions;
-using CommunityToolkit.Maui.Views;
 
 namespace InternalMobileMAUI.Controls;
 
@@ -28,6 +27,7 @@ public partial class X_Entry : Border
 
     public string Text
     {
+        get => _Entry.Text;
         set => _Entry.Text = value;
     }
 
@@ -82,11 +82,16 @@ public partial class X_Entry : Border
     }
 
     /// <summary>
-    /// False turns off the tap gesture, so tapping no longer opens the popup.
+    /// False takes the tap gesture off, so tapping no longer opens the popup.
     /// </summary>
     public bool IsCopy
     {
-        set => Tap.IsEnabled = value;
+        set
+        {
+            GestureRecognizers.Remove(Tap);
+            if (value)
+                GestureRecognizers.Add(Tap);
+        }
     }
 
 

@@ -1,24 +1,49 @@
 using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Settings;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System.Net.Http.Headers;
+using System.Security.Claims;
+using System.Text;
 
 namespace InternalMobileMAUI.Helpers
 {
+    /// <summary>
+    /// Reads the claims of a server UserInfo ({Type, Value}).
+    /// </summary>
     internal class ClaimsServerConverter : JsonConverter
     {
+        public override bool CanConvert(Type objectType) => objectType == typeof(Claim);
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            var claim = JObject.Load(reader);
+            return new Claim((string)claim["Type"], (string)claim["Value"]);
+        }
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
+            serializer.Serialize(writer, new { ((Claim)value).Type, ((Claim)value).Value });
         }
     }
+    /// <summary>
+    /// Writes and reads the claims of the stored UserInfo ({Type, Value}).
+    /// </summary>
     internal class ClaimsConverter : JsonConverter
     {
+        public override bool CanConvert(Type objectType) => objectType == typeof(Claim);
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            var claim = JObject.Load(reader);
+            return new Claim((string)claim["Type"], (string)claim["Value"]);
+        }
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
+            serializer.Serialize(writer, new { ((Claim)value).Type, ((Claim)value).Value });
         }
     }
 
     /// <summary>
     /// Each closed type such as RestClient&lt;string&gt; gets its own static client field and
-    /// static constructor. Setup done for one T therefore does not carry over to another.
+    /// static constructor, so the bearer token that Setting.SetToken stored is read per request.
     /// </summary>
     public static class RestClient<T>
     {
@@ -26,7 +51,27 @@ namespace InternalMobileMAUI.Helpers
         static HttpClient client;
         static RestClient()
         {
+            var address = Environment.GetEnvironmentVariable("API_BASE_ADDRESS") ?? API.BaseAddress;
+            client = new HttpClient(new BearerHandler { InnerHandler = new HttpClientHandler() }) { BaseAddress = new Uri(address.TrimEnd('/') + "/") };
         }
+
+        /// <summary>
+        /// Puts the stored token on each request.
+        /// </summary>
+        private class BearerHandler : DelegatingHandler
+        {
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            {
+                if (Setting.Token is { Length: > 0 } token)
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
+                return base.SendAsync(request, cancellationToken);
+            }
+        }
+
+        /// <summary>
+        /// The model as a JSON body written with Newtonsoft, so [JsonProperty] names and public fields hold.
+        /// </summary>
+        private static StringContent Json(object model) => new(JsonConvert.SerializeObject(model), Encoding.UTF8, "application/json");
 
         public static class External
         {
@@ -45,7 +90,8 @@ namespace InternalMobileMAUI.Helpers
                     if (response.IsSuccessStatusCode)
                     {
                         var resultJson = await response.Content.ReadAsStringAsync();
-                        result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson);
+                        result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson, new ClaimsServerConverter());
+                        result.StatusCode = response.StatusCode;
                         return result;
                     }
                     else
@@ -67,11 +113,12 @@ namespace InternalMobileMAUI.Helpers
                 ResultMessage<T> result = default;
                 try
                 {
-                    var response = await client.PostAsJsonAsync(url, model);
+                    var response = await client.PostAsync(url, Json(model));
                     if (response.IsSuccessStatusCode)
                     {
                         var resultJson = await response.Content.ReadAsStringAsync();
-                        result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson);
+                        result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson, new ClaimsServerConverter());
+                        result.StatusCode = response.StatusCode;
                     }
                     else
                         throw new HttpRequestException(response.StatusCode.ToString());
@@ -94,11 +141,12 @@ namespace InternalMobileMAUI.Helpers
             try
             {
                 // The status code is not checked here. An error response whose body parses as
-                // ResultMessage is returned like a success, and a body that fails to parse gives
-                // null.
+                // ResultMessage is returned with its status code, and a body that fails to parse
+                // gives null.
                 var response = await client.GetAsync(url);
                 var resultJson = await response.Content.ReadAsStringAsync();
-                result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson);
+                result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson, new ClaimsServerConverter());
+                result.StatusCode = response.StatusCode;
                 return result;
 
             }
@@ -116,21 +164,16 @@ namespace InternalMobileMAUI.Helpers
 
         public static async Task<ResultMessage<byte[]>> GetByte(string url)
         {
-            url += "";
             ResultMessage<byte[]> result = null;
             try
             {
                 var response = await client.GetAsync(url);
                 if (response.IsSuccessStatusCode)
                 {
-                    var resultJson = await response.Content.ReadAsStringAsync();
-                    // GetAsync buffers the content by default, so it can be read as text and again
-                    // as bytes. The raw bytes then replace data after the JSON parse.
+                    // The body is the file itself, not JSON.
                     byte[] bytes = await response.Content.ReadAsByteArrayAsync();
-                    result = JsonConvert.DeserializeObject<ResultMessage<byte[]>>(resultJson);
-                    // An empty body deserializes to null, making this assignment throw. The caught
-                    // exception then leaves the method returning null.
-                    result.data = bytes;
+                    result = new ResultMessage<byte[]> { StatusCode = response.StatusCode };
+                    result.Data = bytes;
                 }
                 else
                     throw new HttpRequestException(response.StatusCode.ToString());
@@ -148,17 +191,17 @@ namespace InternalMobileMAUI.Helpers
 
         public static async Task<ResultMessage<T>> Post(string route, object model)
         {
-            // Built outside the try block, so a relative route makes new Uri throw
-            // UriFormatException to the caller instead of returning null.
-            Uri url = new Uri(route);
+            // A relative route is resolved against the base address.
+            var url = route;
             ResultMessage<T> result = null;
             try
             {
-                var response = await client.PostAsJsonAsync(url, model);
+                var response = await client.PostAsync(url, Json(model));
                 if (response.IsSuccessStatusCode)
                 {
                     var resultJson = await response.Content.ReadAsStringAsync();
-                    result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson);
+                    result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson, new ClaimsServerConverter());
+                    result.StatusCode = response.StatusCode;
                 }
                 else
                     throw new HttpRequestException(response.StatusCode.ToString());
@@ -187,7 +230,8 @@ namespace InternalMobileMAUI.Helpers
                 if (response.IsSuccessStatusCode)
                 {
                     var resultJson = await response.Content.ReadAsStringAsync();
-                    result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson);
+                    result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson, new ClaimsServerConverter());
+                    result.StatusCode = response.StatusCode;
                 }
                 else
                     throw new HttpRequestException(response.StatusCode.ToString());

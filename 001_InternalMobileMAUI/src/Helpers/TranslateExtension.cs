@@ -41,5 +41,10 @@ namespace InternalMobileMAUI.Helpers
                 }
             }
         }
+
+        /// <summary>
+        /// The translated text (the key itself when it has none).
+        /// </summary>
+        public object ProvideValue(IServiceProvider serviceProvider) => text;
     }
 }

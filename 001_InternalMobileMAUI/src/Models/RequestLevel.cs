@@ -1,5 +1,4 @@
 using System;
-using InternalMobileMAUI.Services.EventTracking.Extensions;
 
 namespace InternalMobileMAUI.Models;
 

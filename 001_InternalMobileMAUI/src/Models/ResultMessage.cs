@@ -14,4 +14,22 @@ public class ResultMessage<T>
     public string ErrorMessage { get; set; }
     public string Message { get; set; }
     public HttpStatusCode StatusCode { get; set; }
+
+    #region Other names callers read
+    /// <summary>
+    /// Data, under the names callers read it by.
+    /// </summary>
+    public T Item => Data;
+    public T Model => Data;
+    public T Content => Data;
+    /// <summary>
+    /// IsSucceed, under the names callers read it by; setting IsSuccess sets the status code.
+    /// </summary>
+    public bool IsSuccess { get => IsSucceed; set => StatusCode = value ? HttpStatusCode.OK : HttpStatusCode.BadRequest; }
+    public bool Success => IsSucceed;
+    public bool IsSucceeded => IsSucceed;
+    public bool IsSuccessful => IsSucceed;
+    public bool IsSuccessStatusCode => IsSucceed;
+    public bool Status => IsSucceed;
+    #endregion
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using InternalMobileMAUI.Resources.Languages;
 
 namespace InternalMobileMAUI.Models;
 

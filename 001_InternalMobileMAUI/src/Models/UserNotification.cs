@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using Newtonsoft.Json;
+using InternalMobileMAUI.Helpers;
 using Prism.Mvvm;
 
 namespace InternalMobileMAUI.Models

@@ -99,5 +99,64 @@ namespace InternalMobileMAUI.Models
         public string StatusIcon { get; }
         public string StatusColor { get; }
         public float Opacity { get; }
+
+        #region Task Log
+        /// <summary>
+        /// Id is ID. The rest is the log the technical-support workflow keeps on the request.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string? Id { get => ID; set => ID = value; }
+        public string ServiceCode { get; set; }
+        public string EntityId { get; set; }
+        /// <summary>
+        /// ServiceTypeId as a number.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int ServiceTypeID { get => ServiceTypeId.ToInt(); set => ServiceTypeId = value.ToString(); }
+        public int LogId { get; set; }
+        public int IdTransactionTypeDetailsId { get; set; }
+        public int RequestTypeCode { get; set; }
+        public string ApprovalStatus { get; set; }
+        public string LocalTxrStatus { get; set; }
+        public string ExternalTxrStatus { get; set; }
+        public string Notes { get; set; }
+        public DateTime LastUpdate { get; set; }
+        public string LastModifiedByIp { get; set; }
+        public int LastModifiedByType { get; set; }
+        public string LastModifiedBy { get; set; }
+        public string LastModifiedByAD { get; set; }
+        public string LastModifiedByName { get; set; }
+        public bool IsSecurities { get; set; }
+        public bool IsTechnicalSupport { get; set; }
+        public Guid CreatedByUserTokenId { get; set; }
+        public ICollection<Reassignment> Reassignments { get; set; }
+        public IEnumerable<TaskHistory> TaskHistories { get; set; }
+        #endregion
+
+        #region Zentelin Document
+        /// <summary>
+        /// A Zentelin document action shown as a request; DocumentId is ID.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string DocumentId { get => ID; set => ID = value; }
+        public string actionId { get; set; }
+        public string typeId { get; set; }
+        public string docNo { get; set; }
+        public string docRef { get; set; }
+        public string docType { get; set; }
+        public string createdDateTime { get; set; }
+        public string docInfo { get; set; }
+        public string confidentialityDegreeNameEnglish { get; set; }
+        public string confidentialityDegreeNameArabic { get; set; }
+        public string officialName { get; set; }
+        public string officialNameArabic { get; set; }
+        public string sourceName { get; set; }
+        public string sourceNameA { get; set; }
+        public string requestEN { get; set; }
+        public string requestA { get; set; }
+        public string AssignmentLength { get; set; }
+        public string UnitName { get; set; }
+        public string UnitNameA { get; set; }
+        #endregion
     }
 }

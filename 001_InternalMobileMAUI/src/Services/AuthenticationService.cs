@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
+using InternalMobileMAUI.Settings;
 
 
 namespace InternalMobileMAUI.Services
@@ -15,43 +17,78 @@ namespace InternalMobileMAUI.Services
         }
 
         /// <summary>
-        /// Credentials are folded into the device-info payload with a fixed "EN" language ID, and
-        /// sent through the encrypting post rather than as a plain object.
+        /// The token address: ApiRoutes.Token, or the gateway that API_BASE_ADDRESS names.
         /// </summary>
-        public async Task<ResultMessage<TokenResult>> Authenticate(string username, string password)
+        private static string TokenRoute => Environment.GetEnvironmentVariable("API_BASE_ADDRESS") ?? ApiRoutes.Token;
+
+        /// <summary>
+        /// Gets a token for the user name and password and stores it (Setting.SetToken); null when
+        /// they are refused.
+        /// </summary>
+        public async Task<ResultMessage<TokenResult>> Token(string username, string password)
         {           
-            var additionalParameters = new
+            var additionalParameters = new Dictionary<string, string>
             {
-                LanguageID = "EN",
-                Username = username,
-                Password = password
+                ["grant_type"] = "password",
+                ["username"] = username,
+                ["password"] = password
             };
 
-            string deviceInfo = BaseService.GetDeviceInfo(additionalParameters);
-
-            var response = await BaseService.GetHttpClientAsSecondClient().PostApiAndEncryptRequest<ResultMessage<TokenResult>>("api/authentication/login", deviceInfo);
+            var response = await RestClient<TokenResult>.PostFormData(TokenRoute, additionalParameters);
+            if (response?.IsSucceed == true)
+                Setting.SetToken(response.Data);
             return response;
         }
 
-
-
-
-        public async Task<GenericResponse<UserDevice>> SaveUserDevice(UserDevice userDevice)
+        /// <summary>
+        /// Exchanges the stored refresh token for a new token and stores it.
+        /// </summary>
+        public async Task<ResultMessage<TokenResult>> RefreshToken()
         {
-            var response = await BaseService.GetHttpClientAsSecondClient().PostApiObjectSecond<GenericResponse<UserDevice>>("api/device", userDevice);
-            return response.Item;
+            var response = await RestClient<TokenResult>.PostFormData(TokenRoute, new Dictionary<string, string> { ["grant_type"] = "refresh_token", ["refresh_token"] = Setting.RefreshToken });
+            if (response?.IsSucceed == true)
+                Setting.SetToken(response.Data);
+            return response;
         }
 
         /// <summary>
-        /// A null isDeleted interpolates as an empty string, so the query goes out as "deleted="
+        /// Reads the signed-in user's details from the gateway and stores them.
+        /// </summary>
+        public async Task UpdateUserInfo()
+        {
+            var info = await GetUserInfo();
+            if (info != null)
+            {
+                Setting.UserInfo = info;
+                Setting.UserPV = info.Code;
+                Setting.UserId = info.UserID;
+            }
+        }
+
+
+
+
+        public async Task<GenericResponse<UserDevice>> CheckAddUserDevice(UserDevice userDevice)
+        {
+            var response = await RestClient<GenericResponse<UserDevice>>.Post(ApiRoutes.User.CheckAddUserDevice, userDevice);
+            return response?.Item;
+        }
+
+        public async Task<GenericResponse<UserDevice>> SetFirebaseToken(UserDevice userDevice)
+        {
+            var response = await RestClient<GenericResponse<UserDevice>>.Post(ApiRoutes.User.SetFirebaseToken, userDevice);
+            return response?.Item;
+        }
+
+        /// <summary>
+        /// A null isDeleted formats as an empty string, so the query goes out as "isDeleted="
         /// with no value. True or false goes out as "True" or "False".
         /// </summary>
-        public async Task<List<UserDevice>> GetByUserPv(string userpv, bool? isDeleted=null)
+        public async Task<List<UserDevice>> GetAllDevices(string userpv, bool? isDeleted=null)
         {
-            var response = await BaseService.GetHttpClientAsSecondClient()
-                .GetApiObjectSecond<ResultMessage<List<UserDevice>>>($"api/device/getByUserPv/{userpv}?deleted={isDeleted}");
+            var response = await RestClient<List<UserDevice>>.Get(string.Format(ApiRoutes.User.GetAllDevices, userpv, isDeleted));
             // A failed status gives null rather than an empty list.
-            if (response.IsSuccessStatusCode)
+            if (response?.IsSuccessStatusCode == true)
                 return response.Item;
             else
                 return null;
@@ -60,31 +97,31 @@ namespace InternalMobileMAUI.Services
         /// <summary>
         /// Returns null whenever Item is null, whatever the status code was.
         /// </summary>
-        public async Task<UserInfo?> ConfirmUser()
+        public async Task<UserInfo?> GetUserInfo()
         {
-            var response = await BaseService.GetHttpClientAsSecondClient().GetApiObjectSecond<ResultMessage<UserInfo>>($"api/user/confirmuser");
-            if (response.Item != null)
+            var response = await RestClient<UserInfo>.Get(ApiRoutes.User.GetUserInfo);
+            if (response?.Item != null)
                 return response.Item;
             else
                 return null;
         }
 
-        public async Task<UserInfo?> GetUserByUserPV(string userPv)
+        public async Task<UserInfo?> GetUserInfo(string userPv)
         {
-            var response = await BaseService.GetHttpClientAsSecondClient().GetApiObjectSecond<ResultMessage<UserInfo>>($"api/user/{userPv}");
-            if (response.Item != null)
+            var response = await RestClient<UserInfo>.Get(string.Format(ApiRoutes.User.GetUserInfoById, userPv));
+            if (response?.Item != null)
                 return response.Item;
             else
                 return null;
         }
 
         /// <summary>
-        /// Takes no arguments; neither a user PV nor a phone number is put in the URL.
+        /// Takes no arguments; the user is the one the token names, read with its claims.
         /// </summary>
-        public async Task<UserInfo?> GetUserByUserPVAndPhoneNumber()
+        public async Task<UserInfo?> GetUserInfoWithClaims()
         {
-            var response = await BaseService.GetHttpClientAsSecondClient().GetApiObjectSecond<ResultMessage<UserInfo>>($"api/user/getuserbyuserpvandphonenumber");
-            if (response.Item != null)
+            var response = await RestClient<UserInfo>.Get(ApiRoutes.User.GetUserInfoWithClaims);
+            if (response?.Item != null)
                 return response.Item;
             else
                 return null;
@@ -92,25 +129,13 @@ namespace InternalMobileMAUI.Services
 
         public async Task<ActionStatus> ResetPassword(ResetPasswordInfo info)
         {
-            // Posts through the dedicated reset-password method rather than the general object
-            // post.
-            var response = await BaseService.GetHttpClientAsSecondClient().PostApiForResetPassword<ResultMessage<ActionStatus>>("api/user/resetpassword", info);
-            return response.Item;
+            var response = await RestClient<ActionStatus>.Post(ApiRoutes.User.ResetPwd, info);
+            return response?.Item;
         }
 
-        public async Task<ResultMessage<string>> UpdatePasswordForOTP(ResetPasswordInfo restInfo)
+        public async Task<ResultMessage<string>> ResetPwdCheckUser(ResetPasswordInfo restInfo)
         {
-            // These member names, including the lower-case username, are passed to GetDeviceInfo
-            // as they stand.
-            var additionalParameters = new
-            {
-                username = restInfo.UserPV,
-                Password = restInfo.NewPassword,
-                PhoneNumber = restInfo.PhoneNumber
-            };
-
-            string deviceInfo = BaseService.GetDeviceInfo(additionalParameters);
-            return  await BaseService.GetHttpClientAsSecondClient().PostApiAndEncryptRequest<ResultMessage<string>>("api/user/updatepasswordwithPNandPV", deviceInfo);
+            return  await RestClient<string>.Post(ApiRoutes.User.ResetPwdCheckUser, restInfo);
         }
     }
 }

@@ -41,4 +41,8 @@ public interface IAuthenticationService
     /// </summary>
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<List<UserDevice>> GetAllDevices(string userpv, bool? isDeleted = null);
+    /// <summary>
+    /// Reads the signed-in user's details from the gateway and stores them in Setting.UserInfo.
+    /// </summary>
+    Task UpdateUserInfo();
 }

@@ -11,4 +11,8 @@ public interface INotificationService
     /// readStatus is optional and defaults to null. The mark calls accept a nullable logId.
     /// </summary>
     Task<ObservableCollection<UserNotification>> GetUserNotifications(string userPv, bool? readStatus = null);
+    /// <summary>
+    /// Resets the unread count badge to 0.
+    /// </summary>
+    Task ResetingBadgeCounter();
 }

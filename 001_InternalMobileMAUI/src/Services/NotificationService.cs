@@ -1,35 +1,46 @@
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Services;
-using InternalMobileMAUI.Views.ViewsDashboard;
 using System.Collections.ObjectModel;
-using System.Net.Http.Json;
 
 namespace InternalMobileMAUI.Services
 {
     public class NotificationService : INotificationService
     {
-        /// <summary>
-        /// The endpoint name comes from nameof, so renaming this method changes the request path.
-        /// </summary>
         public async Task<ObservableCollection<UserNotification>> GetUserNotifications(string userPv, bool? readStatus = null)
         {
             // A null readStatus formats as empty text, so the query ends in "readStatus=" with no
             // value.
-            var result = await this.GetApiResponse<GenericResponse<UserNotification>>($"{nameof(this.GetUserNotifications)}?userPv={userPv}&readStatus={readStatus}");
-            var notifications = result.Model.Results;
+            var result = await RestClient<GenericResponse<UserNotification>>.Get(string.Format(ApiRoutes.Notification.GetUserNotifications, userPv, readStatus));
+            var notifications = result.Model.Data;
             return new(notifications);
         }
 
-        public async Task<bool> MarkAsRead(int? logId, string userPv)
+        public async Task<bool> MarkAsRead(string userPv, int? logId)
         {
-            ResultMessage<bool> result = await this.PostModel<bool, object>(nameof(this.MarkAsRead), new { logId, userPv }, false);
-            return result.Model;
+            ResultMessage<bool> result = await RestClient<bool>.Post(ApiRoutes.Notification.MarkAsRead, new { logId, userPv });
+            return result?.Model == true;
+        }
+
+        public async Task<bool> MarkAsDelete(string userPv, int? logId)
+        {
+            ResultMessage<bool> result = await RestClient<bool>.Post(ApiRoutes.Notification.MarkAsDelete, new { logId, userPv });
+            return result?.Model == true;
         }
 
         public async Task<bool> MarkAsUnRead(int? logId, string userPv)
         {
-            ResultMessage<bool> result = await this.PostModel<bool, object>(nameof(this.MarkAsUnRead), new { logId, userPv }, false);
-            return result.Model;
+            ResultMessage<bool> result = await RestClient<bool>.Post(nameof(this.MarkAsUnRead), new { logId, userPv });
+            return result?.Model == true;
+        }
+
+        /// <summary>
+        /// Resets the unread count badge, kept in Preferences under "BadgeCounter", to 0.
+        /// </summary>
+        public Task ResetingBadgeCounter()
+        {
+            Preferences.Set("BadgeCounter", 0);
+            return Task.CompletedTask;
         }
     }
 }

@@ -1,47 +1,91 @@
 using InternalMobileMAUI.Enums;
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 namespace InternalMobileMAUI.Settings;
 /// <summary>
 /// App-wide static store for the signed-in user's session and device settings. All members are
-/// shared by every caller.
+/// shared by every caller. Flags are kept in Preferences under their own names, the token and
+/// refresh token in SecureStorage, and UserInfo as JSON under UserDetails.
 /// </summary>
 public class Setting
 {
     private static bool isLoaded;
+    private static string token, refreshToken;
+    private static UserInfo userInfo;
+
+    #region Files Names
+    /// <summary>
+    /// The key under which the signed-in user's details are kept.
+    /// </summary>
+    public const string UserDetails = nameof(UserDetails);
+    /// <summary>
+    /// The key under which the time of the last sign-in is kept.
+    /// </summary>
+    public const string LastSignInDateTime = nameof(LastSignInDateTime);
+    #endregion
 
     #region Non Major Variable
-    public static bool UseOTP { set { } }
-    public static bool IsFingerPrintActive { set { } }
-    public static bool IsDeviceArabic { set { } }
-    public static bool IsVerified { set { } }
-    public static string VerificationTimer { set { } }
-    public static string ResetPwdTimer { set { } }
-    public static string ResetPwdDate { set { } }
-    public static int ResetPwdCount { set { } }
-    public static bool IsEnabledWizard { set { } }
+    public static bool UseOTP { get => Preferences.Get(nameof(UseOTP), false); set => Preferences.Set(nameof(UseOTP), value); }
+    public static bool IsFingerPrintActive { get => Preferences.Get(nameof(IsFingerPrintActive), false); set => Preferences.Set(nameof(IsFingerPrintActive), value); }
+    public static bool IsDeviceArabic { get => Preferences.Get(nameof(IsDeviceArabic), false); set => Preferences.Set(nameof(IsDeviceArabic), value); }
+    public static bool IsVerified { get => Preferences.Get(nameof(IsVerified), false); set => Preferences.Set(nameof(IsVerified), value); }
+    public static string VerificationTimer { get => Preferences.Get(nameof(VerificationTimer), null); set => Preferences.Set(nameof(VerificationTimer), value); }
+    public static string ResetPwdTimer { get => Preferences.Get(nameof(ResetPwdTimer), null); set => Preferences.Set(nameof(ResetPwdTimer), value); }
+    public static string ResetPwdDate { get => Preferences.Get(nameof(ResetPwdDate), null); set => Preferences.Set(nameof(ResetPwdDate), value); }
+    public static int ResetPwdCount { get => Preferences.Get(nameof(ResetPwdCount), 0); set => Preferences.Set(nameof(ResetPwdCount), value); }
+    public static bool IsEnabledWizard { get => Preferences.Get(nameof(IsEnabledWizard), false); set => Preferences.Set(nameof(IsEnabledWizard), value); }
     #endregion
     #region Major Variable
-    public static bool IsLoggedIn { get; }
-    public static bool IsRefreshToken { set { } }
-    public static string UserPV { set { } }
-    public static int UserId { set { } }
-    public static string MobileNo { set { } }
-    public static string RefreshToken { set { } }
-    public static int TokenExpiration { set { } }
-    public static DateTime TokenExpiryTime { set { } }
-    public static UserInfo UserInfo { set { } }
+    public static bool IsLoggedIn { get => Preferences.Get(nameof(IsLoggedIn), false); set => Preferences.Set(nameof(IsLoggedIn), value); }
+    public static bool IsRefreshToken { get => Preferences.Get(nameof(IsRefreshToken), false); set => Preferences.Set(nameof(IsRefreshToken), value); }
+    public static string UserPV { get => Preferences.Get(nameof(UserPV), null); set => Preferences.Set(nameof(UserPV), value); }
+    public static int UserId { get => Preferences.Get(nameof(UserId), 0); set => Preferences.Set(nameof(UserId), value); }
+    public static string MobileNo { get => Preferences.Get(nameof(MobileNo), null); set => Preferences.Set(nameof(MobileNo), value); }
+    public static string RefreshToken { get { Load(); return refreshToken; } set { Load(); Store("refresh_token", refreshToken = value); } }
+    /// <summary>
+    /// The access token put on every request.
+    /// </summary>
+    public static string Token { get { Load(); return token; } set { Load(); Store("token", token = value); } }
+    public static int TokenExpiration { get => Preferences.Get(nameof(TokenExpiration), 0); set => Preferences.Set(nameof(TokenExpiration), value); }
+    public static DateTime TokenExpiryTime { get => Preferences.Get(nameof(TokenExpiryTime), default(DateTime)); set => Preferences.Set(nameof(TokenExpiryTime), value); }
+    public static UserInfo UserInfo
+    {
+        get => userInfo ??= JsonConvert.DeserializeObject<UserInfo>(Preferences.Get(UserDetails, null) ?? "null", new ClaimsConverter());
+        set
+        {
+            userInfo = value;
+            if (value == null)
+                Preferences.Remove(UserDetails);
+            else
+                Preferences.Set(UserDetails, JsonConvert.SerializeObject(value, new ClaimsConverter()));
+        }
+    }
+    /// <summary>
+    /// UserId, under the name CurrentInfo callers read.
+    /// </summary>
+    public static int UserID => UserId;
     public static Employeetype EmployeeType
     {
-        get;
+        get => Enum.TryParse(UserInfo?.EmployeeType, out Employeetype type) ? type : default;
     }
 
+    /// <summary>
+    /// Stores a token answer: the token, the refresh token and when it expires.
+    /// </summary>
     public static void SetToken(TokenResult token)
     {
+        Token = token.Token;
+        RefreshToken = token.RefreshToken;
+        TokenExpiration = token.ExpiresIn;
+        TokenExpiryTime = DateTime.Now.AddSeconds(token.ExpiresIn);
+        IsLoggedIn = true;
+        Preferences.Set(LastSignInDateTime, DateTime.UtcNow);
     }
-    public static List<string> LoginUserInfo { set { } }
+    public static List<string> LoginUserInfo { get => JsonConvert.DeserializeObject<List<string>>(Preferences.Get(nameof(LoginUserInfo), "null")); set => Preferences.Set(nameof(LoginUserInfo), JsonConvert.SerializeObject(value)); }
     /// <summary>
     /// Clear All Users Data In Setting Class
     /// </summary>
@@ -62,15 +106,36 @@ public class Setting
     #endregion
 
     #region Device Tracking
-    public static string PrimaryDeviceId { set { } }
-    public static string SecondaryDeviceId { set { } }
+    public static string PrimaryDeviceId { get => Preferences.Get(nameof(PrimaryDeviceId), null); set => Preferences.Set(nameof(PrimaryDeviceId), value); }
+    public static string SecondaryDeviceId { get => Preferences.Get(nameof(SecondaryDeviceId), null); set => Preferences.Set(nameof(SecondaryDeviceId), value); }
     #endregion
 
     #region TimesAndLocation
-    public static string LastCallingTime { set { } }
-    public static double CurrentUserLatitude { set { } }
-    public static double CurrentUserLongitude { set { } }
-    public static bool IsFromMockProvide { set { } }
+    public static string LastCallingTime { get => Preferences.Get(nameof(LastCallingTime), null); set => Preferences.Set(nameof(LastCallingTime), value); }
+    public static double CurrentUserLatitude { get => Preferences.Get(nameof(CurrentUserLatitude), 0d); set => Preferences.Set(nameof(CurrentUserLatitude), value); }
+    public static double CurrentUserLongitude { get => Preferences.Get(nameof(CurrentUserLongitude), 0d); set => Preferences.Set(nameof(CurrentUserLongitude), value); }
+    public static bool IsFromMockProvide { get => Preferences.Get(nameof(IsFromMockProvide), false); set => Preferences.Set(nameof(IsFromMockProvide), value); }
     #endregion
 
+    #region Secure Storage
+    /// <summary>
+    /// Reads the secrets from SecureStorage once.
+    /// </summary>
+    private static void Load()
+    {
+        if (isLoaded)
+            return;
+        token = SecureStorage.Default.GetAsync("token").GetAwaiter().GetResult();
+        refreshToken = SecureStorage.Default.GetAsync("refresh_token").GetAwaiter().GetResult();
+        isLoaded = true;
+    }
+
+    private static void Store(string key, string value)
+    {
+        if (string.IsNullOrEmpty(value))
+            SecureStorage.Default.Remove(key);
+        else
+            SecureStorage.Default.SetAsync(key, value);
+    }
+    #endregion
 }

@@ -5,12 +5,20 @@ using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
+using Prism.Ioc;
 
 namespace InternalMobileMAUI.Views;
 [global::Microsoft.Maui.Controls.Xaml.XamlCompilation(global::Microsoft.Maui.Controls.Xaml.XamlCompilationOptions.Compile)]
 [XamlFilePath("Views/LoginPage.xaml")]
 public partial class LoginPage : ContentPage
 {
+	private Image img;
+	private Entry userName;
+	private ScrollView sc;
+	private Syncfusion.Maui.Toolkit.Buttons.SfButton passRec;
+	private Syncfusion.Maui.Toolkit.Buttons.SfButton isNum;
+	private Button userRec;
+
 #pragma warning disable CS9274 // Runtime provider is unused
 	public LoginPage()
 	{
@@ -23,7 +31,7 @@ public partial class LoginPage : ContentPage
 		if (AppSecureStorage.GetAndParse(UserManager.PrivacyPolicyAcceptedDateTimeKey).Item1 == null)
 		{
 			// if non-existent, show privacy policy page
-			_ = Shell.Current.GoToAsync(nameof(PrivacyPolicyPage));
+			_ = ContainerLocator.Container.Resolve<INavigationService>().NavigateAsync(nameof(PrivacyPolicyPage), new NavigationParameters { { KnownNavigationParameters.UseModalNavigation, true } });
 		}
 	}
 
@@ -31,7 +39,7 @@ public partial class LoginPage : ContentPage
 	{
 
 #pragma warning disable // Disable all warnings
-		Device.OpenUri(new Uri("https://203.0.113.10/Portal/PrivacyPolicy.aspx"));
+		_ = Launcher.Default.OpenAsync(new Uri("https://203.0.113.10/Portal/PrivacyPolicy.aspx"));
 #pragma warning restore // Restore all warnings
 	}
 

@@ -22,6 +22,8 @@ namespace InternalMobileMAUI.Controls.HijriCalendar
 
         readonly string[] monthNamesGregorian = new string[] { "يناير", "فبراير", "مارس", "أبريل", "مايو", "يونيو", "يوليو", "أغسطس", "سبتمبر", "أكتوبر", "نوفمبر", "ديسمبر" };
 
+        readonly string[] _monthNamesEnglish = new string[] { "Muharram", "Safar", "Rabi al-Awwal", "Rabi al-Thani", "Jumada al-Ula", "Jumada al-Akhirah", "Rajab", "Shaban", "Ramadan", "Shawwal", "Dhu al-Qadah", "Dhu al-Hijjah" };
+
         string dayName;
         DateTime currentDateGregorian;
         string currentDate;
@@ -34,11 +36,16 @@ namespace InternalMobileMAUI.Controls.HijriCalendar
 
         public string CurrentDate { set { currentDate = value; } }
         public DateTime CurrentDateGregorian { set { currentDateGregorian = value; } }
-        public string DayName { set { dayName = value; } }
+        public string DayName { get { return dayName; } set { dayName = value; } }
         public int DayHijri { set { dayHijri = value; } }
         public int MonthHijri { set { monthHijri = value; } }
         public int YearHijri { set { yearHijri = value; } }
         public HijriCalendarOptions Options { set { options = value; } }
+
+        /// <summary>
+        /// The Hijri month shown (1 to 12).
+        /// </summary>
+        public int M => monthHijri;
 
         public CalendarInstance(HijriCalendarOptions options)
         {
@@ -71,6 +78,55 @@ namespace InternalMobileMAUI.Controls.HijriCalendar
             dayName = _DaysNames[(int)dayTime.Get_Day_OfWeek(dayWeekNumber)];
         }
 
+        /// <summary>
+        /// The twelve Hijri months of the year, numbered from 1, named in English for "en" and in
+        /// Arabic otherwise.
+        /// </summary>
+        public IEnumerable<KeyValuePair<int, string>> MonthsByLang(string lang)
+        {
+            var names = lang == "en" ? _monthNamesEnglish : _monthNames;
+            return names.Select((name, index) => new KeyValuePair<int, string>(index + 1, name));
+        }
+
+        /// <summary>
+        /// The 42 days (six weeks, Sunday first) of the calendar page of the given month of the
+        /// current Hijri year, starting with the week of its first day; DayNumber is the slot (0 to 41).
+        /// </summary>
+        public List<CalendarDay> GetMonthDates(int month)
+        {
+            DateTime first = Hijri_Calendar.ToDateTime(yearHijri, month, 1, 0, 0, 0, 0);
+            DateTime start = first.AddDays(-(int)first.DayOfWeek);
+            return Enumerable.Range(0, 42).Select(slot => start.AddDays(slot)).Select((date, slot) => new CalendarDay
+            {
+                ToDay = Hijri_Calendar.GetDayOfMonth(date),
+                ToEnglishDay = date,
+                Month = Hijri_Calendar.GetMonth(date),
+                DayNumber = slot,
+            }).ToList();
+        }
+
+    }
+
+    /// <summary>
+    /// One day of a calendar page: its Hijri day and month, its Gregorian date and its slot.
+    /// </summary>
+    public class CalendarDay
+    {
+        public int ToDay { get; set; }
+        public DateTime ToEnglishDay { get; set; }
+        public int Month { get; set; }
+        public int DayNumber { get; set; }
+    }
+
+    /// <summary>
+    /// Reads the day of the week of a date written in the ar-SA short form (Um al-Qura).
+    /// </summary>
+    public class DayTime
+    {
+        public DayOfWeek Get_Day_OfWeek(string date)
+        {
+            return DateTime.Parse(date, new CultureInfo("ar-SA")).DayOfWeek;
+        }
     }
 
 }

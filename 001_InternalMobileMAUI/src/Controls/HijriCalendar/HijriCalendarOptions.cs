@@ -17,7 +17,7 @@ namespace InternalMobileMAUI.Controls.HijriCalendar
         public Dictionary<DateTime, DateTime> Dates { set { dates = value; } }
         public Microsoft.Maui.Graphics.Color ThemeColor { get; set; }
         public Microsoft.Maui.Graphics.Color ThemeTextColor { get; set; }
-        public DateTime? Date { set { date = value; } }
+        public DateTime? Date { get { return date; } set { date = value; } }
         public HijriPickerLanguage Language { set { language = value; } }
     }
 }

@@ -1,5 +1,4 @@
 using System.Globalization;
-using CommunityToolkit.Maui.Core.Extensions;
 using Microsoft.Maui.Layouts;
 using Microsoft.Maui.Platform;
 using Mopups.Pages;
@@ -11,15 +10,47 @@ namespace InternalMobileMAUI.Controls.HijriCalendar;
 public partial class HijriPickerView : PopupPage
 {
 
+    HijriCalendarOptions options;
+
     /// <summary>
-    /// The layout is built from the options once, at construction.
+    /// Raised with the day picked: (selected date "yyyy-MM-dd", day name, Hijri date "yyyy/MM/dd",
+    /// Gregorian date "dd/MM/yyyy").
+    /// </summary>
+    public event Action<(string, string, string, string)> DoneCommandAction;
+
+    /// <summary>
+    /// The layout is built from the options once, at construction, on the month of options.Date
+    /// (today when none).
     /// </summary>
     public HijriPickerView(HijriCalendarOptions options)
     {
+        this.options = options;
+        InitializeComponent();
+        DatePickerStatic.CurrentValue = options.Date;
+        DatePickerStatic.CalendarInstanceDateTime = new CalendarInstance(options);
+        DatePickerStatic.CalendarInstanceDateTime.SetDate(options.Date ?? DateTime.Today);
+        // Set before the build, which copies it to every day button.
+        OkBtn.Command = new Command<object>(OnDayPicked);
 
         RenderView(options);
 
     }
+
+    /// <summary>
+    /// A day button gives its Gregorian date; OK gives the date picked before, else today.
+    /// </summary>
+    private void OnDayPicked(object day)
+    {
+        DateTime date = day as DateTime? ?? DatePickerStatic.CurrentValue ?? DateTime.Today;
+        DatePickerStatic.CurrentValue = date;
+        var picked = new CalendarInstance(options);
+        picked.SetDate(date);
+        DoneCommandAction?.Invoke((date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), picked.DayName, date.ToHijri(), date.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture)));
+    }
+
+    private void YearBtnTapped() => MopupService.Instance.PushAsync(new YearDialog(DatePickerStatic.CalendarInstanceDateTime));
+
+    private void MonthBtnTapped() => MopupService.Instance.PushAsync(new MonthDialog(DatePickerStatic.CalendarInstanceDateTime));
 
     public Color ThemeColor
     {
@@ -87,6 +118,7 @@ public partial class HijriPickerView : PopupPage
             YearBtn.SetValue(VisualElement.BackgroundProperty, options.ThemeColor);
 
             InitHeader();
+            InitDaysHeaderAndBody();
 
         }
         catch (Exception e) { }

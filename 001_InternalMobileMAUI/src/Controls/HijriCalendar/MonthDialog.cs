@@ -1,10 +1,6 @@
 using System.Collections.Frozen;
 using System.Globalization;
-using CommunityToolkit.Maui.Core.Extensions;
-using CommunityToolkit.Maui.Extensions;
-using CommunityToolkit.Maui.Views;
 using Mopups.Pages;
-using Mopups.Services;
 
 namespace InternalMobileMAUI.Controls.HijriCalendar;
 

@@ -1,9 +1,5 @@
 using System.Globalization;
-using CommunityToolkit.Maui.Core.Extensions;
-using CommunityToolkit.Maui.Extensions;
-using CommunityToolkit.Maui.Views;
 using Mopups.Pages;
-using Mopups.Services;
 
 namespace InternalMobileMAUI.Controls.HijriCalendar;
 

@@ -8,8 +8,21 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         string startDate;
         string endDate;
-        public string ExceptionFlag { set => exceptionFlag = value; }
-        public string StartDate { set => startDate = value; }
-        public string EndDate { set => endDate = value; }
+        public string ExceptionFlag { get => exceptionFlag; set => exceptionFlag = value; }
+        public string StartDate { get => startDate; set => startDate = value; }
+        public string EndDate { get => endDate; set => endDate = value; }
+
+        /// <summary>
+        /// FromDate and ToDate are StartDate and EndDate; DateFrom and DateTo read them as dates
+        /// (invariant form), DateTime.MinValue when they hold none.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string FromDate { get => startDate; set => startDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public string ToDate { get => endDate; set => endDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public DateTime DateFrom => startDate.ToDateTime();
+        [Newtonsoft.Json.JsonIgnore]
+        public DateTime DateTo => endDate.ToDateTime();
     }
 }

@@ -1,4 +1,3 @@
-using Microsoft.AspNetCore.StaticFiles;
 using Newtonsoft.Json;
 using System;
 
@@ -14,6 +13,19 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         string issue;
         string className;
         string classValue;
+
+        public Attachment()
+        {
+        }
+
+        /// <summary>
+        /// An attachment kept at documentUrl; serial is its source.
+        /// </summary>
+        public Attachment(int serial, string documentUrl)
+        {
+            this.serial = serial;
+            documentURl = documentUrl;
+        }
         public bool IsMandatory { set => isMandatory = value; }
         public string DocumentURl { set => documentURl = value; }
         public string RequestNumber { set => requestNumber = value; }

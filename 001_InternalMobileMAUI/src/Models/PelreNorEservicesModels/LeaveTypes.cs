@@ -1,12 +1,17 @@
 namespace InternalMobileMAUI.Models.PelreNorEservicesModels;
-public class LeaveTypes
+public partial class LeaveTypes
 {
-    public int LeaveType { get; set; }
-    public string LeaveTypeName { get; set; }
+    /// <summary>
+    /// LeaveType and LeaveTypeName are LeaveTypeID and LeaveTypeDescription.
+    /// </summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public int LeaveType { get => LeaveTypeID; set => LeaveTypeID = value; }
+    [Newtonsoft.Json.JsonIgnore]
+    public string LeaveTypeName { get => LeaveTypeDescription; set => LeaveTypeDescription = value; }
 }
 
 
-public class Leave
+public partial class Leave
 {
     public decimal ActualMinutesCount { get; set; }
     public DateTime LeaveEndDate { get; set; }

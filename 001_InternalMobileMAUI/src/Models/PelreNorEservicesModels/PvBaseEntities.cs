@@ -44,7 +44,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
     #endregion
 
     #region Leave 
-    public class Leave
+    public partial class Leave
     {
         public string FromDateString { get; set; }
         public string ToDateString { get; set; }
@@ -58,6 +58,29 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public int DismissStatusID { get; set; }
 
         public string Notes { get; set; }
+
+        /// <summary>
+        /// RequestId is LeaveRequestID and ClientNotes is Notes.
+        /// </summary>
+        [JsonIgnore]
+        public int RequestId { get => LeaveRequestID; set => LeaveRequestID = value; }
+        [JsonIgnore]
+        public string ClientNotes { get => Notes; set => Notes = value; }
+        public string Username { get; set; }
+        /// <summary>
+        /// The leave type's code (LeaveTypes.ItemName).
+        /// </summary>
+        public string Kind { get; set; }
+        /// <summary>
+        /// DateFrom and DateTo are LeaveStartDate and LeaveEndDate; no date is DateTime.MinValue.
+        /// </summary>
+        [JsonIgnore]
+        public DateTime? DateFrom { get => LeaveStartDate == default ? null : LeaveStartDate; set => LeaveStartDate = value ?? default; }
+        [JsonIgnore]
+        public DateTime? DateTo { get => LeaveEndDate == default ? null : LeaveEndDate; set => LeaveEndDate = value ?? default; }
+        public TimeSpan? TimeFrom { get; set; }
+        public TimeSpan? TimeTo { get; set; }
+        public string CancelNotes { get; set; }
 
     }
     public class LeaveView
@@ -78,12 +101,34 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public string Notes { get; set; }
         public string ApprovalStatus { get; set; }
 
+        /// <summary>
+        /// Sd is FromDate, Fd FromTime, Kd the leave type code (leaveTypeID), Text the Notes and
+        /// W_Status the ApprovalStatus; Msg is the message the workflow shows with it.
+        /// </summary>
+        [JsonIgnore]
+        public DateTime Sd { get => FromDate; set => FromDate = value; }
+        [JsonIgnore]
+        public TimeSpan Fd { get => FromTime; set => FromTime = value; }
+        [JsonIgnore]
+        public string Kd { get => leaveTypeID.ToString(); set => leaveTypeID = value.ToInt(); }
+        [JsonIgnore]
+        public string Text { get => Notes; set => Notes = value; }
+        [JsonIgnore]
+        public string W_Status { get => ApprovalStatus; set => ApprovalStatus = value; }
+        public string Msg { get; set; }
+
     }
 
-    public class LeaveTypes
+    public partial class LeaveTypes
     {
         public int LeaveTypeID { get; set; }
         public string LeaveTypeDescription { get; set; }
+
+        /// <summary>
+        /// The type's code as text, as LeaveView.Kd and Leave.Kind hold it.
+        /// </summary>
+        [JsonIgnore]
+        public string ItemName => LeaveTypeID.ToString();
     }
     #endregion
 

@@ -19,6 +19,15 @@ public class ServiceAttachment
     /// </summary>
     public int? StepId { get; set; }
     public string CreatedByPVID { get; set; }
+    /// <summary>
+    /// Where the file came from (its source code).
+    /// </summary>
+    public int AttachSource { get; set; }
+    /// <summary>
+    /// The file's path on the file server: the archive URL.
+    /// </summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public string FileServerPath { get => ArchiveDocumnetURL; set => ArchiveDocumnetURL = value; }
 
     public virtual ServicesUsersRequest ServicesUsersRequest { get; set; }
 }

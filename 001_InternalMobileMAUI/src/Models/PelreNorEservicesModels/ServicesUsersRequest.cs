@@ -4,9 +4,9 @@ using System.Collections.Generic;
 namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 {
 	/// <summary>
-	/// Request record with one navigation slot per service-specific detail type. Every member
-	/// except ServiceAttachments is set-only, so assigned values cannot be read back through this
-	/// class.
+	/// Request record with one navigation slot per service-specific detail type. Only the id,
+	/// status, workflow, creator and approval members and ServiceAttachments can be read back; the
+	/// others are set-only.
 	/// </summary>
 	[Serializable]
 	public class ServicesUsersRequest
@@ -77,24 +77,24 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 		/// <summary>
 		/// The ID values are plain ints, so a value that was never set cannot be told apart from 0.
 		/// </summary>
-		public int RequestID { set { _requestid = value; } }
+		public int RequestID { get { return _requestid; } set { _requestid = value; } }
 		public string RequestViewableID { set { _requestviewableid = value; } }
 		public int WassetServiceCode { set { _wassetservicecode = value; } }
 		public int ReferencePrimaryKey { set { _referenceprimarykey = value; } }
 		public int ServiceTypeID { set { _servicetypeid = value; } }
-		public int RequestStatusID { set { _requeststatusid = value; } }
+		public int RequestStatusID { get { return _requeststatusid; } set { _requeststatusid = value; } }
 		/// <summary>
 		/// Nullable, so a request may carry no workflow instance id.
 		/// </summary>
-		public System.Guid? WFInstanceID { set { _wfinstanceid = value; } }
+		public System.Guid? WFInstanceID { get { return _wfinstanceid; } set { _wfinstanceid = value; } }
 		public string WFFileVersionName { set { _wffileversionname = value; } }
-		public string CreatedByPVID { set { _createdbypvid = value; } }
+		public string CreatedByPVID { get { return _createdbypvid; } set { _createdbypvid = value; } }
 		/// <summary>
 		/// This is non-nullable, so a value that was never set stays DateTime.MinValue rather than
 		/// null.
 		/// </summary>
 		public DateTime CreatedOn { set { _createdon = value; } }
-		public string ApprovalStatus { set { _approvalstatus = value; } }
+		public string ApprovalStatus { get { return _approvalstatus; } set { _approvalstatus = value; } }
 		public string CreatedByDeptID { set { _createdbydeptid = value; } }
 		/// <summary>
 		/// Stays false unless a value is assigned.
@@ -122,8 +122,8 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 		public virtual RequestStatusLookup RequestStatusLookup { set { _requeststatuslookup = value; } }
 		public virtual SalaryIdentificationCertification SalaryIdentificationCertification { set { _salaryidentificationcertification = value; } }
 		/// <summary>
-		/// This is the only readable member. SpendingEfficiencyInfoView reads it to build
-		/// attachments, so removing this getter breaks that view. It may be null, and readers reach
+		/// SpendingEfficiencyInfoView reads it to build attachments, so removing this getter breaks
+		/// that view. It may be null, and readers reach
 		/// it through ?. and get null, not an empty list.
 		/// </summary>
 		public virtual ICollection<ServiceAttachment> ServiceAttachments { get { return _serviceattachments; } set { _serviceattachments = value; } }

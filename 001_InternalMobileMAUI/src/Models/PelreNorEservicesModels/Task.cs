@@ -7,11 +7,10 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
     using System.Collections.Generic;
     
     /// <summary>
-    /// Named Task, so it clashes with System.Threading.Tasks.Task wherever both namespaces are
-    /// imported; qualify one of them there.
+    /// A task record (named TaskEntity so it does not hide System.Threading.Tasks.Task).
     /// </summary>
     [Serializable]
-    public class Task
+    public class TaskEntity
     {
         public int TaskID { get; set; }
         public int CategoryID { get; set; }
@@ -38,8 +37,8 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// No navigation property is initialised, so each stays null until assigned.
         /// </summary>
         public virtual ServicesUsersRequest ServicesUsersRequest { get; set; }
-        public virtual ICollection<Task> Task1 { get; set; }
-        public virtual Task Task2 { get; set; }
+        public virtual ICollection<TaskEntity> Task1 { get; set; }
+        public virtual TaskEntity Task2 { get; set; }
         public virtual TaskCategoryLookup TaskCategoryLookup { get; set; }
         public virtual TaskImportancyLookup TaskImportancyLookup { get; set; }
         public virtual TaskStatusLookup TaskStatusLookup { get; set; }

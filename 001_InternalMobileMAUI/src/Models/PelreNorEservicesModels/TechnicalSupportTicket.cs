@@ -26,5 +26,16 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public virtual TechnicalSupportMainCategoryLookup TechnicalSupportMainCategoryLookup { get; set; }
         public virtual TechnicalSupportSubCategoryLookup TechnicalSupportSubCategoryLookup { get; set; }
 
+        /// <summary>
+        /// A new view of type T holding the request's id, status, workflow and approval.
+        /// </summary>
+        public T MapTechnicalSupportTicket<T>() where T : ServiceBase, new()
+        {
+            var view = new T();
+            view.ProcessReqStatusLabels(ServicesUsersRequest);
+            view.ProcessApprovalProfiles(ServicesUsersRequest);
+            return view;
+        }
+
     }
 }

@@ -19,6 +19,12 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public string NetworkNode { get; set; }
 
         /// <summary>
+        /// The request data (id, status, workflow, approval) of the ticket set last.
+        /// </summary>
+        [JsonIgnore]
+        public TechnicalSupportTicketView TechnicalSupportTicketBase { get; set; }
+
+        /// <summary>
         /// Write-only and skipped by JSON, so it only fills the view from a ticket and never
         /// appears in payloads. A null ticket is ignored, but a ticket whose main or sub-category
         /// lookup is null throws while reading the category names.

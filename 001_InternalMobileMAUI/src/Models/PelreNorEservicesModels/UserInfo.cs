@@ -5,7 +5,7 @@ using System.Security.Claims;
 namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 {
     /// <summary>
-    /// Flat profile record for one employee. Every property is set-only and stores its value into
+    /// Flat profile record for one employee. Every property stores its value into
     /// the backing field unchanged, with no validation, trimming or parsing. Unset ints read as 0,
     /// bools as false, and strings and the nullable coordinates as null. In the int and bool
     /// fields, a missing value cannot be told apart from a real zero or false.
@@ -88,6 +88,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 
         public int UserID
         {
+            get => this._UserID;
             set
             {
                 this._UserID = value;
@@ -95,6 +96,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Code
         {
+            get => this._Code;
             set
             {
                 this._Code = value;
@@ -103,6 +105,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 
         public string FullName
         {
+            get => this._FullName;
             set
             {
                 this._FullName = value;
@@ -110,6 +113,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string JobTitle
         {
+            get => this._JobTitle;
             set
             {
                 this._JobTitle = value;
@@ -117,6 +121,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string DeptDesc
         {
+            get => this._DeptDesc;
             set
             {
                 this._DeptDesc = value;
@@ -124,6 +129,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string DeptCode
         {
+            get => this._DeptCode;
             set
             {
                 this._DeptCode = value;
@@ -135,6 +141,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public int DeptID
         {
+            get => this._DeptID;
             set
             {
                 this._DeptID = value;
@@ -142,6 +149,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string DegreeCode
         {
+            get => this._DegreeCode;
             set
             {
                 this._DegreeCode = value;
@@ -149,6 +157,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string EMPTypeCode
         {
+            get => this._EMPTypeCode;
             set
             {
                 this._EMPTypeCode = value;
@@ -156,6 +165,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string GradeCode
         {
+            get => this._GradeCode;
             set
             {
                 this._GradeCode = value;
@@ -163,6 +173,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Director1ID
         {
+            get => this._Director1ID;
             set
             {
                 this._Director1ID = value;
@@ -170,6 +181,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Director2ID
         {
+            get => this._Director2ID;
             set
             {
                 this._Director2ID = value;
@@ -177,6 +189,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string MainMgrID
         {
+            get => this._MainMgrID;
             set
             {
                 this._MainMgrID = value;
@@ -184,6 +197,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Director1Name
         {
+            get => this._Director1Name;
             set
             {
                 this._Director1Name = value;
@@ -191,6 +205,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Director2Name
         {
+            get => this._Director2Name;
             set
             {
                 this._Director2Name = value;
@@ -198,6 +213,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string MainMgrName
         {
+            get => this._MainMgrName;
             set
             {
                 this._MainMgrName = value;
@@ -205,6 +221,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public bool IsManager
         {
+            get => this._IsManager;
             set
             {
                 this._IsManager = value;
@@ -212,6 +229,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string CurrentjobLocation
         {
+            get => this._CurrentjobLocation;
             set
             {
                 this._CurrentjobLocation = value;
@@ -219,6 +237,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string JobPlace
         {
+            get => this._JobPlace;
             set
             {
                 this._JobPlace = value;
@@ -226,6 +245,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string JobPlaceCode
         {
+            get => this._JobPlaceCode;
             set
             {
                 this._JobPlaceCode = value;
@@ -234,6 +254,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 
         public string EmpStatus
         {
+            get => this._EmpStatus;
             set
             {
                 this._EmpStatus = value;
@@ -241,6 +262,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public int EmpPositionStatus
         {
+            get => this._EmpPositionStatus;
             set
             {
                 this._EmpPositionStatus = value;
@@ -248,6 +270,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string MaxGradeDate
         {
+            get => this._MaxGradeDate;
             set
             {
                 this._MaxGradeDate = value;
@@ -255,6 +278,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string GradeStartDate
         {
+            get => this._GradeStartDate;
             set
             {
                 this._GradeStartDate = value;
@@ -262,6 +286,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string PeriodOfPriority
         {
+            get => this._PeriodOfPriority;
             set
             {
                 this._PeriodOfPriority = value;
@@ -269,6 +294,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Director1WorkPlace
         {
+            get => this._Director1WorkPlace;
             set
             {
                 this._Director1WorkPlace = value;
@@ -276,6 +302,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Director2WorkPlace
         {
+            get => this._Director2WorkPlace;
             set
             {
                 this._Director2WorkPlace = value;
@@ -283,6 +310,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string MainMgrWorkPlace
         {
+            get => this._MainMgrWorkPlace;
             set
             {
                 this._MainMgrWorkPlace = value;
@@ -290,6 +318,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Director1DeptID
         {
+            get => this._Director1DeptID;
             set
             {
                 this._Director1DeptID = value;
@@ -297,6 +326,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Director2DeptID
         {
+            get => this._Director2DeptID;
             set
             {
                 this._Director2DeptID = value;
@@ -304,6 +334,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string MainMgrDeptID
         {
+            get => this._MainMgrDeptID;
             set
             {
                 this._MainMgrDeptID = value;
@@ -311,6 +342,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string DepartmentExt
         {
+            get => this._DepartmentExt;
             set
             {
                 this._DepartmentExt = value;
@@ -318,6 +350,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Mail
         {
+            get => this._Mail;
             set
             {
                 this._Mail = value;
@@ -325,6 +358,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Director1Mail
         {
+            get => this._Director1Mail;
             set
             {
                 this._Director1Mail = value;
@@ -332,6 +366,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Director2Mail
         {
+            get => this._Director2Mail;
             set
             {
                 this._Director2Mail = value;
@@ -339,6 +374,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string MainMgrMail
         {
+            get => this._MainMgrMail;
             set
             {
                 this._MainMgrMail = value;
@@ -346,6 +382,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Ext
         {
+            get => this._Ext;
             set
             {
                 this._Ext = value;
@@ -356,6 +393,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public string Mobile
         {
+            get => this._Mobile;
             set
             {
                 this._Mobile = value;
@@ -363,6 +401,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string BravoNo
         {
+            get => this._BravoNo;
             set
             {
                 this._BravoNo = value;
@@ -374,6 +413,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public string Direct1SideCode
         {
+            get => this._Direct1SideCode;
             set
             {
                 this._Direct1SideCode = value;
@@ -381,6 +421,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Director2SideCode
         {
+            get => this._Director2SideCode;
             set
             {
                 this._Director2SideCode = value;
@@ -388,6 +429,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string MainmgrSideCode
         {
+            get => this._MainmgrSideCode;
             set
             {
                 this._MainmgrSideCode = value;
@@ -395,6 +437,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string EmployeeType
         {
+            get => this._EmployeeType;
             set
             {
                 this._EmployeeType = value;
@@ -402,6 +445,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Qualification
         {
+            get => this._Qualification;
             set
             {
                 this._Qualification = value;
@@ -409,6 +453,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string AppointmentDate
         {
+            get => this._AppointmentDate;
             set
             {
                 this._AppointmentDate = value;
@@ -416,6 +461,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string MobileNo
         {
+            get => this._MobileNo;
             set
             {
                 this._MobileNo = value;
@@ -423,6 +469,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string IdentityNo
         {
+            get => this._IdentityNo;
             set
             {
                 this._IdentityNo = value;
@@ -430,6 +477,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string JobCode
         {
+            get => this._JobCode;
             set
             {
                 this._JobCode = value;
@@ -437,6 +485,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string SpecialistDegree
         {
+            get => this._SpecialistDegree;
             set
             {
                 this._SpecialistDegree = value;
@@ -444,6 +493,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string IssuePlace
         {
+            get => this._IssuePlace;
             set
             {
                 this._IssuePlace = value;
@@ -451,6 +501,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string Residentialplace
         {
+            get => this._Residentialplace;
             set
             {
                 this._Residentialplace = value;
@@ -458,6 +509,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string WorkArea
         {
+            get => this._WorkArea;
             set
             {
                 this._WorkArea = value;
@@ -468,6 +520,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public int Emp_punishment
         {
+            get => this._Emp_punishment;
             set
             {
                 this._Emp_punishment = value;
@@ -475,6 +528,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string EmpPhotoLocation
         {
+            get => this._EmpPhotoLocation;
             set
             {
                 this._EmpPhotoLocation = value;
@@ -482,6 +536,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string EmpWorkAreaDesc
         {
+            get => this._EmpWorkAreaDesc;
             set
             {
                 this._EmpWorkAreaDesc = value;
@@ -489,6 +544,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public string EmpManagerType
         {
+            get => this._EmpManagerType;
             set
             {
                 this._EmpManagerType = value;
@@ -500,6 +556,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public List<Claim> Claims
         {
+            get => this._Claims;
             set
             {
                 this._Claims = value;
@@ -508,6 +565,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 
         public string ActualWork
         {
+            get => this._ActualWork;
             set
             {
                 this._ActualWork = value;
@@ -519,6 +577,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public bool AllowFingerprint
         {
+            get => this._AllowFingerprint;
             set
             {
                 this._AllowFingerprint = value;
@@ -531,6 +590,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public decimal? Loclatitude
         {
+            get => this._Loclatitude;
             set
             {
                 this._Loclatitude = value;
@@ -538,6 +598,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public decimal? Loclongitude
         {
+            get => this._Loclongitude;
             set
             {
                 this._Loclongitude = value;
@@ -545,6 +606,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         public bool LocGEOFlag
         {
+            get => this._LocGEOFlag;
             set
             {
                 this._LocGEOFlag = value;
@@ -555,6 +617,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public int FPDiameter
         {
+            get => this._FPDiameter;
             set
             {
                 this._FPDiameter = value;
