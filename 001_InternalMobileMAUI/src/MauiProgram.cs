@@ -50,6 +50,8 @@ public static class MauiProgram
     {
         containerRegistry.RegisterSingleton<IAuthenticationService, AuthenticationService>();
         containerRegistry.RegisterSingleton<INotificationService, NotificationService>();
+        containerRegistry.RegisterSingleton<IVersionControlService, VersionControlService>();
+        containerRegistry.RegisterSingleton<IWorkflowService, WorkflowService>();
         containerRegistry.RegisterForNavigation<LoginPage>(Screens.LoginPage);
         containerRegistry.RegisterForNavigation<PrivacyPolicyPage>(Screens.PrivacyPolicyPage);
     }

@@ -1,6 +1,5 @@
 using System;
 using Plugin.Firebase.CloudMessaging;
-using Firebase;
 using System.Threading.Tasks;
 using Plugin.Firebase.Crashlytics;
 

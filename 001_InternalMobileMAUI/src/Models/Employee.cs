@@ -8,6 +8,13 @@ namespace InternalMobileMAUI.Models
         public bool status { set => _status = value; }
         IEnumerable<EmpRecord> _data;
         public IEnumerable<EmpRecord> data { set => _data = value; }
+
+        /// <summary>
+        /// The employee's number, Arabic name and directory account.
+        /// </summary>
+        public string Number { get; set; }
+        public string NameAr { get; set; }
+        public string AccountName { get; set; }
     }
 
     public class EmpRecord

@@ -5,7 +5,25 @@ namespace InternalMobileMAUI.Models
     /// </summary>
     public class IdValueModel
     {
+        public IdValueModel()
+        {
+        }
+
+        public IdValueModel(string id, string value)
+        {
+            Id = id;
+            Value = value;
+        }
+
         public string Id { get; set; } = null!;
         public string Value { get; set; } = null!;
+
+        /// <summary>
+        /// ID is Id as a number (0 when it is none); Name is Value.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public int ID { get => Id.ToInt(); set => Id = value.ToString(); }
+        [Newtonsoft.Json.JsonIgnore]
+        public string Name { get => Value; set => Value = value; }
     }
 }

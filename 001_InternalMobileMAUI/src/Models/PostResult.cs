@@ -6,4 +6,10 @@ namespace InternalMobileMAUI.Models;
 public class PostResult
 {
     public string Message { get; set; }
+
+    /// <summary>
+    /// Whether the server did it, and the id of the record it made.
+    /// </summary>
+    public bool isSuccess { get; set; }
+    public string recId { get; set; }
 }

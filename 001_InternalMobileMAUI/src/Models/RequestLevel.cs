@@ -1,9 +1,27 @@
 using System;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
 
 namespace InternalMobileMAUI.Models;
 
 public class RequestLevel
 {
+    public RequestLevel()
+    {
+    }
+
+    /// <summary>
+    /// The level of one workflow action.
+    /// </summary>
+    public RequestLevel(WFActionsHistory action)
+    {
+        ActionDescription = action.ActionDescription;
+        StageDescription = action.StageDescription;
+        ActionNotes = action.ActionNotes;
+        ActionDateTime = action.ActionDateTime;
+        TakenByEmployeeName = action.TakenByEmployeeName;
+        DurationStatus = action.DurationStatus;
+    }
+
     public string ActionDescription { get; set; }
     public string StageDescription { get; set; }
     public string ActionNotes { get; set; }

@@ -22,4 +22,14 @@ public class Tamim
     public string Month => Created.ToString("MMM", CultureInfo.InvariantCulture);
     public string Year => Created.ToString("yyyy", CultureInfo.InvariantCulture);
     public string CreatedHijri { get; set; }
+
+    /// <summary>
+    /// TitleDesc is Title, HijriDate CreatedHijri and ImageUrl the Images.
+    /// </summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public string TitleDesc { get => Title; set => Title = value; }
+    [Newtonsoft.Json.JsonIgnore]
+    public string HijriDate { get => CreatedHijri; set => CreatedHijri = value; }
+    [Newtonsoft.Json.JsonIgnore]
+    public List<string> ImageUrl { get => Images; set => Images = value; }
 }

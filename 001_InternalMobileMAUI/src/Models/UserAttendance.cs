@@ -21,5 +21,14 @@ namespace InternalMobileMAUI.Models
 
         public string FPDiameter;
         public string AppVersion;
+
+        /// <summary>
+        /// HoodsetDetail is DeviceId; FirebaseToken and UserToken are the device's push token and
+        /// the user's access token.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string HoodsetDetail { get => DeviceId; set => DeviceId = value; }
+        public string FirebaseToken { get; set; }
+        public string UserToken { get; set; }
     }
 }

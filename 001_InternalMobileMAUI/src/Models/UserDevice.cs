@@ -11,14 +11,23 @@ public class UserDevice
     }
     public UserDevice(string userPv, string deviceId, string firebaseToken)
     {
-        
+        UserPV = userPv;
+        DeviceId = deviceId;
+        FirebaseToken = firebaseToken;
     }
 
     public UserDevice(string userPv, string firebaseToken)
     {
-        
+        UserPV = userPv;
+        FirebaseToken = firebaseToken;
     }
     public string UserPV { get; set; }
     public string DeviceId { get; set; }
     public string FirebaseToken { get; set; }
+
+    /// <summary>
+    /// UserId is UserPV.
+    /// </summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public string UserId { get => UserPV; set => UserPV = value; }
 }

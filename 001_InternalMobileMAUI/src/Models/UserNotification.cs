@@ -75,5 +75,16 @@ namespace InternalMobileMAUI.Models
         /// gives "/-/-/-".
         /// </summary>
         public string? Time { get => SubmittedOn.HasValue ? SubmittedOn.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) : "/-/-/-"; }
+
+        /// <summary>
+        /// NtfId is LogId and NtfIsRead is IsReaded; IsBusy is set while the notification is
+        /// being changed.
+        /// </summary>
+        [JsonIgnore]
+        public int? NtfId { get => LogId; set => LogId = value; }
+        [JsonIgnore]
+        public bool? NtfIsRead { get => IsReaded; set => IsReaded = value; }
+        [JsonIgnore]
+        public bool IsBusy { get; set; }
     }
 }

@@ -1,5 +1,5 @@
-using Foundation;
 using Plugin.Fingerprint;
+using Plugin.Fingerprint.Abstractions;
 using System;
 using System.Threading.Tasks;
 

@@ -12,5 +12,11 @@ namespace InternalMobileMAUI.Services
         /// </summary>
         Task<IEnumerable<UserRequestModel>> GetUserRequests(int pageCount = 1, int pageSize = 500);
         Task<int> GetRequestState(string requestGuid);
+        Task<IEnumerable<UserRequestModel>> GetMyTasks(int pageCount = 1, int pageSize = 5);
+        /// <summary>
+        /// The count is fetched separately from the paged GetMyTasks list.
+        /// </summary>
+        Task<int> GetMyTasksCount();
+        Task<IEnumerable<WFActionsHistory>> GetApprovalsHistory(string wfInstanceGuid);
     }
 }

@@ -1,7 +1,6 @@
-using Newtonsoft.Json;
-using System.Net.Http.Json;
 using System.Collections.Generic;
 using System;
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 
@@ -11,16 +10,12 @@ namespace InternalMobileMAUI.Services
     {
         public async Task<IEnumerable<WFActionsHistory>> GetWorkflowActions(string wfInstanceGuid)
         {
-            var result = await ApiHelper.HandleRequest<IEnumerable<WFActionsHistory>>(async (client) =>
-            {
-                // The guid is sent as a JSON string body, quotes included, not as a form or query
-                // field.
-                var request = await client.PostAsJsonAsync("WFActionsHistory/GetWorkflowActions", wfInstanceGuid);
-                return request;
-            });
+            // The guid is sent as a JSON string body, quotes included, not as a form or query
+            // field.
+            var result = await RestClient<IEnumerable<WFActionsHistory>>.Post("WFActionsHistory/GetWorkflowActions", wfInstanceGuid);
 
             // The ! only silences the nullable warning; Data is not checked here.
-            return result.Data!;
+            return result?.Data!;
         }
 
         /// <summary>
@@ -28,24 +23,34 @@ namespace InternalMobileMAUI.Services
         /// </summary>
         public async Task<IEnumerable<UserRequestModel>> GetUserRequests(int pageCount = 1, int pageSize = 500)
         {
-            var result = await ApiHelper.HandleRequest<IEnumerable<UserRequestModel>>(async (client) =>
-            {
-                var request = await client.GetAsync($"pelmeliaRequest/UserRequests?pageSize={pageSize}&pageCount={pageCount}");
-                return request;
-            });
+            var result = await RestClient<IEnumerable<UserRequestModel>>.Get($"pelmeliaRequest/UserRequests?pageSize={pageSize}&pageCount={pageCount}");
 
-            return result.Data!;
+            return result?.Data!;
         }
 
         public async Task<int> GetRequestState(string requestGuid)
         {
-            var result = await ApiHelper.HandleRequest<int>(async (client) =>
-            {
-                var request = await client.GetAsync($"api/PelmeliaRequest/GetRequestState/{requestGuid}");
-                return request;
-            });
+            var result = await RestClient<int>.Get($"api/PelmeliaRequest/GetRequestState/{requestGuid}");
 
-            return result.Data;
+            return result?.Data ?? 0;
+        }
+
+        public async Task<IEnumerable<UserRequestModel>> GetMyTasks(int pageCount = 1, int pageSize = 5)
+        {
+            var result = await RestClient<IEnumerable<UserRequestModel>>.Get(string.Format(ApiRoutes.WorkFlow.GetMyTasks, pageCount, pageSize));
+            return result?.Data;
+        }
+
+        public async Task<int> GetMyTasksCount()
+        {
+            var result = await RestClient<int>.Get(ApiRoutes.WorkFlow.GetMyTasksCount);
+            return result?.Data ?? 0;
+        }
+
+        public async Task<IEnumerable<WFActionsHistory>> GetApprovalsHistory(string wfInstanceGuid)
+        {
+            var result = await RestClient<IEnumerable<WFActionsHistory>>.Get(string.Format(ApiRoutes.WorkFlow.GetApprovalsHistory, wfInstanceGuid));
+            return result?.Data;
         }
     }
 }

@@ -60,5 +60,19 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public string CreatedDate { set => createdDate = value; }
         public int Serial { set => serial = value; }
 
+        /// <summary>
+        /// ImgName is the content (base64 or a name), FileType the ContentType, Name the FileName;
+        /// AttShowid names where it is shown, RecordStatus its state in the form.
+        /// </summary>
+        [JsonIgnore]
+        public string ImgName { get => AttachmentContent; set => AttachmentContent = value; }
+        [JsonIgnore]
+        public string FileType { get => ContentType; set => ContentType = value; }
+        [JsonIgnore]
+        public string Name { get => FileName; set => FileName = value; }
+        public string AttShowid { get; set; }
+        public string RecordStatus { get; set; }
+        public bool DeleteSource { get; set; }
+
     }
 }

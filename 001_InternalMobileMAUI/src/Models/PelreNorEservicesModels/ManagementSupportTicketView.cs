@@ -18,5 +18,26 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         [JsonIgnore]
         public ManagementSupportTicket ManagementSupportTicket { internal get; set; }
+
+        #region Action
+        /// <summary>
+        /// Id is TicketId. The rest is what an action on the ticket sends: its priority, next
+        /// approver, notes, statuses, reassignment and the request log.
+        /// </summary>
+        [JsonIgnore]
+        public int Id { get => TicketId; set => TicketId = value; }
+        public int PriorityId { get; set; }
+        public int? NextApprovalId { get; set; }
+        public string ApprovalNotes { get; set; }
+        public string LocalTxrStatus { get; set; }
+        public string ExternalTxrStatus { get; set; }
+        public bool ReassignedByTechnical { get; set; }
+        public UserRequestModel UserRequestModel { get; set; }
+        public int DepartmentCode { get; set; }
+        public int DepartmentOwner { get; set; }
+        public string Reason { get; set; }
+        public int ManagementTypeId { get; set; }
+        public string ReassignedTo { get; set; }
+        #endregion
     }
 }

@@ -40,6 +40,14 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         [JsonIgnore]
         public FingerPrintInfo FingerPrintInfo { get; set; }
+
+        /// <summary>
+        /// The fingerprint request's inputs: how many, on which date, and which identity document
+        /// image was downloaded for the review.
+        /// </summary>
+        public string Count { get; set; }
+        public string Date { get; set; }
+        public string preDownloadedDataForIrisCategoryType { get; set; }
     }
     #endregion
 

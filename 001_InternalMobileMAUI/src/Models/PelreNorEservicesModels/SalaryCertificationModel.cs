@@ -6,7 +6,8 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 {
     /// <summary>
     /// Every key is pinned for Newtonsoft.Json only, so System.Text.Json would fall back to the
-    /// property names. Setters only, so nothing outside reads these values back.
+    /// property names. Setters only, so nothing outside reads these values back, apart from the
+    /// certificate members at the end.
     /// </summary>
     public class SalaryCertificationModel
     {
@@ -246,5 +247,18 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
                 isArabic = value;
             }
         }
+
+        #region Certificate
+        /// <summary>
+        /// The certificate asked for: its request, whom it is addressed to, and its language
+        /// ("1" Arabic, "2" English, i.e. IsArabic); IDNo is IdNo.
+        /// </summary>
+        public string RequestID { get; set; }
+        public string To { get; set; }
+        [JsonIgnore]
+        public string Language { get => isArabic ? "1" : "2"; set => isArabic = value == "1"; }
+        [JsonIgnore]
+        public string IDNo { get => idNo; set => idNo = value; }
+        #endregion
     }
 }

@@ -17,8 +17,8 @@ public class TaskView
     /// All dates here are strings. Parse them before comparing or sorting, because text order need
     /// not match date order.
     /// </summary>
-    public string StartDate { private get; set; }
-    public string DueDate { private get; set; }
+    public string StartDate { get; set; }
+    public string DueDate { get; set; }
     public int Duration { private get; set; }
     public string AssignedTo { private get; set; }
     public string AssignedBy { private get; set; }
@@ -38,4 +38,12 @@ public class TaskView
     /// </summary>
     public virtual List<TaskView> Task1 { private get; set; }
     public virtual List<Attachment> Attachments { private get; set; }
+
+    /// <summary>
+    /// TaskStartDate and TaskEndDate are StartDate and DueDate.
+    /// </summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public string TaskStartDate { get => StartDate; set => StartDate = value; }
+    [Newtonsoft.Json.JsonIgnore]
+    public string TaskEndDate { get => DueDate; set => DueDate = value; }
 }

@@ -24,6 +24,26 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         [JsonIgnore]
         public TechnicalSupportTicketView TechnicalSupportTicketBase { get; set; }
 
+        #region Action
+        /// <summary>
+        /// Id is TicketId. The rest is what an action on the ticket sends: its priority, next
+        /// approver, notes, statuses, service type, reassignment and the request log.
+        /// </summary>
+        [JsonIgnore]
+        public int Id { get => TicketId; set => TicketId = value; }
+        public int PriorityId { get; set; }
+        public int? NextApprovalId { get; set; }
+        public string ApprovalNotes { get; set; }
+        public string LocalTxrStatus { get; set; }
+        public string ExternalTxrStatus { get; set; }
+        public bool ReassignedByTechnical { get; set; }
+        public UserRequestModel UserRequestModel { get; set; }
+        public int ServiceTypeId { get; set; }
+        public int TypeId { get; set; }
+        public int SubId { get; set; }
+        public string EmployeeId { get; set; }
+        #endregion
+
         /// <summary>
         /// Write-only and skipped by JSON, so it only fills the view from a ticket and never
         /// appears in payloads. A null ticket is ignored, but a ticket whose main or sub-category

@@ -623,5 +623,29 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
                 this._FPDiameter = value;
             }
         }
+
+        #region Current User
+        /// <summary>
+        /// The signed-in user's profile (Setting.UserInfo).
+        /// </summary>
+        public static UserInfo Default => InternalMobileMAUI.Settings.Setting.UserInfo;
+
+        /// <summary>
+        /// Email is Mail, ProfessionNo the JobCode and Language the app's language; the rest is
+        /// the vacation number and the identity documents downloaded for the user.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string Email { get => _Mail; set => _Mail = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public string ProfessionNo { get => _JobCode; set => _JobCode = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public string Language => LanguageManager.Instance.CurrentLanguageCode;
+        public int VacationNo { get; set; }
+        public bool Donwloaded { get; set; }
+        public string Document_One_Image_Code { get; set; }
+        public string Document_Two_Image_Code { get; set; }
+        public string Document_Three_Image_Code { get; set; }
+        public string Document_Four_Image_Code { get; set; }
+        #endregion
     }
 }

@@ -32,4 +32,11 @@ public class VacationBalance
             _valueAfterDiscount = value;
         }
     }
+
+    /// <summary>
+    /// The leave type the balance is of; Balance is the Value.
+    /// </summary>
+    public string LeaveTypeId { get; set; }
+    [Newtonsoft.Json.JsonIgnore]
+    public string Balance { get => _Value; set => _Value = value; }
 }

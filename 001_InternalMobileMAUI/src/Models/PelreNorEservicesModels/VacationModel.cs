@@ -8,6 +8,7 @@ public class VacationModel : ServiceBase
     private string _vacationNumber;
     public string vacationNumber
     {
+        get => _vacationNumber;
         set
         {
             _vacationNumber = value;
@@ -17,6 +18,7 @@ public class VacationModel : ServiceBase
     private string _StartDate;
     public string StartDate
     {
+        get => _StartDate;
         set
         {
             _StartDate = value;
@@ -26,6 +28,7 @@ public class VacationModel : ServiceBase
     private string _EndDate;
     public string EndDate
     {
+        get => _EndDate;
         set
         {
             _EndDate = value;
@@ -35,6 +38,7 @@ public class VacationModel : ServiceBase
     private string _LeaveDesc;
     public string LeaveDesc
     {
+        get => _LeaveDesc;
         set
         {
             _LeaveDesc = value;
@@ -48,6 +52,7 @@ public class VacationModel : ServiceBase
     private bool _hasPreviousRequest;
     public bool hasPreviousRequest
     {
+        get => _hasPreviousRequest;
         set
         {
             _hasPreviousRequest = value;
@@ -62,9 +67,56 @@ public class VacationModel : ServiceBase
     private int daysCount;
     public int NoOfDays
     {
+        get => daysCount;
         set
         {
             daysCount = value;
         }
     }
+
+    #region Request
+    /// <summary>
+    /// The vacation request as the vacation service lists it. FromDate and ToDate are StartDate
+    /// and EndDate as dates; Note is LeaveDesc.
+    /// </summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public DateTime FromDate { get => _StartDate.ToDateTime(); set => _StartDate = value.ToString("yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture); }
+    [Newtonsoft.Json.JsonIgnore]
+    public DateTime ToDate { get => _EndDate.ToDateTime(); set => _EndDate = value.ToString("yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture); }
+    [Newtonsoft.Json.JsonIgnore]
+    public string Note { get => _LeaveDesc; set => _LeaveDesc = value; }
+    public int Id { get; set; }
+    public int ReferenceId { get; set; }
+    public string RequestCode { get; set; }
+    public string RequestDate { get; set; }
+    public int RequestState { get; set; }
+    public string RequestStateName { get; set; }
+    public int RequestType { get; set; }
+    public int VactionType { get; set; }
+    public string VactionTypeName { get; set; }
+    public string EmployeeCode { get; set; }
+    public string EmployeeFullName { get; set; }
+    public string StartTime { get; set; }
+    public string EndTime { get; set; }
+    public string SpecificFromHour { get; set; }
+    public string SpecificFromMinutes { get; set; }
+    public string SpecificToHour { get; set; }
+    public string SpecificToMinutes { get; set; }
+    /// <summary>
+    /// The minutes from the specific start time to the specific end time.
+    /// </summary>
+    public long Hours { get; set; }
+    public List<Attachment> UploadFiles { get; set; }
+    public bool CreateRequest { get; set; }
+    public VacationRequestInfo RequestInfo { get; set; }
+    #endregion
+}
+
+/// <summary>
+/// The request a vacation was made under, with its note.
+/// </summary>
+public class VacationRequestInfo
+{
+    public string RequestId { get; set; }
+    public string Note { get; set; }
 }

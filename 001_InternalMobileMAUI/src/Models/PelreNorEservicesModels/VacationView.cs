@@ -51,5 +51,33 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public string MaxAllowedDate { get; set; }
         public Dictionary<string,string> AllowedDateList { get; set; }
         public List<string> AllowedLateMonthsList { get; set; }
+
+        #region Details
+        /// <summary>
+        /// PrintGuid is VacationNO, OnDate and ToDate the start and end dates, Duration the
+        /// duration, EmployeeName EmpName and Status RequestStatus. VacationType is the type's
+        /// code (Key) and name (Value).
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string PrintGuid { get => VacationNO; set => VacationNO = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public string OnDate { get => VacationStartDate; set => VacationStartDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public string ToDate { get => VacationEndDate; set => VacationEndDate = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public string Duration { get => VacationDuration; set => VacationDuration = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public string EmployeeName { get => EmpName; set => EmpName = value; }
+        [Newtonsoft.Json.JsonIgnore]
+        public string Status { get => RequestStatus; set => RequestStatus = value; }
+        public KeyValuePair<string, string>? VacationType { get; set; }
+        public string EntityName { get; set; }
+        public string VacationDate { get; set; }
+        public string Notes { get; set; }
+        public string RejectionReason { get; set; }
+        public string NoLessenVacationCount { get; set; }
+        public string SickVacationSickType { get; set; }
+        public List<VacationModel> VacationModels { get; set; }
+        #endregion
     }
 }
