@@ -42,6 +42,24 @@ public partial class App : Application
 
     #region Properties
 
+    /// <summary>
+    /// The fingerprint pages' labels by key.
+    /// </summary>
+    public static IReadOnlyDictionary<string, string> Labels { get; } = new Dictionary<string, string>
+    {
+        ["Sorry"] = "Sorry",
+        ["Close"] = "Close",
+        ["Office"] = "At the office",
+        ["HomeService"] = "Home service",
+        ["Acceptance"] = "Acceptance",
+        ["Accepted"] = "Accepted",
+        ["Rejected"] = "Rejected",
+        ["Rejection"] = "Rejection",
+        ["btnFinger"] = "Book fingerprint",
+        ["btnReject"] = "Reject",
+        ["WaitingForApprovalFromTheImmediateSupervisor"] = "Waiting for approval from the immediate supervisor",
+    };
+
     public static string VersionName { get; }
 
     public static string VersionNum { get; }
@@ -56,6 +74,10 @@ public partial class App : Application
     /// True while the app's culture is Arabic (any region).
     /// </summary>
     public static bool CurrentCultureIsArabic => LanguageManager.Instance.CurrentLanguageCode == "ar";
+    /// <summary>
+    /// The signed-in employee, as the sender of workflow actions.
+    /// </summary>
+    public static string SenderId => Settings.Setting.UserPV;
 
     #endregion
 
@@ -124,6 +146,17 @@ public partial class App : Application
     /// The time of day shown to the user, e.g. "02:30 PM" ("02:30 م" in Arabic).
     /// </summary>
     public static string GetTime(DateTime date) => date.ToString("hh:mm tt", System.Globalization.CultureInfo.CurrentCulture);
+
+    /// <summary>
+    /// Starts the app's flow again from its first page: Home while a signed-in user and a session
+    /// token are stored, else the Login page.
+    /// </summary>
+    public static async void Restart()
+    {
+        var signedIn = Preferences.Default.Get(nameof(SettingFilesNames.UserDetails), default(string)) is not null
+            && !string.IsNullOrEmpty(await SecureStorage.Default.GetAsync("token"));
+        await _container.Resolve<Prism.Navigation.INavigationService>().NavigateAsync("/" + (signedIn ? Constants.Screens.HomePage : Constants.Screens.LoginPage));
+    }
 
     public static void Close()
     {

@@ -36,15 +36,19 @@ public static class MauiProgram
                 {
                     App.Container = container;
                     var signedIn = Preferences.Default.Get(nameof(SettingFilesNames.UserDetails), default(string)) is not null;
+                    vCntrl = container.Resolve<IVersionControlService>();
                     await navigationService.NavigateAsync(signedIn ? Screens.HomePage : Screens.LoginPage);
+                    await Configuration.CheckForUpdate();
                 }));
         builder.Services.AddTransient<NavigationPage>();
+        builder.ConfigureMauiHandlers(handlers => handlers.AddHandler<Controls.NumberPicker, NumberPickerHandler>());
         AddHandlers();
         return builder.Build();
     }
 
     private static void AddHandlers()
     {
+        MapHandlerExtensions.ConfigureCustomMap();
     }
     public static async void RegisterServicesPages(IContainerRegistry containerRegistry)
     {
@@ -52,16 +56,77 @@ public static class MauiProgram
         containerRegistry.RegisterSingleton<INotificationService, NotificationService>();
         containerRegistry.RegisterSingleton<IVersionControlService, VersionControlService>();
         containerRegistry.RegisterSingleton<IWorkflowService, WorkflowService>();
+        containerRegistry.RegisterSingleton<IVerificationCodeService, VerificationCodeService>();
+        containerRegistry.RegisterSingleton<IT3amimService, T3amimService>();
+        containerRegistry.RegisterSingleton<IMoeenService, MoeenService>();
+        containerRegistry.RegisterSingleton<ISalaryCertificationService, SalaryCertificationService>();
+        containerRegistry.RegisterSingleton<ITaskRequestService, TaskRequestService>();
+        containerRegistry.RegisterSingleton<IArchiveService, ArchiveService>();
+        containerRegistry.RegisterSingleton<IAttendanceAndLeaveFPSrvc, AttendanceAndLeaveFPSrvc>();
+        containerRegistry.RegisterSingleton<IZentelinService, ZentelinService>();
+        containerRegistry.RegisterSingleton<IFacilitiesMaintainanceService, FacilitiesMaintainanceService>();
+        containerRegistry.RegisterSingleton<IFingerPrintService, FingerPrintService>();
+        containerRegistry.RegisterSingleton<ILeaveService, LeaveService>();
+        containerRegistry.RegisterSingleton<IManagement, Technical_Management_SupportService>();
+        containerRegistry.RegisterSingleton<ITechnical, Technical_Management_SupportService>();
+        containerRegistry.RegisterSingleton<ITechnical_Management_SupportService, Technical_Management_SupportService>();
+        containerRegistry.RegisterSingleton<IVacationService, VacationService>();
+        containerRegistry.RegisterSingleton<IVacationCancelationService, VacationCancelationService>();
         containerRegistry.RegisterForNavigation<LoginPage>(Screens.LoginPage);
+        containerRegistry.RegisterForNavigation<FingerPrintPage>();
+        containerRegistry.RegisterForNavigation<ManagerFingerPrintPage>(Screens.ManagerFingerPrintPage);
+        containerRegistry.RegisterForNavigation<RequestLeavePage>();
+        containerRegistry.RegisterForNavigation<ManagerLeavePage>(Screens.ManagerLeavePage);
+        containerRegistry.RegisterForNavigation<RequestVacationPage>();
+        containerRegistry.RegisterForNavigation<VacationViewPage>(Screens.VacationView);
+        containerRegistry.RegisterForNavigation<ManagerVacationPage>(Screens.ManagerVacationPage);
+        containerRegistry.RegisterForNavigation<PostPoneDateViewPage>(Screens.PostPoneDateViewPage);
+        containerRegistry.RegisterForNavigation<VacationCancelationPage>();
+        containerRegistry.RegisterForNavigation<InternalMobileMAUI.Views.ServiceRequests.Vacation.CancelVacation.NewVacationCancelationPage>();
+        containerRegistry.RegisterForNavigation<VacationCancelationDetailsPage>();
+        containerRegistry.RegisterForNavigation<ErrorResultPage>();
+        containerRegistry.RegisterForNavigation<MainPage>();
+        containerRegistry.RegisterForNavigation<HomePage>();
+        containerRegistry.RegisterForNavigation<MenuPage>(Screens.MenuPage);
+        containerRegistry.RegisterForNavigation<SettingsPage>(Screens.Settings);
+        containerRegistry.RegisterSingleton<IUserRoleService, UserRoleService>();
+        containerRegistry.RegisterForNavigation<ProfilePage>();
+        containerRegistry.RegisterForNavigation<EmployeeCardPage>();
+        containerRegistry.RegisterForNavigation<T3amimPage>();
+        containerRegistry.RegisterForNavigation<T3amimDetailsPage>(Screens.T3amimDetails);
         containerRegistry.RegisterForNavigation<PrivacyPolicyPage>(Screens.PrivacyPolicyPage);
+        containerRegistry.RegisterForNavigation<MessagePage>(Screens.Message);
+        containerRegistry.RegisterForNavigation<VerificationCodePage>(Screens.VerificationCode);
+        containerRegistry.RegisterForNavigation<ResetPwdPage>(Screens.ResetPwdPage);
+        containerRegistry.RegisterForNavigation<ResetPwdVerifyCode>(Screens.ResetPwdVerifyCodePage);
+        containerRegistry.RegisterForNavigation<ResetPwdStatusPage>(Screens.ResetPwdStatusPage);
+        containerRegistry.RegisterDialog<InternalMobileMAUI.Views.Popups.ConfirmationPopup, InternalMobileMAUI.ViewModels.Popups.AlertDialogViewModel>("ConfirmationPopup");
+        containerRegistry.RegisterDialog<InternalMobileMAUI.Views.Popups.AlertPopup, InternalMobileMAUI.ViewModels.Popups.AlertDialogViewModel>("AlertPopup");
+        containerRegistry.RegisterDialog<InternalMobileMAUI.Views.Popups.ImageViewPopup, InternalMobileMAUI.ViewModels.Popups.AlertDialogViewModel>("ImageViewPopup");
+        containerRegistry.RegisterForNavigation<WarningPage, WarningPageViewModel>(Screens.WarningPage);
+        containerRegistry.RegisterSingleton<IUserRequestService, UserRequestService>();
+        containerRegistry.RegisterForNavigation<RequestsPage>(Screens.RequestsPage);
+        containerRegistry.RegisterForNavigation<RequestDetailsPage>(Screens.RequestDetailsPage);
+        containerRegistry.RegisterForNavigation<FilterRequestPage>();
+        containerRegistry.RegisterForNavigation<TasksPage>(Screens.TasksPage);
+        containerRegistry.RegisterForNavigation<ServicesPage>(Screens.ServicesPage);
+        containerRegistry.RegisterForNavigation<ServiceRequestPage>(Screens.ServiceRequestPage);
+        containerRegistry.RegisterForNavigation<InternalMobileMAUI.Views.ServiceRequests.FacilitiesMaintainance.FacilitiesMaintainancePage>();
+        DependencyService.Register<IMessageBoxService, MessageBoxService>();
+        containerRegistry.RegisterForNavigation<ZentelinTreatmentDetailsPage>(Screens.Zentelin);
+        containerRegistry.RegisterForNavigation<ZentelinExplainPage>();
+        containerRegistry.RegisterForNavigation<ZentelinAttachementPage>();
+        containerRegistry.RegisterForNavigation<InternalMobileMAUI.Views.ServiceRequests.SalaryCertificate.NewSalaryCertificationPage>();
+        containerRegistry.RegisterForNavigation<InternalMobileMAUI.Views.ServiceRequests.SalaryCertificate.SalaryCertification, InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate.NewSalaryCertificationPageViewModel>();
     }
 
     /// <summary>
-    /// Removes every stored SessionToken, so no session remains for the next launch.
+    /// Removes the stored session (the signed-in user and the tokens), so no session remains for
+    /// the next launch.
     /// </summary>
     public static void Logout()
     {
-        DataRetriever.Instance.DeleteAll<SessionToken>();
+        SettingFilesNames.ClearUserData();
     }
 
 

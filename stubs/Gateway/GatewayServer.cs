@@ -27,11 +27,13 @@ namespace Gateway
             var builder = WebApplication.CreateBuilder(args);
             var state = GatewayState.Load(builder.Configuration["seed"] ?? Path.Combine(AppContext.BaseDirectory, "seed.json"));
             builder.Services.AddSingleton(state);
+            builder.Services.AddHttpContextAccessor();
             builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
             var app = builder.Build();
 
             var root = app.MapGroup(BasePath);
             AuthRoutes.Map(root, state);
+            SignInRoutes.Map(root, state);
             var api = root.MapGroup("").AddEndpointFilter(async (context, next) =>
             {
                 var user = state.UserOfToken(context.HttpContext.Request.Headers.Authorization.ToString());
@@ -44,6 +46,19 @@ namespace Gateway
                 return await next(context);
             });
             UserRoutes.Map(api, state);
+            AttendanceRoutes.Map(api, app, state);
+            FingerPrintRoutes.Map(api, state);
+            LeaveRoutes.Map(api, state);
+            WorkflowRequests.Map(api, state);
+            HomeRoutes.Map(api, state);
+            ProfileRoutes.Map(api, state);
+            T3amimRoutes.Map(api, root, state);
+            NotificationRoutes.Map(api, state);
+            RequestRoutes.Map(api, state);
+            FacilitiesRoutes.Map(api, state);
+            SalaryRoutes.Map(api, state);
+            ZentelinRoutes.Map(api, state);
+            VacationRoutes.Map(api, state);
             return app;
         }
 

@@ -119,8 +119,9 @@ namespace Gateway
             info.Remove(nameof(Password));
             var manager = state.Find(Director1ID);
             var main = state.Find(MainMgrID);
-            var isManager = state.Employees.Any(e => e.Director1ID == Code);
+            var isManager = state.Employees.Any(e => e.Director1ID == Code) && !Routes.ProfileRoutes.ActingAsEmployee.Contains(Code);
             info["MobileNo"] = Mobile;
+            info["EmpPhotoLocation"] = Routes.ProfileRoutes.PhotoLocation(this);
             info["IsManager"] = isManager;
             info["Director1Name"] = manager?.FullName;
             info["Director1Mail"] = manager?.Mail;

@@ -16,6 +16,7 @@ namespace Prism.Ioc
         IContainerRegistry RegisterInstance(Type type, object instance);
         IContainerRegistry RegisterForNavigation(Type view, Type viewModel, string name);
         IContainerRegistry RegisterDialog(Type view, Type viewModel, string name);
+        bool IsRegistered(Type type);
     }
 
     public static class ContainerExtensions
@@ -103,6 +104,8 @@ namespace Prism.Ioc
             Dialogs[name] = new ViewRegistration { View = view, ViewModel = viewModel };
             return this;
         }
+
+        public bool IsRegistered(Type type) => _services.Any(d => d.ServiceType == type);
 
         public object Resolve(Type type) => Resolve(Provider, type);
 

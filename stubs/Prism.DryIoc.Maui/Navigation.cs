@@ -103,6 +103,8 @@ namespace Prism.Navigation
 
         private static Page Top(Page page) => page switch
         {
+            // An empty navigation page is the top itself, so the first page goes into its stack.
+            NavigationPage { CurrentPage: null } nav => nav,
             NavigationPage nav => Top(nav.CurrentPage),
             FlyoutPage flyout => Top(flyout.Detail),
             TabbedPage tabs => Top(tabs.CurrentPage),
@@ -281,6 +283,10 @@ namespace Prism.Navigation
             var viewModel = registration.ViewModel ?? Prism.Mvvm.ViewModelLocator.FindViewModel(registration.View);
             if (viewModel != null && page.BindingContext == null)
                 page.BindingContext = PrismContainer.Resolve(scope.ServiceProvider, viewModel);
+            // The tabs of a tabbed page get their own view models by the same convention.
+            foreach (var tab in (page as TabbedPage)?.Children.Where(c => !c.IsSet(BindableObject.BindingContextProperty)) ?? [])
+                if (Prism.Mvvm.ViewModelLocator.FindViewModel(tab.GetType()) is { } tabModel)
+                    tab.BindingContext = PrismContainer.Resolve(scope.ServiceProvider, tabModel);
             return page;
         }
 
@@ -295,6 +301,8 @@ namespace Prism.Navigation
                 action(p);
             if (page.BindingContext is T vm)
                 action(vm);
+            foreach (var tab in (page as TabbedPage)?.Children.Where(c => c.BindingContext != page.BindingContext) ?? [])
+                Raise(tab, action);
         }
 
         private static void Destroy(Page page)

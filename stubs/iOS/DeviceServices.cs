@@ -2,6 +2,7 @@
 // implementations that store under one data folder (HOST_DATA_DIR, else the user's local data folder).
 using System.Globalization;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Text.Json;
 using Microsoft.Maui.Dispatching;
 
@@ -21,6 +22,10 @@ namespace Microsoft.Maui.Host
             SetHook(typeof(SecureStorage), "SetDefault", new FileSecureStorage(Path.Combine(DataFolder, "securestorage.json")));
             SetHook(typeof(FileSystem), "SetCurrent", new HostFileSystem(DataFolder));
             SetHook(typeof(Launcher), "SetDefault", new HostLauncher());
+            SetHook(typeof(FilePicker), "SetDefault", new HostFilePicker());
+            SetHook(typeof(Geolocation), "SetDefault", new HostGeolocation());
+            SetHook(typeof(Connectivity), "SetCurrent", new HostConnectivity());
+            SetHook(typeof(AppInfo), "SetCurrent", new HostAppInfo());
         }
 
         private static void SetHook(Type type, string method, object implementation)
@@ -173,6 +178,137 @@ namespace Microsoft.Maui.Host
     }
 
     /// <summary>
+    /// The installed app: its name and version are those of the app's assembly.
+    /// </summary>
+    internal sealed class HostAppInfo : IAppInfo
+    {
+        private static System.Reflection.AssemblyName App => (Application.Current?.GetType().Assembly ?? Assembly.GetEntryAssembly()).GetName();
+
+        public string PackageName => App.Name;
+
+        public string Name => App.Name;
+
+        public string VersionString => App.Version.ToString();
+
+        public Version Version => App.Version;
+
+        public string BuildString => App.Version.Revision.ToString(CultureInfo.InvariantCulture);
+
+        public void ShowSettingsUI()
+        {
+        }
+
+        public AppTheme RequestedTheme => AppTheme.Light;
+
+        public AppPackagingModel PackagingModel => AppPackagingModel.Packaged;
+
+        public LayoutDirection RequestedLayoutDirection => LayoutDirection.LeftToRight;
+    }
+
+    /// <summary>
+    /// The phone's position comes from settings: HOST_LATITUDE and HOST_LONGITUDE (degrees), read on
+    /// each reading; without them location services are off.
+    /// </summary>
+    internal sealed class HostGeolocation : IGeolocation
+    {
+        private static Location Reading()
+        {
+            var lat = Environment.GetEnvironmentVariable("HOST_LATITUDE");
+            var lon = Environment.GetEnvironmentVariable("HOST_LONGITUDE");
+            if (string.IsNullOrEmpty(lat) || string.IsNullOrEmpty(lon))
+                return null;
+            return new Location(double.Parse(lat, CultureInfo.InvariantCulture), double.Parse(lon, CultureInfo.InvariantCulture)) { Timestamp = DateTimeOffset.Now };
+        }
+
+        public bool IsEnabled => Reading() != null;
+
+        public bool IsListeningForeground => false;
+
+        public event EventHandler<GeolocationLocationChangedEventArgs> LocationChanged { add { } remove { } }
+
+        public event EventHandler<GeolocationListeningFailedEventArgs> ListeningFailed { add { } remove { } }
+
+        public Task<Location> GetLastKnownLocationAsync() => Task.FromResult(Reading());
+
+        public Task<Location> GetLocationAsync(GeolocationRequest request, CancellationToken cancelToken)
+            => Task.FromResult(Reading() ?? throw new FeatureNotEnabledException("Location services are off."));
+
+        public Task<bool> StartListeningForegroundAsync(GeolocationListeningRequest request) => Task.FromResult(false);
+
+        public void StopListeningForeground()
+        {
+        }
+    }
+
+    /// <summary>
+    /// The phone's network comes from the setting HOST_NETWORK, read on each query: "none" is no
+    /// connection, anything else (or unset) is the internet.
+    /// </summary>
+    internal sealed class HostConnectivity : IConnectivity
+    {
+        public NetworkAccess NetworkAccess
+            => string.Equals(Environment.GetEnvironmentVariable("HOST_NETWORK"), "none", StringComparison.OrdinalIgnoreCase) ? NetworkAccess.None : NetworkAccess.Internet;
+
+        public IEnumerable<ConnectionProfile> ConnectionProfiles
+            => NetworkAccess == NetworkAccess.None ? [] : [ConnectionProfile.Ethernet];
+
+        public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged { add { } remove { } }
+    }
+
+    /// <summary>
+    /// The user's pick: the files listed in HOST_PICK_FILES (separated by the path separator), none
+    /// when it is empty. Their FileResults read the files from disk.
+    /// </summary>
+    internal sealed class HostFilePicker : IFilePicker
+    {
+        private static readonly Type FileType = CreateFileType();
+
+        private IEnumerable<FileResult> Pick()
+            => (Environment.GetEnvironmentVariable("HOST_PICK_FILES") ?? "").Split(Path.PathSeparator, StringSplitOptions.RemoveEmptyEntries)
+                .Select(path => (FileResult)Activator.CreateInstance(FileType, path, Path.GetExtension(path).ToLowerInvariant() switch
+                {
+                    ".png" => "image/png",
+                    ".jpg" or ".jpeg" => "image/jpeg",
+                    ".pdf" => "application/pdf",
+                    _ => "application/octet-stream",
+                })).ToList();
+
+        public Task<FileResult> PickAsync(PickOptions options = null) => Task.FromResult(Pick().FirstOrDefault());
+
+        public Task<IEnumerable<FileResult>> PickMultipleAsync(PickOptions options = null)
+            => Task.FromResult(Pick() is { } files && files.Any() ? files : null);
+
+        public static Task<Stream> Open(string path) => Task.FromResult<Stream>(File.OpenRead(path));
+
+        /// <summary>
+        /// FileResult's reading is internal to MAUI and throws on plain net10.0: a subclass made at run
+        /// time overrides it to call Open.
+        /// </summary>
+        private static Type CreateFileType()
+        {
+            var assembly = AssemblyBuilder.DefineDynamicAssembly(new AssemblyName("HostFiles"), AssemblyBuilderAccess.Run);
+            foreach (var name in new[] { typeof(FileBase).Assembly.GetName().Name, typeof(HostFilePicker).Assembly.GetName().Name })
+                assembly.SetCustomAttribute(new CustomAttributeBuilder(typeof(System.Runtime.CompilerServices.IgnoresAccessChecksToAttribute).GetConstructor(new[] { typeof(string) }), new object[] { name }));
+            var type = assembly.DefineDynamicModule("HostFiles").DefineType("HostFileResult", TypeAttributes.Public, typeof(FileResult));
+            var arguments = new[] { typeof(string), typeof(string) };
+            var il = type.DefineConstructor(MethodAttributes.Public, CallingConventions.Standard, arguments).GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Ldarg_1);
+            il.Emit(OpCodes.Ldarg_2);
+            il.Emit(OpCodes.Call, typeof(FileResult).GetConstructor(arguments));
+            il.Emit(OpCodes.Ret);
+            var read = type.DefineMethod("PlatformOpenReadAsync", MethodAttributes.Assembly | MethodAttributes.Virtual | MethodAttributes.HideBySig, typeof(Task<Stream>), Type.EmptyTypes);
+            il = read.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(FileBase).GetProperty(nameof(FileBase.FullPath)).GetMethod);
+            il.Emit(OpCodes.Call, typeof(HostFilePicker).GetMethod(nameof(Open)));
+            il.Emit(OpCodes.Ret);
+            type.DefineMethodOverride(read, typeof(FileBase).GetMethod("PlatformOpenReadAsync", BindingFlags.Instance | BindingFlags.NonPublic));
+            return type.CreateType();
+        }
+    }
+
+    /// <summary>
     /// One UI thread: work posted from any thread runs when the host pumps its queue.
     /// </summary>
     public sealed class HostDispatcher : IDispatcher
@@ -272,5 +408,19 @@ namespace Microsoft.Maui.Host
         public HostDispatcherProvider(HostDispatcher dispatcher) => _dispatcher = dispatcher;
 
         public IDispatcher GetForCurrentThread() => _dispatcher;
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>
+    /// Lets the run-time FileResult subclass override MAUI's internal reading method.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    internal sealed class IgnoresAccessChecksToAttribute : Attribute
+    {
+        public IgnoresAccessChecksToAttribute(string assemblyName)
+        {
+        }
     }
 }

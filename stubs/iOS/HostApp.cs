@@ -108,6 +108,11 @@ namespace Microsoft.Maui.Host
             switch (parts[0])
             {
                 case "type":
+                    if (Find(parts[1]) is TimePicker timePicker)
+                    {
+                        timePicker.Time = TimeSpan.Parse(parts[2]);
+                        break;
+                    }
                     var input = Find(parts[1]) as InputView ?? throw new ArgumentException($"No text field '{parts[1]}'.");
                     input.Text = parts.Length > 2 ? parts[2] : string.Empty;
                     break;
@@ -143,6 +148,8 @@ namespace Microsoft.Maui.Host
             do
             {
                 Dispatcher.Pump();
+                // The window drops its alert subscription when its page is replaced: take it again.
+                SubscribeAlerts();
                 changed = false;
                 var pages = new List<Page> { Window.Page };
                 pages.AddRange(Window.Page.Navigation.ModalStack);
@@ -176,6 +183,11 @@ namespace Microsoft.Maui.Host
                 var sheet = _sheet;
                 _sheet = null;
                 sheet.SetResult(target);
+                return;
+            }
+            if (CurrentPage.Parent is TabbedPage tabs && tabs.Children.FirstOrDefault(c => c.Title == target) is { } tab)
+            {
+                tabs.CurrentPage = tab;
                 return;
             }
             var element = Find(target);
@@ -293,6 +305,8 @@ namespace Microsoft.Maui.Host
             var text = new StringBuilder();
             var page = CurrentPage;
             text.AppendLine($"==== {page.Title ?? page.GetType().Name} [{page.GetType().Name}] ====");
+            if (page.Parent is TabbedPage tabbed)
+                text.AppendLine($"[tabs] {string.Join(" ", tabbed.Children.Select(c => $"[{c.Title}]"))}");
             Describe(page, 0, text);
             foreach (var toast in _toasts)
                 text.AppendLine($"[toast] {toast}");

@@ -13,6 +13,7 @@ public static class AppHost
     {
         var folder = Path.Combine(Path.GetTempPath(), "imm-tests", Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("HOST_DATA_DIR", folder);
+        Task.Run(GatewayHost.Start).GetAwaiter().GetResult();
         return HostApp.Start(MauiProgram.CreateMauiApp);
     }
 }

@@ -10,10 +10,17 @@ public static class GatewayHost
 {
     private static readonly Lazy<Task<string>> started = new(async () =>
     {
-        var address = await GatewayServer.StartAsync() + GatewayServer.BasePath;
+        var app = GatewayServer.Build(["--urls", "http://127.0.0.1:0"]);
+        State = app.Services.GetRequiredService<GatewayState>();
+        var address = await GatewayServer.StartAsync(app) + GatewayServer.BasePath;
         Environment.SetEnvironmentVariable("API_BASE_ADDRESS", address);
         return address;
     });
+
+    /// <summary>
+    /// The gateway's state, for arranging what a test starts from.
+    /// </summary>
+    public static GatewayState State { get; private set; }
 
     public static Task<string> Start() => started.Value;
 }

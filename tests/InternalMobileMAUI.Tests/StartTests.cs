@@ -8,6 +8,8 @@ public class StartTests
     public void StartingTheAppShowsTheLoginPage()
     {
         var host = AppHost.Start();
+        Assert.IsType<PrivacyPolicyPage>(host.CurrentPage);
+        host.Execute("tap accept");
 
         Assert.IsType<LoginPage>(host.CurrentPage);
         host.Execute("type userName 1001");

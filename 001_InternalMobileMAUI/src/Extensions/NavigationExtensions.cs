@@ -1,3 +1,4 @@
+using Prism.Dialogs;
 using Prism.Services;
 using Prism.Ioc;
 
@@ -34,6 +35,29 @@ public static class NavigationExtensions
     /// </summary>
     public static Task<INavigationResult> NavigateAsync(this INavigationService navigationService, string name, KeyValuePair<string, object>[] parameters)
         => navigationService.NavigateAsync(name, new NavigationParameters(parameters));
+
+    /// <summary>
+    /// The navigation model T made from the parameters: each of its properties takes the
+    /// parameter of its name.
+    /// </summary>
+    public static Task<T> GetNavigationModel<T>(this INavigationParameters parameters) where T : new()
+    {
+        var model = new T();
+        foreach (var property in typeof(T).GetProperties().Where(p => parameters.ContainsKey(p.Name)))
+            property.SetValue(model, Convert.ChangeType(parameters[property.Name], property.PropertyType));
+        return Task.FromResult(model);
+    }
+
+    /// <summary>
+    /// Opens the dialog registered under the name, with each property of the model as a parameter.
+    /// </summary>
+    public static Task<IDialogResult> NavigateToPopupAsync(this INavigationService navigationService, string name, object model)
+    {
+        var parameters = new DialogParameters();
+        foreach (var property in model.GetType().GetProperties())
+            parameters.Add(property.Name, property.GetValue(model));
+        return ContainerLocator.Container.Resolve<IDialogService>().ShowDialogAsync(name, parameters);
+    }
 
     /// <summary>
     /// Tells the user what went wrong on the page on top.

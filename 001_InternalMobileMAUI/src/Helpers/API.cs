@@ -8,5 +8,9 @@ namespace InternalMobileMAUI.Helpers
         /// </summary>
         public const string BaseAddress = "https://mobile-gateway.example/gateway/inbound";
         public const string External = "https://external-services.example";
+        /// <summary>
+        /// The Firebase realtime database of the device records.
+        /// </summary>
+        public const string Firebase = "https://internal-mobile.firebaseio.example";
     }
 }

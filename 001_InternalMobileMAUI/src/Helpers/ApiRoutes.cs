@@ -111,7 +111,7 @@ namespace InternalMobileMAUI.Helpers
             /// <summary>
             ///GetTask Details
             /// </summary>
-            public const string GetTask = "Task/getTask?requestViewableNumber={0}&empID={1})";
+            public const string GetTask = "Task/getTask?requestViewableNumber={0}&empID={1}";
 
 
         }
@@ -389,6 +389,11 @@ namespace InternalMobileMAUI.Helpers
             /// get user request details
             /// </summary>
             public const string GetRequest = "UserRequest/getUserRequest?requestViewableNumber={0}";
+
+            /// <summary>
+            /// switch the user's role: manager (True) or employee (False)
+            /// </summary>
+            public const string ChangeUserRole = "UserInfo/ChangeUserRole?isManager={0}";
 
         }
 

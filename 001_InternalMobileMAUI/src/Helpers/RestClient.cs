@@ -73,6 +73,12 @@ namespace InternalMobileMAUI.Helpers
         /// </summary>
         private static StringContent Json(object model) => new(JsonConvert.SerializeObject(model), Encoding.UTF8, "application/json");
 
+        /// <summary>
+        /// An absolute route of another host goes, under its path, to the gateway that
+        /// API_BASE_ADDRESS names when that is set, so runs here stay on this machine.
+        /// </summary>
+        private static string Local(string url) => Environment.GetEnvironmentVariable("API_BASE_ADDRESS") != null && Uri.TryCreate(url, UriKind.Absolute, out var uri) ? uri.PathAndQuery.TrimStart('/') : url;
+
         public static class External
         {
             /// <summary>
@@ -86,7 +92,7 @@ namespace InternalMobileMAUI.Helpers
                 // with no reason available.
                 try
                 {
-                    var response = await client.GetAsync(url);
+                    var response = await client.GetAsync(Local(url));
                     if (response.IsSuccessStatusCode)
                     {
                         var resultJson = await response.Content.ReadAsStringAsync();
@@ -109,7 +115,7 @@ namespace InternalMobileMAUI.Helpers
             }
             public static async Task<ResultMessage<T>> Post(string route, object model)
             {
-                var url = route;
+                var url = Local(route);
                 ResultMessage<T> result = default;
                 try
                 {

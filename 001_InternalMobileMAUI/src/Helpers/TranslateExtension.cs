@@ -8,7 +8,7 @@ namespace InternalMobileMAUI.Helpers
     [ContentProperty(nameof(Text))]
     public class TranslateExtension : IMarkupExtension
     {
-        const string ResourceId = "InternalMobileMAUI.ResEx.PvTextResource";
+        const string ResourceId = "InternalMobileMAUI.Resources.Strings.AppResources";
 
         /// <summary>
         /// Created on the first lookup and shared by every instance.

@@ -21,6 +21,30 @@ namespace InternalMobileMAUI.Models
             }
         }
         public int Count { set => count = value; }
+
+        /// <summary>
+        /// Allow is Status: the place and time allowed the attempt and it was stored.
+        /// FingerprintAllow says the employee may use fingerprint attendance.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public bool Allow => status;
+        public bool FingerprintAllow { get; set; }
+        /// <summary>
+        /// The day's record (Data0), under the name the attendance page reads.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public AttendanceAndLeaveFPData attendAndLeave => Data0;
+    }
+
+    /// <summary>
+    /// Where the device is when the user checks in (IsIn) or out.
+    /// </summary>
+    public class AttendanceAndLeaveFPRequest
+    {
+        public double CurrentLatitude { get; set; }
+        public double CurrentLongitude { get; set; }
+        [Newtonsoft.Json.JsonIgnore]
+        public bool IsIn { get; set; } = true;
     }
 
     public class AttendanceAndLeaveFPData
@@ -49,5 +73,16 @@ namespace InternalMobileMAUI.Models
         int countOut;
         [Newtonsoft.Json.JsonProperty("countOut")]
         public int CountOut { set => countOut = value; }
+
+        /// <summary>
+        /// The day's check-in and check-out (In, Out: HHmm, "0" when none), and whether the check-in
+        /// is still open to the user.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string DailtyStartDate => _in;
+        [Newtonsoft.Json.JsonIgnore]
+        public string DailtyEndDate => _out;
+        [Newtonsoft.Json.JsonIgnore]
+        public bool Allowed => countIn == 0;
     }
 }

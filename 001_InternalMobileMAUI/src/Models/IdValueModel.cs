@@ -25,5 +25,10 @@ namespace InternalMobileMAUI.Models
         public int ID { get => Id.ToInt(); set => Id = value.ToString(); }
         [Newtonsoft.Json.JsonIgnore]
         public string Name { get => Value; set => Value = value; }
+
+        /// <summary>
+        /// The value, as lists show the item.
+        /// </summary>
+        public override string ToString() => Value;
     }
 }

@@ -12,4 +12,14 @@ public class PostResult
     /// </summary>
     public bool isSuccess { get; set; }
     public string recId { get; set; }
+
+    /// <summary>
+    /// The request saved or sent: its id (Id, RequestId), number (RequestCode), date and time
+    /// (ApprovalDate) and how many fingerprint collections the employee had (FingerPrintCount).
+    /// </summary>
+    public string Id { get; set; }
+    public string RequestId { get; set; }
+    public string RequestCode { get; set; }
+    public string ApprovalDate { get; set; }
+    public string FingerPrintCount { get; set; }
 }

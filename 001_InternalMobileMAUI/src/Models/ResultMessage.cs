@@ -22,6 +22,7 @@ public class ResultMessage<T>
     public T Item => Data;
     public T Model => Data;
     public T Content => Data;
+    public T DataObj => Data;
     /// <summary>
     /// IsSucceed, under the names callers read it by; setting IsSuccess sets the status code.
     /// </summary>
@@ -31,5 +32,13 @@ public class ResultMessage<T>
     public bool IsSuccessful => IsSucceed;
     public bool IsSuccessStatusCode => IsSucceed;
     public bool Status => IsSucceed;
+    /// <summary>
+    /// "OK" on success, else the error to show.
+    /// </summary>
+    public string Result => IsSucceed ? "OK" : ErrorMessage ?? Message;
+    /// <summary>
+    /// ErrorMessage, as the error callers read.
+    /// </summary>
+    public PelreNorEservicesModels.Error Error => new() { Message = ErrorMessage };
     #endregion
 }

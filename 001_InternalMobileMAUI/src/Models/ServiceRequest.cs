@@ -78,6 +78,11 @@ public class ServiceRequest : UserRequestModel
     public string LastStatus { get; set; }
     public string UserID { get; set; }
     public string OUName { get; set; }
+    /// <summary>
+    /// The workflow action of a step of the request's History (a ServiceRequestAction).
+    /// </summary>
+    [JsonProperty("StatusID")]
+    public string StatusID { get; set; }
     public List<ServiceRequest> History { get; set; }
     public ServiceRequest RequestInfo { get; set; }
     public ServiceRequest TaskInfo { get; set; }

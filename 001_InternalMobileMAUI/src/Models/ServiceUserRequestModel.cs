@@ -26,4 +26,18 @@ public class ServiceUserRequestModel<T>
     /// </summary>
     public List<Attachment> Attachments { get; set; }
     public T ServiceInfo { get; set; }
+
+    /// <summary>
+    /// FacilitiesMaintenanceInfo is the ServiceInfo; RequestInfo and TaskInfo are the request and
+    /// its current workflow task.
+    /// </summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public T FacilitiesMaintenanceInfo { get => ServiceInfo; set => ServiceInfo = value; }
+    public ServiceRequest RequestInfo { get; set; }
+    /// <summary>
+    /// The request itself, as the pages that read a result's DataObj read it.
+    /// </summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public ServiceUserRequestModel<T> DataObj => this;
+    public ServiceRequest TaskInfo { get; set; }
 }

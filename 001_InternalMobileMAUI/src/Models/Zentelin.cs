@@ -65,9 +65,9 @@ namespace InternalMobileMAUI.Models
         public string Comments { get; set; } = null!;
         public string MainComment { get; } = null!;
         public string OldDescription_lst { get; set; } = null!;
-        public List<ZentelinComment> OldComments { get; } = null!;
+        public List<ZentelinComment> OldComments { get; set; } = null!;
         public string Attachments_lst { get; set; } = null!;
-        public List<ZentelinAttachement> Attachement { get; } = null!;
+        public List<ZentelinAttachement> Attachement { get; set; } = null!;
     }
 
     public class ZentelinComment

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
-using Newtonsoft.Json.Linq;
 
 namespace InternalMobileMAUI.Services
 {
@@ -13,26 +13,26 @@ namespace InternalMobileMAUI.Services
         }
 
         /// <summary>
-        /// Returns the link from the second client's response. When the response or its Item is
+        /// Returns the path of the downloaded file. When the response or its Item is
         /// null, it returns an empty string, so callers test for empty rather than null.
         /// </summary>
-        public async Task<string> OpenDocumentUrlResult(string appID, string documentID, string documentURL)
+        public async Task<string> DownloadFile(string appID, string documentID, string documentURL)
         {
-            var result = await BaseService.GetHttpClientAsSecondClient().GetApiObjectSecond<ResultMessage<string>>($"api/documenturl/documenturl?appid={appID}&documentid={documentID}&documenturl={documentURL}");
+            var result = await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.Archive.DownloadFile, appID, documentID, documentURL));
             if (result?.Item != null)
-                return result.Item;
+                return Save(documentID, result.Item);
             else
                 return string.Empty;
         }
 
-        public async Task<string> GetAttachmentUrl(string attachmentContent)
+        public async Task<string> DownloadFile(string attachmentContent)
         {
             //if the String url to attachment is not empty or null
             if (!string.IsNullOrEmpty(attachmentContent))
             {
-                var result = await BaseService.GetHttpClientAsSecondClient().GetApiObjectSecond<ResultMessage<string>>($"api/close/attachmenturlresult?content={attachmentContent}");
+                var result = await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.Archive.DownloadFile_techSupport, attachmentContent));
                 if (result?.Item != null)
-                    return result.Item;
+                    return Save(attachmentContent, result.Item);
                 else
                     return string.Empty;
             }
@@ -40,20 +40,27 @@ namespace InternalMobileMAUI.Services
         }
 
         /// <summary>
-        /// Calls the same endpoint as GetAttachmentUrl but has no empty-input check, so a request
-        /// is always sent.
+        /// Has no empty-input check, unlike DownloadFile, so a request is always sent.
         /// </summary>
-        public async Task<string> GetAttachmentUrlResult(string attachmentContent)
+        public async Task<string> DownloadEmpPhoto(string attachmentContent)
         {
             {
-                var result = await BaseService.GetHttpClientAsSecondClient()
-                    .GetApiObjectSecond<ResultMessage<string>>(
-                        $"api/close/attachmenturlresult?content={attachmentContent}");
+                var result = await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.Archive.DownloadEmpPhoto, attachmentContent));
                 if (result?.Item != null)
-                    return result.Item;
+                    return Save(attachmentContent, result.Item);
                 else
                     return string.Empty;
             }
+        }
+
+        /// <summary>
+        /// Stores a downloaded file in the device's cache folder and returns its path.
+        /// </summary>
+        private static string Save(string name, byte[] bytes)
+        {
+            var path = Path.Combine(FileSystem.CacheDirectory, string.Concat(name.Split(Path.GetInvalidFileNameChars())));
+            File.WriteAllBytes(path, bytes);
+            return path;
         }
 
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 
 namespace InternalMobileMAUI.Services
@@ -13,37 +14,46 @@ namespace InternalMobileMAUI.Services
         }
 
         /// <summary>
-        /// The action flag is not read; this always returns what GetLastAttendance returns.
+        /// Records an attendance (action true) or a leave (false) transaction.
         /// </summary>
-        public async Task<ResultMessage<AttendanceAndLeaveFP>> GetUserAttDataAsync(bool action)
+        public async Task<ResultMessage<AttendanceAndLeaveFP>> AddAsync(bool action)
         {
-           var response = await GetLastAttendance();
+           var response = await RestClient<AttendanceAndLeaveFP>.Post(string.Format(ApiRoutes.AttendanceAndLeave.Add, action), null);
             return response;
         }
 
-        public async Task<ResultMessage<AttendanceAndLeaveFP>> GetLastAttendance()
+        public async Task<ResultMessage<AttendanceAndLeaveFP>> GetAsync()
         {
-            var response = await BaseService.GetHttpClientAsSecondClient().GetApiObjectSecond<ResultMessage<AttendanceAndLeaveFP>>($"api/attendance/getLastAttendtolfp");
+            var response = await RestClient<AttendanceAndLeaveFP>.Get(ApiRoutes.AttendanceAndLeave.Get);
             return response;
         }
 
-        public async Task<GenericResponse<UserAttendance>> Save(UserAttendance userAttendance)
+        public async Task<GenericResponse<UserAttendance>> AddUserAttendance(UserAttendance userAttendance)
         {
-            var response = await BaseService.GetHttpClientAsSecondClient().PostApiObjectSecond<GenericResponse<UserAttendance>>("api/attendance", userAttendance);
+            var response = await RestClient<GenericResponse<UserAttendance>>.Post(ApiRoutes.User.AddUserAttendance, userAttendance);
             // Hands back the wrapper's Item, so the caller receives the GenericResponse from the
             // body and not the transport result.
-            return response.Item;
+            return response?.Item;
         }
 
-        public async Task<List<UserAttendance>> GetByUserPv(string userpv)
+        public async Task<List<UserAttendance>> GetAllAttendances(string userpv)
         {
-            var response = await BaseService.GetHttpClientAsSecondClient()
-                .GetApiObjectSecond<ResultMessage<List<UserAttendance>>>($"api/attendance/getByUserPv?userpv={userpv}");
+            var response = await RestClient<List<UserAttendance>>.Get(string.Format(ApiRoutes.User.GetAllAttendances, userpv));
             // A failed status gives null rather than an empty list, so callers must handle both.
-            if (response.IsSuccessStatusCode)
+            if (response?.IsSuccessStatusCode == true)
                 return response.Item;
             else
                 return null;
+        }
+
+        public async Task<ResultMessage<AttendanceAndLeaveFP>> AttendanceAndLeaveFP(AttendanceAndLeaveFPRequest request)
+        {
+            return await RestClient<AttendanceAndLeaveFP>.Post(string.Format(ApiRoutes.AttendanceAndLeave.Add, request.IsIn), request);
+        }
+
+        public async Task<ResultMessage<AttendanceAndLeaveFP>> Attendance(string userToken)
+        {
+            return await GetAsync();
         }
     }
 }

@@ -1,7 +1,8 @@
+using System.Collections.ObjectModel;
 using System.Threading.Tasks;
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
-using System.Security.Claims;
 using Newtonsoft.Json.Linq;
 
 namespace InternalMobileMAUI.Services
@@ -13,39 +14,48 @@ namespace InternalMobileMAUI.Services
         #region 设施维护保养单
         
         //新建申请单
-        public async Task<ResultMessage<string>> CreateNewServiceRequestAsync(ServicesRequestMessage request)
+        public async Task<ResultMessage<string>> NewRequest(ServicesRequestMessage request)
         {
-            // The value returned is the service URL constant unchanged; the request body is posted
+            // The route is the ApiRoutes constant unchanged; the request body is posted
             // as-is.
-            var requestUri = $"{ServiceUrls.FacilitiesMaintainanceRequestService.CreateServicesRequestAsync}";
+            var requestUri = ApiRoutes.FacilitiesManintainance.NewRequest;
 
-            return await _webClientService.PostResultAsync<string>(requestUri, request);
+            return await RestClient<string>.Post(requestUri, request);
         }
         //获取申请单
-        public async Task<ResultMessage<JObject>> GetFacilitiesMaintenanceInfoAsyn(string requestNum)
+        public async Task<ResultMessage<JObject>> GetDetails(string requestNum)
         {
-            // The request number is concatenated onto the configured base path without a separator
-            // or encoding, so that path must already end in what the server expects before the
-            // number.
-            var requestUri = $"{ServiceUrls.FacilitiesMaintainanceRequestService.GetFacilitiesMaintenanceInfoAsync}{requestNum}";
+            // The request number goes into the query without encoding.
+            var requestUri = string.Format(ApiRoutes.FacilitiesManintainance.GetDetails, requestNum);
 
-            return await _webClientService.GetResultAsync<JObject>(requestUri);
+            return await RestClient<JObject>.Get(requestUri);
         }
         //保存申请单
-        public async Task<ResultMessage<string>> SaveFacilitiesMaintenanceAsync(ServicesRequestMessage request)
+        public async Task<ResultMessage<string>> DoAction(ServicesRequestMessage request)
         {
-            var requestUri = $"{ServiceUrls.FacilitiesMaintainanceRequestService.SaveFacilitiesMaintenanceAsync}";
+            var requestUri = ApiRoutes.FacilitiesManintainance.DoAction;
 
-            return await _webClientService.PostResultAsync<string>(requestUri, request);
+            return await RestClient<string>.Post(requestUri, request);
         }
         //暂存
-        public async Task<ResultMessage<bool>> TempSaveFacilitiesMaintenanceAsync(ServicesRequestMessage request)
+        public async Task<ResultMessage<bool>> ReAssign(ServicesRequestMessage request)
         {
-            // Temporary save reports only success or failure as a bool, unlike the full save,
+            // Reassigning reports only success or failure as a bool, unlike the full save,
             // which returns a string.
-            var requestUri = $"{ServiceUrls.FacilitiesMaintainanceRequestService.TempSaveAsync}";
+            var requestUri = ApiRoutes.FacilitiesManintainance.ReAssign;
 
-            return await _webClientService.PostResultAsync<bool>(requestUri, request);
+            return await RestClient<bool>.Post(requestUri, request);
+        }
+
+        public async Task<ResultMessage<string>> CancelDraft(string requestNum)
+        {
+            return await RestClient<string>.Get(string.Format(ApiRoutes.FacilitiesManintainance.CancelDraft, requestNum));
+        }
+
+        public async Task<ObservableCollection<IdValueModel>> GetFaultyTypeLookups()
+        {
+            var result = await RestClient<ObservableCollection<IdValueModel>>.Get(ApiRoutes.FacilitiesManintainance.GetFaultyTypeLookups);
+            return result?.Data;
         }
 
         #endregion 

@@ -1,3 +1,4 @@
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using System;
@@ -13,13 +14,13 @@ namespace InternalMobileMAUI.Services
         /// Returns null whenever the response Status is false, dropping the server's message, so
         /// callers must null-check.
         /// </summary>
-        public async Task<string> GetPVIDByPVNoAsync(string createdbypvid)
+        public async Task<string> GetApprovedFingerPrint(string createdbypvid)
         {
-            // The argument is sent as the PVNO query value without escaping.
-            var requestUri = $"{ServiceUrls.FingerPrintRequestService.GetPVIDByPVNoAsync}?PVNO={createdbypvid}";
+            // The argument is sent as the createdbypvid query value without escaping.
+            var requestUri = string.Format(ApiRoutes.FingerPrint.GetApproved, createdbypvid);
 
-            var result = await _webClientService.GetResultAsync<string>(requestUri);
-            if (result.Status)
+            var result = await RestClient<string>.Get(requestUri);
+            if (result?.Status == true)
             {
                 return result.Data;
             }
@@ -31,17 +32,15 @@ namespace InternalMobileMAUI.Services
         #region 指纹申请单相关
 
         //查询指纹申请单信息
-        public async Task<FingerPrintView> GetFingerPrintView(string requestNumber)
+        public async Task<FingerPrintView> GetFingerPrintDetails(string requestNumber, bool checkMilestone = false)
         {
 
-            // The request number is appended directly to the base path, so that path must end in
-            // the separator the server expects.
-            var requestUri = $"{ServiceUrls.FingerPrintRequestService.GetFingerPrintAsync}{requestNumber}";
+            var requestUri = string.Format(ApiRoutes.FingerPrint.GetDetails, requestNumber, checkMilestone);
 
             // Any failed Status yields null rather than an exception, so a missing request and a
             // failed call look the same to callers.
-            var result = await _webClientService.GetResultAsync<FingerPrintView>(requestUri);
-            if (result.Status)
+            var result = await RestClient<FingerPrintView>.Get(requestUri);
+            if (result?.Status == true)
             {
                 return result.Data;
             }
@@ -49,56 +48,62 @@ namespace InternalMobileMAUI.Services
         }
 
         //保存或修改
-        public async Task<ResultMessage<string>> SaveFingerPrintAsync(ServicesRequestMessage model)
+        public async Task<ResultMessage<string>> DoApprovalAction(ServicesRequestMessage model)
         {
-            var requestUri = $"{ServiceUrls.FingerPrintRequestService.SaveFingerPrintAsync}";
+            var requestUri = ApiRoutes.FingerPrint.DoApprovalAction;
 
-            return await _webClientService.PostResultAsync<string>(requestUri, model);
+            return await RestClient<string>.Post(requestUri, model);
         }
 
         //根据RequestNumber删除指纹申请单
-        public async Task<ResultMessage<string>> DeletedByREquestNumberAsync(ServicesRequestMessage model)
+        public async Task<ResultMessage<string>> CancelLeave(ServicesRequestMessage model)
         {
-            var requestUri = $"{ServiceUrls.FingerPrintRequestService.DeleteByRequestNumberAsync}";
+            var requestUri = ApiRoutes.FingerPrint.Cancel;
 
-            return await _webClientService.PostResultAsync<string>(requestUri, model);
+            return await RestClient<string>.Post(requestUri, model);
         }
 
         //提交指纹申请单
-        public async Task<ResultMessage<PostResult>> SubmitFingerApply(ServicesRequestMessage model)
+        public async Task<ResultMessage<PostResult>> AddFingerPrint(ServicesRequestMessage model)
         {
-            var requestUri = $"{ServiceUrls.FingerPrintRequestService.SubmitFingerApplyAsync}";
+            var requestUri = ApiRoutes.FingerPrint.Add;
 
-            return await _webClientService.PostResultAsync<PostResult>(requestUri, model);
+            return await RestClient<PostResult>.Post(requestUri, model);
         }
 
-        public async Task<ResultMessage<PostResult>> ApplyFingerAdd(ServicesRequestMessage model)
+        public async Task<ResultMessage<PostResult>> ContinueDraftFingerPrintRequest(ServicesRequestMessage model)
         {
-            var requestUri = $"{ServiceUrls.FingerPrintRequestService.ApplyFingerAddAsync}";
+            var requestUri = ApiRoutes.FingerPrint.ContinueDraftRequest;
 
-            return await _webClientService.PostResultAsync<PostResult>(requestUri, model);
+            return await RestClient<PostResult>.Post(requestUri, model);
         }
 
-        public async Task<ResultMessage<string>> ApplyAddendumAsync(ServicesRequestMessage model)
+        public async Task<ResultMessage<string>> SendApprovalAction(ServicesRequestMessage model)
         {
-            var requestUri = $"{ServiceUrls.FingerPrintRequestService.ApplyAddendumAsync}";
+            var requestUri = ApiRoutes.FingerPrint.SendApprovalAction;
 
-            return await _webClientService.PostResultAsync<string>(requestUri, model);
+            return await RestClient<string>.Post(requestUri, model);
         }
-        public async Task<ResultMessage<string>> CreateAddendumRequestAsync(ServicesRequestMessage model)
+        public async Task<ResultMessage<string>> DoApprovalAction_MManager(ServicesRequestMessage model)
         {
-            var requestUri = $"{ServiceUrls.FingerPrintRequestService.CreateAddendumRequestAsync}";
+            var requestUri = ApiRoutes.FingerPrint.DoApprovalAction_MManager;
 
-            return await _webClientService.PostResultAsync<string>(requestUri, model);
+            return await RestClient<string>.Post(requestUri, model);
         }
 
-        public async Task<ResultMessage<AllowedDates[]>> AllowFingerDay()
+        public async Task<ResultMessage<AllowedDates[]>> GetAllowedDates()
         {
-            // Unlike GetFingerPrintView, this hands back the whole ResultMessage, so the caller
+            // Unlike GetFingerPrintDetails, this hands back the whole ResultMessage, so the caller
             // checks Status itself.
-            var requestUri = ServiceUrls.FingerPrintRequestService.GetAllowedDatesAsync;
-            var result = await _webClientService.GetResultAsync<AllowedDates[]>(requestUri);
+            var requestUri = ApiRoutes.FingerPrint.GetAllowedDates;
+            var result = await RestClient<AllowedDates[]>.Get(requestUri);
             return result;
+        }
+
+        public async Task<bool> CheckIfHasDraft()
+        {
+            var result = await RestClient<bool>.Get(ApiRoutes.FingerPrint.CheckIfHasDraft);
+            return result?.Data == true;
         }
         #endregion
     }

@@ -16,4 +16,14 @@ public interface IAttendanceAndLeaveFPSrvc
     /// </summary>
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<List<UserAttendance>> GetAllAttendances(string userpv);
+    /// <summary>
+    /// Checks in (request.IsIn) or out at the device's location; the gateway stores it when the
+    /// place and time allow it, and answers with the day's record either way.
+    /// </summary>
+    Task<ResultMessage<AttendanceAndLeaveFP>> AttendanceAndLeaveFP(AttendanceAndLeaveFPRequest request);
+    /// <summary>
+    /// The day's check-in and check-out of the signed-in user, whose token (userToken) goes on
+    /// every request.
+    /// </summary>
+    Task<ResultMessage<AttendanceAndLeaveFP>> Attendance(string userToken);
 }

@@ -9,4 +9,8 @@ public interface IT3amimService
     /// </summary>
     Task<IEnumerable<Tamim>> Get(int pageCount = 1, int pageSize = 5);
     Task<Tamim> GetDetails(string requestId);
+    /// <summary>
+    /// The first page, as a collection Home shows.
+    /// </summary>
+    Task<global::System.Collections.ObjectModel.ObservableCollection<Tamim>> GetTa3amim();
 }

@@ -18,5 +18,18 @@ namespace InternalMobileMAUI.Services
         /// </summary>
         Task<int> GetMyTasksCount();
         Task<IEnumerable<WFActionsHistory>> GetApprovalsHistory(string wfInstanceGuid);
+        /// <summary>
+        /// The first count packages: the tasks waiting for the user (New) or the user's own requests (Mine).
+        /// </summary>
+        Task<IEnumerable<UserRequestModel>> GetPkgList(int count, TaskPackageType type);
+    }
+
+    /// <summary>
+    /// The packages of the tasks inbox.
+    /// </summary>
+    public enum TaskPackageType
+    {
+        New,
+        Mine
     }
 }

@@ -1,3 +1,4 @@
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using System.Collections.Generic;
@@ -9,33 +10,33 @@ namespace InternalMobileMAUI.Services
     {
         /// <summary>  创建 请假申请单
         /// </summary>
-        public async Task<ResultMessage<PostResult>> CreateLeaveAsync(Leave leave)
+        public async Task<ResultMessage<PostResult>> AddLeave(Leave leave)
         {
-            var requestUri = $"{ServiceUrls.LeaveService.CreateLeaveAsync}";
-            return await _webClientService.PostResultAsync<PostResult>(requestUri, leave);
+            var requestUri = ApiRoutes.Leave.Add;
+            return await RestClient<PostResult>.Post(requestUri, leave);
         }
 
         /// <summary> 清空请假申请
         /// </summary>
-        public async Task<ResultMessage<string>> ClearLeaveAsync(string requestNumber)
+        public async Task<ResultMessage<string>> CancelLeave(string requestNumber)
         {
-            // Clearing goes through a GET with the request number as the path suffix, and the
+            // Clearing goes through a GET with the request number in the query, and the
             // server's reply text is returned unchanged.
-            var requestUri = $"{ServiceUrls.LeaveService.ClearLeaveAsync}{requestNumber}";
-            return await _webClientService.GetResultAsync<string>(requestUri);
+            var requestUri = string.Format(ApiRoutes.Leave.Cancel, requestNumber);
+            return await RestClient<string>.Get(requestUri);
         }
 
         #region 休假申请
         /// <summary>获取请假类型
         /// 
         /// </summary>
-        public async Task<IEnumerable<LeaveTypes>> GetLeaveTypesAsync()
+        public async Task<IEnumerable<LeaveTypes>> GetTypes()
         {
-            var requestUri = $"{ServiceUrls.LeaveService.GetLeaveTypesAsync}";
-            var result = await _webClientService.GetResultAsync<IEnumerable<LeaveTypes>>(requestUri);
+            var requestUri = ApiRoutes.Leave.GetTypes;
+            var result = await RestClient<IEnumerable<LeaveTypes>>.Get(requestUri);
             // Returns null on failure, not an empty sequence, so callers must null-check before
             // enumerating.
-            if (result.Status)
+            if (result?.Status == true)
             {
                 return result.Data;
             }
@@ -45,33 +46,33 @@ namespace InternalMobileMAUI.Services
         /// <summary>临时保存
         /// 
         /// </summary>
-        public async Task<ResultMessage<string>> TempSaveAsync(WFBaseData data)
+        public async Task<ResultMessage<string>> DoApprovalAction(WFBaseData data)
         {
-            var requestUri = $"{ServiceUrls.LeaveService.TempSaveAsync}";
-            return await _webClientService.PostResultAsync<string>(requestUri,data);
+            var requestUri = ApiRoutes.Leave.DoApprovalAction;
+            return await RestClient<string>.Post(requestUri,data);
         }
 
         /// <summary>添加节日
         /// 
         /// </summary>
-        public async Task<ResultMessage<string>> AddHolidayAsync(string requestId, int leaveType, string leaveStartDateString)
+        public async Task<ResultMessage<string>> ContinueDraftLeaveRequest(string requestId, int leaveType, string leaveStartDateString)
         {
-            // Builds three path segments, requestId/leaveType/startDate. The date string is
-            // inserted verbatim, so a format containing '/' would add extra segments.
-            var requestUri = $"{ServiceUrls.LeaveService.AddHolidayAsync}{requestId}/{leaveType}/{leaveStartDateString}";
-            return await _webClientService.GetResultAsync<string>(requestUri);
+            // Fills three query values, requestId, leaveType and startDate. The date string is
+            // inserted verbatim, so a format containing '&' would add extra values.
+            var requestUri = string.Format(ApiRoutes.Leave.ContinueDraftRequest, requestId, leaveType, leaveStartDateString);
+            return await RestClient<string>.Get(requestUri);
         }
 
         /// <summary>根据用户PV号获取剩余年假日期
         /// 
         /// </summary>
-        public async Task<int> GetLeftRestDayAsync(string userPV)
+        public async Task<int> GetLeavesCountsThatExceed7DaysAgo(string userPV)
         {
-            var requestUri = $"{ServiceUrls.LeaveService.GetLeftRestDayAsync}{userPV}";
-            var result = await _webClientService.GetResultAsync<int>(requestUri);
+            var requestUri = string.Format(ApiRoutes.Leave.GetCountsThatExceed7DaysAgo, userPV);
+            var result = await RestClient<int>.Get(requestUri);
             // A failed call and a negative count both become 0, so callers cannot tell a failure
             // from no remaining days.
-            if (result.Status && result.Data >= 0)
+            if (result?.Status == true && result.Data >= 0)
             {
                 return result.Data;
             }
@@ -81,20 +82,20 @@ namespace InternalMobileMAUI.Services
         /// <summary>返回可以请假的日期列表(仅暑期和年假)
         /// 
         /// </summary>
-        public async Task<ResultMessage<AllowedDates[]>> GetAllowedDatesAsync()
+        public async Task<ResultMessage<AllowedDates[]>> GetAllowedDates()
         {
-            var requestUri = $"{ServiceUrls.LeaveService.GetAllowedDatesAsync}";
-            return await _webClientService.GetResultAsync<AllowedDates[]>(requestUri);
+            var requestUri = ApiRoutes.Leave.GetAllowedDates;
+            return await RestClient<AllowedDates[]>.Get(requestUri);
         }
 
         /// <summary>获取请假申请-通过申请单号
         /// </summary>
-        public async Task<LeaveView> GetLeaveByIdOrRequestNumberAsync(string requestNumber)
+        public async Task<LeaveView> GetLeaveDetails(string requestNumber)
         {
-            var requestUri = $"{ServiceUrls.LeaveService.GetLeaveByRequestNumbers}{requestNumber}";
+            var requestUri = string.Format(ApiRoutes.Leave.GetDetails, requestNumber);
             // Any failed Status gives null, and the server message is discarded.
-            var result = await _webClientService.GetResultAsync<LeaveView>(requestUri);
-            if (result.Status)
+            var result = await RestClient<LeaveView>.Get(requestUri);
+            if (result?.Status == true)
             {
                 return result.Data;
             }

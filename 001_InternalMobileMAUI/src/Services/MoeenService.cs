@@ -1,10 +1,5 @@
-using CommunityToolkit.Maui.Alerts;
-using CommunityToolkit.Maui.Core;
-using FFImageLoading.Maui;
-using InternalMobileMAUI.Views.ViewsDashboard;
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models.Moeen;
-using System.Net.Http.Json;
-using System.Runtime.CompilerServices;
 using InternalMobileMAUI.Models;
 
 namespace InternalMobileMAUI.Services
@@ -18,19 +13,19 @@ namespace InternalMobileMAUI.Services
         private static int instanceCount;
         public static int Counter { get; private set; }
         public MoeenService() => Counter = instanceCount++;
-        public async Task<IEnumerable<UserRequestModel>> GetUserRequests(string deptID)
+        public async Task<IEnumerable<UserRequestModel>> GetAllPresenceAndLeaveAsync(string? deptID)
         {
-            ResultMessage<string> result = await this.GetApiResponse<string>($"{nameof(GetUserRequests)}?deptID={deptID}");
-            var requests = result.ConvertJsonToObject<IEnumerable<PresenceAndLeave>>();
-            return requests.Select(item => new UserRequestModel());
+            ResultMessage<IEnumerable<PresenceAndLeave>> result = await RestClient<IEnumerable<PresenceAndLeave>>.Get(string.Format(ApiRoutes.Moeen.PresenceAndLeaveGetAll, deptID));
+            var requests = result?.Data ?? [];
+            return requests.Select(item => new UserRequestModel { ID = item.ID.ToString(), RequestId = item.RequestViewableID, RequestedBy = item.EmployeeName, ServiceType = item.IsIn ? "Check-in" : "Check-out", RequestDate = DateTime.TryParse(item.TransactionDate, out var date) ? date : default });
         }
 
-        public async Task<bool> AcceptReject(long id, bool action, CancellationToken cancelToken = default)
+        public async Task<bool> PresenceAndLeaveDoActionAsync(long id, bool action)
         {
-            // Both values are formatted by string interpolation, so a bool is sent as "True" or
+            // Both values are formatted by string.Format, so a bool is sent as "True" or
             // "False".
-            ResultMessage<bool> result = await this.GetApiResponse<bool>($"UpdateRequestStatus?ID={id}&action={action}");
-            return result.Model;
+            ResultMessage<bool> result = await RestClient<bool>.Get(string.Format(ApiRoutes.Moeen.PresenceAndLeaveDoAction, id, action));
+            return result?.Model == true;
         }
     }
 }

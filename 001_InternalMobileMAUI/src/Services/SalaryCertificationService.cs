@@ -1,3 +1,4 @@
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 
@@ -6,48 +7,51 @@ namespace InternalMobileMAUI.Services
     public class SalaryCertificationService : ISalaryCertificationService
     {
         /// <summary>
-        /// This endpoint name is a literal, while the other methods here use nameof, so renaming
-        /// this method leaves the path unchanged.
+        /// Cancels the draft with this request number.
         /// </summary>
-        public async Task<ResultMessage<bool>> SubmitSalaryCertificationRequest(string requestNum, CancellationToken cancelToken = default)
+        public async Task<ResultMessage<bool>> CancelDraft(string requestNum)
         {
-            ResultMessage<bool>? result = await this.PostModel<bool, string>("SubmitSalaryCertificationRequest", requestNum, false);
+            ResultMessage<bool>? result = await RestClient<bool>.Get(string.Format(ApiRoutes.SalaryCertification.CancelDraft, requestNum));
             return result;
         }
 
-        public async Task<ResultMessage<SalaryCertificationModel>> GetSalaryCertificationData(int id, string requestId)
+        public async Task<ResultMessage<SalaryCertificationModel>> CheckCertificate(int id, string requestId)
         {
             // Both the ID and requestId values are appended to the query as they are.
-            var result = await this.GetApiResponse<SalaryCertificationModel>(nameof(GetSalaryCertificationData) + $"?ID={id}&requestId={requestId}");
+            var result = await RestClient<SalaryCertificationModel>.Get(string.Format(ApiRoutes.SalaryCertification.CheckCertificate, id, requestId));
             return result;
         }
 
         /// <summary>
-        /// Posting goes through SubmitRequest, which targets the "SubmitIdentificationRequest"
-        /// literal rather than a nameof-derived path.
+        /// Posting goes through SubmitRequest, which targets SalaryCertification.NewRequest.
         /// </summary>
-        public async Task<ResultMessage<bool>> SubmitIdentificationRequest(ServicesRequestMessage request, CancellationToken cancelToken = default)
+        public async Task<ResultMessage<bool>> NewRequest(ServicesRequestMessage request)
         {
             ResultMessage<bool> result = await this.SubmitRequest(request);
             return result;
         }
 
-        public async Task<ResultMessage<SalaryIdentificationCertification>> GetIdentificationCertData(string requestId)
+        public async Task<ResultMessage<bool>> DoAction(ServicesRequestMessage request)
         {
-            var result = await this.GetApiResponse<SalaryIdentificationCertification>(nameof(GetIdentificationCertData) + $"?requestId={requestId}");
+            return await RestClient<bool>.Post(ApiRoutes.SalaryCertification.DoAction, request);
+        }
+
+        public async Task<ResultMessage<SalaryIdentificationCertification>> GetDetails(string requestId)
+        {
+            var result = await RestClient<SalaryIdentificationCertification>.Get(string.Format(ApiRoutes.SalaryCertification.GetDetails, requestId));
             return result;
         }
 
-        public async Task<ResultMessage<byte[]>> GetAttachment(string requestId)
+        public async Task<ResultMessage<byte[]>> GetReport(string requestId)
         {
-            // The attachment bytes arrive in the Model of the returned result.
-            ResultMessage<byte[]> result = await this.GetApiResponse<byte[]>(nameof(GetAttachment) + $"?requestId={requestId}");
+            // The report bytes arrive in the Model of the returned result.
+            ResultMessage<byte[]> result = await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.SalaryCertification.GetReport, requestId));
             return result;
         }
 
         private async Task<ResultMessage<bool>> SubmitRequest(ServicesRequestMessage request)
         {
-            ResultMessage<bool> result = await this.PostModel<bool, ServicesRequestMessage>("SubmitIdentificationRequest", request, false, CancellationToken.None);
+            ResultMessage<bool> result = await RestClient<bool>.Post(ApiRoutes.SalaryCertification.NewRequest, request);
             return result;
         }
     }

@@ -1,3 +1,4 @@
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Services;
 using System.Runtime.ConstrainedExecution;
@@ -9,19 +10,24 @@ namespace InternalMobileMAUI.Services
     {
         List<Tamim> DB;
         /// <summary>
-        /// The defaults ask for the first page of ten items.
+        /// The defaults ask for the first page of five items.
         /// </summary>
-        public async Task<IEnumerable<Tamim>> GetAll(int pageCount = 1, int pageSize = 10)
+        public async Task<IEnumerable<Tamim>> Get(int pageCount = 1, int pageSize = 5)
         {
-            var result = await this.GetModels<Tamim>($"&pageCount={pageCount}&pageSize={pageSize}");
-            return result.Model;
+            var result = await RestClient<IEnumerable<Tamim>>.Get(string.Format(ApiRoutes.T3amim.Tamim_Get, pageCount, pageSize));
+            return result?.Model;
         }
 
-        public async Task<Tamim> Get(string Id)
+        public async Task<global::System.Collections.ObjectModel.ObservableCollection<Tamim>> GetTa3amim()
         {
-            // The Id is the only request input, and useBaseUrl is false.
-            var result = await this.GetModel<string, Tamim>(Id, null!, useBaseUrl: false);
-            return result.Model;
+            return new(await Get() ?? []);
+        }
+
+        public async Task<Tamim> GetDetails(string Id)
+        {
+            // The Id is the only request input, as the path's last segment.
+            var result = await RestClient<Tamim>.Get(string.Format(ApiRoutes.T3amim.Tamim_Details, Id));
+            return result?.Model;
         }
     }
 }

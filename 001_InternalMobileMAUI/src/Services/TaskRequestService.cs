@@ -1,57 +1,52 @@
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
-using System.Net.Http.Json;
 
 namespace InternalMobileMAUI.Services
 {
     public class TaskRequestService : ITaskRequestService
     {
-        public async Task<ResultMessage<PostResult>> SubmitTask(ServicesRequestMessage task)
+        public async Task<ResultMessage<PostResult>> AddTask(ServicesRequestMessage task)
         {
-            // The path comes from nameof, so renaming SubmitTask, ApproveTask or the Get methods
-            // changes the endpoint each one calls.
-            ResultMessage<PostResult> result = await this.PostModel<PostResult, ServicesRequestMessage>(nameof(this.SubmitTask), task, false);
+            ResultMessage<PostResult> result = await RestClient<PostResult>.Post(ApiRoutes.TaskRequestUri.Add, task);
             return result;
         }
 
-        public async Task<ResultMessage<PostResult>> SubmitWorkFlow(WFBaseData wFBaseData)
+        public async Task<ResultMessage<PostResult>> DoApprovalAction(WFBaseData wFBaseData)
         {
-            // Unlike the other posts here, this call omits the false argument, so PostModel's
-            // default applies to that parameter.
-            ResultMessage<PostResult> result = await this.PostModel<PostResult, WFBaseData>(nameof(this.SubmitWorkFlow), wFBaseData);
+            ResultMessage<PostResult> result = await RestClient<PostResult>.Post(ApiRoutes.TaskRequestUri.DoApprovalAction, wFBaseData);
             return result;
         }
 
-        public async Task<ResultMessage<PostResult>> ApproveTask(ServicesRequestMessage task)
+        public async Task<ResultMessage<PostResult>> UpdateTask(ServicesRequestMessage task)
         {
-            ResultMessage<PostResult> result = await this.PostModel<PostResult, ServicesRequestMessage>(nameof(this.ApproveTask), task, false);
+            ResultMessage<PostResult> result = await RestClient<PostResult>.Post(ApiRoutes.TaskRequestUri.UpdateTask, task);
             return result;
         }
 
-        public async Task<IEnumerable<IdValueModel>> GetTaskTypes()
+        public async Task<IEnumerable<IdValueModel>> GetCategories()
         {
-            ResultMessage<Dictionary<string, string>> result = await this.GetApiResponse<Dictionary<string, string>>(nameof(this.GetTaskTypes));
-            // Each dictionary key becomes ID and each value becomes Value; the order follows the
+            ResultMessage<Dictionary<string, string>> result = await RestClient<Dictionary<string, string>>.Get(ApiRoutes.TaskRequestUri.GetMainCategories);
+            // Each dictionary key becomes Id and each value becomes Value; the order follows the
             // dictionary's enumeration.
             return result.Model.Select(item => new IdValueModel { 
-                ID = item.Key,
+                Id = item.Key,
                 Value = item.Value 
             });
         }
 
-        public async Task<Dictionary<string, string>> GetTaskStatuses()
+        public async Task<Dictionary<string, string>> GetTaskImportancy()
         {
-            ResultMessage<Dictionary<string, string>> result = await this.GetApiResponse<Dictionary<string, string>>(nameof(this.GetTaskStatuses));
+            ResultMessage<Dictionary<string, string>> result = await RestClient<Dictionary<string, string>>.Get(ApiRoutes.TaskRequestUri.GetTaskImportancy);
             return result.Model;
         }
 
-        public async Task<IEnumerable<IdValueModel>> GetTaskStatusByCategory(int categoryID, bool menu = true)
+        public async Task<IEnumerable<IdValueModel>> GetSubCategories(int categoryID)
         {
-            // Only categoryID goes into the query.
-            ResultMessage<Dictionary<string, string>> result = await this.GetApiResponse<Dictionary<string, string>>($"{nameof(this.GetTaskStatusByCategory)}?categoryID={categoryID}");
+            ResultMessage<Dictionary<string, string>> result = await RestClient<Dictionary<string, string>>.Get(string.Format(ApiRoutes.TaskRequestUri.GetSubCategories, categoryID));
             return result.Model.Select(item => new IdValueModel
             {
-                ID = item.Key,
+                Id = item.Key,
                 Value = item.Value
             });
         }
@@ -59,10 +54,10 @@ namespace InternalMobileMAUI.Services
         /// <summary>
         /// The result may be null, because Model is returned as it is.
         /// </summary>
-        public async Task<TaskView?> GetTaskProgress(string taskNumber, string empID)
+        public async Task<TaskView?> GetTask(string taskNumber, string empID)
         {
-            var resultMessage = await this.GetApiResponse<TaskView>($"{nameof(this.GetTaskProgress)}?taskNumber={taskNumber}&empID={empID}");
-            return resultMessage.Model;
+            var resultMessage = await RestClient<TaskView>.Get(string.Format(ApiRoutes.TaskRequestUri.GetTask, taskNumber, empID));
+            return resultMessage?.Model;
         }
     }
 }

@@ -1,8 +1,6 @@
-using CommunityToolkit.Maui.Core.Extensions;
-using InternalMobileMAUI.CommonClasses.Constants;
-using InternalMobileMAUI.Contracts.ExternalServices;
-using InternalMobileMAUI.Contracts.ExternalServices.Refit;
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
+using Newtonsoft.Json;
 
 namespace InternalMobileMAUI.Services
 {
@@ -19,5 +17,35 @@ namespace InternalMobileMAUI.Services
           
         }
         #endregion
+
+        public async Task<IEnumerable<UserRequestModel>> GetMyRequests(int pageCount = 1, int pageSize = 5, string type = null, string status = null)
+        {
+            var filter = (type == null ? "" : "&type=" + Uri.EscapeDataString(type)) + (status == null ? "" : "&status=" + Uri.EscapeDataString(status));
+            var result = await RestClient<IEnumerable<UserRequestModel>>.Get(string.Format(ApiRoutes.User.GetMyRequests, pageCount, pageSize) + filter);
+            return result?.Data;
+        }
+
+        public async Task<UserRequestModel> GetRequest(string requestId)
+        {
+            var result = await RestClient<ServiceRequest>.Get(string.Format(ApiRoutes.User.GetRequest, requestId));
+            return result?.Data;
+        }
+
+        public async Task<ProcedureAction> GetActionByProcedure(UserRequestModel model)
+        {
+            var result = await RestClient<ProcedureAction>.Get(string.Format(ApiRoutes.FingerPrint.GetDetails, model.Id, false));
+            return result?.Data;
+        }
+
+        public async Task<EntityInfo> GetUserInfoByEntityCode(string entityCode, string key)
+        {
+            var user = await new AuthenticationService().GetUserInfo(key);
+            return new EntityInfo { EntitiesInfo = JsonConvert.SerializeObject(new[] { user }.Where(u => u != null)) };
+        }
+
+        public Task<int> GetRequestStatusAsync(string guid)
+        {
+            return new WorkflowService().GetRequestState(guid);
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 
@@ -6,7 +7,7 @@ namespace InternalMobileMAUI.Services
 {
 
     /// <summary>
-    /// Every call goes through the shared HttpService.Instance and returns its ResultMessage
+    /// Every call goes through RestClient and returns its ResultMessage
     /// unchanged. Nothing here catches errors or inspects the result.
     /// </summary>
     public class VacationCancelationService : IVacationCancelationService
@@ -18,36 +19,26 @@ namespace InternalMobileMAUI.Services
         /// <summary>
         /// ایجاد درخواست لغو مرخصی
         /// </summary>
-        public async Task<ResultMessage<string>> CreateRequestCancelation(ServicesRequestMessage request)
+        public async Task<ResultMessage<string>> SendCancelRequest(ServicesRequestMessage request)
         {
-            return await HttpService.Instance.PostAsync<string>(Uri.VacationRequestCancelation.CreateRequestCancelation, new PostRequest { Data = request });
+            return await RestClient<string>.Post(ApiRoutes.Vacation.Cancelation.SENDCANCELREQUEST, request);
 
         }
         /// <summary>
         /// دریافت لیست درخواست لغو مرخصی های ثبت شده توسط کارمند
         /// </summary>
-        public async Task<ResultMessage<ObservableCollection<VacationModel>>> GetVacationCancelationListByEmpCode(string empCode, string startDate, string vacationType)
+        public async Task<ResultMessage<ObservableCollection<VacationModel>>> GetEmpCancelableVacation(string empCode, string startDate = null, string vacationType = "")
         {
-            // The interpolation turns a null empCode into an empty string, while startDate and
-            // vacationType are passed exactly as given, null included.
-            var response = await HttpService.Instance.GetAsyncWithHeaders<ObservableCollection<VacationModel>>(Uri.VacationRequestCancelation.GetVacationCancelationListByEmpCode, new Dictionary<string, string> {
-                { "empCode", $"{empCode}" },
-                {"startDate",startDate},
-                {"vacationType",vacationType},
-            });
+            // The arguments go in the query; a null one is sent empty.
+            var response = await RestClient<ObservableCollection<VacationModel>>.Get($"{ApiRoutes.Vacation.Cancelation.GETEMPCANCELABLEVACATION}?empCode={empCode}&startDate={startDate}&vacationType={vacationType}");
             return response;
         }
         /// <summary>
         /// دریافت اطلاعات یک درخواست لغو مرخصی بر اساس شماره درخواست
         /// </summary>
-        public async Task<ResultMessage<VacationModel>> GetVacationCancelationById(string vacationNumber)
+        public async Task<ResultMessage<VacationModel>> GetCancelRequestDetails(string vacationNumber)
         {
-            // Uses the list-by-request-code endpoint but expects a single VacationModel back,
-            // looked up by requestCode.
-            var response = await HttpService.Instance.GetAsyncWithHeaders<VacationModel>(Uri.VacationRequestCancelation.GetVacationCancelationListByRequestCode, new Dictionary<string, string> {
-                { "requestCode", $"{vacationNumber}" },
-
-            });
+            var response = await RestClient<VacationModel>.Get(string.Format(ApiRoutes.Vacation.Cancelation.GETCANCELREQUESTDETAILS, vacationNumber));
             return response;
         }
 
@@ -56,13 +47,21 @@ namespace InternalMobileMAUI.Services
         /// Supervisor and manager changes post the same message shape to separate cancelation
         /// endpoints.
         /// </summary>
-        public async Task<ResultMessage<string>> ChangeRequestCancelationBySupervisor(ServicesRequestMessage request)
+        public async Task<ResultMessage<string>> RejectByDirectManager(ServicesRequestMessage request)
         {
-            return await HttpService.Instance.PostAsync<string>(Uri.VacationRequestCancelation.ChangeRequestBySupervisor, new PostRequest { Data = request });
+            return await RestClient<string>.Post(ApiRoutes.Vacation.Cancelation.REJECTBYDIRECTMANAGER, request);
         }
-        public async Task<ResultMessage<string>> ChangeRequestCancelationByManager(ServicesRequestMessage request)
+        public async Task<ResultMessage<string>> Approve(ServicesRequestMessage request)
         {
-            return await HttpService.Instance.PostAsync<string>(Uri.VacationRequestCancelation.ChangeRequestByManager, new PostRequest { Data = request });
+            return await RestClient<string>.Post(ApiRoutes.Vacation.Cancelation.APPROVE, request);
+        }
+        public async Task<ResultMessage<ObservableCollection<VacationModel>>> CheckVacationCancelHistory(object result, string empPvCode)
+        {
+            return await RestClient<ObservableCollection<VacationModel>>.Post(ApiRoutes.Vacation.Cancelation.CHECKVACATIONCANCELHISTORY, new { result, empPvCode });
+        }
+        public async Task<ResultMessage<Dictionary<string, string>>> GetVacationTypes()
+        {
+            return await RestClient<Dictionary<string, string>>.Get(ApiRoutes.Vacation.TYPES);
         }
     }
 

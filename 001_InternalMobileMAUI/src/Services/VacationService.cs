@@ -1,3 +1,4 @@
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 
@@ -12,112 +13,91 @@ namespace InternalMobileMAUI.Services
 
 
 
-        public async Task<ResultMessage<PostResult>> CreateRequest(ServicesRequestMessage request)
+        public async Task<ResultMessage<PostResult>> SendRequest(ServicesRequestMessage request)
         {
-            return await HttpService.Instance.PostAsync<PostResult>(Uri.Vacation.CreateRequest, new PostRequest { Data = request });
+            return await RestClient<PostResult>.Post(ApiRoutes.Vacation.SendRequest, request);
 
         }
-        public async Task<ResultMessage<PostResult>> ChangeRequestByEmp(ServicesRequestMessage request)
+        public async Task<ResultMessage<PostResult>> ReSendRequest(ServicesRequestMessage request)
         {
-            return await HttpService.Instance.PostAsync<PostResult>(Uri.Vacation.ChangeRequestByEmp, new PostRequest { Data = request });
+            return await RestClient<PostResult>.Post(ApiRoutes.Vacation.ReSendRequest, request);
 
         }
-        public async Task<ResultMessage<PostResult>> ChangeRequestBySupervisor(ServicesRequestMessage request)
+        public async Task<ResultMessage<PostResult>> Reject(ServicesRequestMessage request)
         {
-            return await HttpService.Instance.PostAsync<PostResult>(Uri.Vacation.ChangeRequestBySupervisor, new PostRequest { Data = request });
+            return await RestClient<PostResult>.Post(ApiRoutes.Vacation.Reject, request);
 
         }
         public async Task<ResultMessage<PostResult>> ChangeRequestByManager(ServicesRequestMessage request)
         {
-            return await HttpService.Instance.PostAsync<PostResult>(Uri.Vacation.ChangeRequestByManager, new PostRequest { Data = request });
+            return await RestClient<PostResult>.Post(ApiRoutes.Vacation.Reject, request);
 
         }
-        public async Task<ResultMessage<PostResult>> ConfirmRequestBySupervisor(ServicesRequestMessage request)
+        public async Task<ResultMessage<PostResult>> Approve(ServicesRequestMessage request)
         {
-            return await HttpService.Instance.PostAsync<PostResult>(Uri.Vacation.ConfirmRequestBySupervisor, new PostRequest { Data = request });
+            return await RestClient<PostResult>.Post(ApiRoutes.Vacation.Approve, request);
 
         }
         public async Task<ResultMessage<PostResult>> ConfirmRequestByManager(ServicesRequestMessage request)
         {
-            return await HttpService.Instance.PostAsync<PostResult>(Uri.Vacation.ConfirmRequestByManager, new PostRequest { Data = request });
+            return await RestClient<PostResult>.Post(ApiRoutes.Vacation.Approve, request);
 
         }
 
+        #region Details and other actions
         /// <summary>
-        /// Builds the list from GetList for the given type. Items in states 5, 7 or 8 are never
-        /// added themselves. Each one triggers a previous-state check and, if allowed, a
-        /// CuteVacation post. Every other item is added exactly as returned.
+        /// The vacation request with that number, or null when it cannot be read.
         /// </summary>
-        public async Task<VacationView> GetListForMobileAndWeb(int vacationType)
+        public async Task<VacationView> GetDetails(string requestId)
         {
-            List<VacationModel> list = new List<VacationModel>();
-            // result1.Data must be non-null, or the loop throws. Requests run one after another,
-            // so each rejected item can add up to three more round trips.
-            var result1 = await HttpService.Instance.GetAsyncWithHeaders<VacationView>(Uri.Vacation.GetList, new() { { "vacationType", vacationType.ToString() } });
-            foreach (var item in result1.Data.VacationModels)
-            {
-                // This copy is only read for RequestState and RequestCode, and the list receives
-                // the original item.
-                VacationModel vacation = new VacationModel();
-                vacation.VactionType = item.VactionType;
-                vacation.Id = item.Id;
-                vacation.RequestCode = item.RequestCode;
-                vacation.RequestDate = item.RequestDate;
-                vacation.RequestState = item.RequestState;
-                vacation.EmployeeCode = item.EmployeeCode;
-                vacation.EmployeeFullName = item.EmployeeFullName;
-                vacation.RequestType = item.RequestType;
-                vacation.StartDate = item.StartDate;
-                vacation.EndDate = item.EndDate;
-                vacation.StartTime = item.StartTime;
-                vacation.EndTime = item.EndTime;
-                vacation.VactionTypeName = item.VactionTypeName;
-                vacation.RequestStateName = item.RequestStateName;
-
-                if (vacation.RequestState == 5 || vacation.RequestState == 7 || vacation.RequestState == 8) //اگر رد شده است
-                {
-
-                    var check = await HttpService.Instance.GetAsyncWithHeaders<PreviousState>(Uri.Vacation.CheckPreviousState, new() { { "requestCode", vacation.RequestCode } });
-                    // A rejected item is dropped when the check returns no data or CanChange is
-                    // anything other than 1.
-                    if (check.Data != null)
-                    {
-                        if (check.Data.CanChange == 1)
-                        {
-                            // Int32.Parse throws if Config.UserId is not a whole number.
-                            var request = new ServicesRequestMessage()
-                            {
-                                CreatorUserCode = Int32.Parse(Config.UserId),
-                                InsertDate = DateHelper.ToStringShortDate(Config.TodayDate),
-                                InsertUser = Int32.Parse(Config.UserId),
-                                LastModifyDate = null,
-                                LastModifyUser = null,
-                                IpForInsert = Config.IpForInsert,
-                                IpForModify = null,
-                            };
-                            request.RequestCode = vacation.RequestCode;
-                            var result = await HttpService.Instance.PostAsync<PostResult>(Uri.Vacation.CuteVacation, new PostRequest { Data = request });
-                            // On a successful post, the whole list is fetched again and every
-                            // model in it is appended.
-                            if (result.Data != null && result.Data.CanPost)
-                            {
-                                var result2 = await HttpService.Instance.GetAsyncWithHeaders<VacationView>(Uri.Vacation.GetList, new() { { "vacationType", vacationType.ToString() } });
-                                list.AddRange(result2.Data.VacationModels);
-                            }
-                        }
-                    }
-                }
-                else
-                {
-                    list.Add(item);
-                }
-
-            }
-            // Only VacationModels is set on the returned view, so other fields of the fetched view
-            // are not carried over.
-            VacationView view = new VacationView();
-            view.VacationModels = list.ToList();
-            return view;
+            return (await RestClient<VacationView>.Get(string.Format(ApiRoutes.Vacation.GetDetails, requestId)))?.Data;
         }
+        /// <summary>
+        /// A new request of that type as the form starts: balances, substitutes and allowed dates.
+        /// </summary>
+        public async Task<VacationView> GetDefaultDetails(int vacationType)
+        {
+            return (await RestClient<VacationView>.Get(string.Format(ApiRoutes.Vacation.GetDefaultDetails, vacationType)))?.Data;
+        }
+        public async Task<VacationView> RefreshBalance(string startDate)
+        {
+            return (await RestClient<VacationView>.Get(string.Format(ApiRoutes.Vacation.RefreshBalance, startDate)))?.Data;
+        }
+        public async Task<VacationView> RefreshBalance(string startDate, int vacationType)
+        {
+            return (await RestClient<VacationView>.Get(string.Format(ApiRoutes.Vacation.RefreshBalance_, startDate, vacationType)))?.Data;
+        }
+        public async Task<ResultMessage<string>> CancelRequest(ServicesRequestMessage request)
+        {
+            return await RestClient<string>.Post(ApiRoutes.Vacation.Cancel, request);
+        }
+        /// <summary>
+        /// Files the request the message's Vacation describes; the answer is the filed request.
+        /// </summary>
+        public async Task<ResultMessage<VacationView>> Add(ServicesRequestMessage request)
+        {
+            return await RestClient<VacationView>.Post(ApiRoutes.Vacation.Add, request);
+        }
+        public async Task<ResultMessage<PostResult>> Continue(ServicesRequestMessage request)
+        {
+            return await RestClient<PostResult>.Post(ApiRoutes.Vacation.Continue, request);
+        }
+        public async Task<ResultMessage<PostResult>> PostPone(ServicesRequestMessage request)
+        {
+            return await RestClient<PostResult>.Post(ApiRoutes.Vacation.PostPone, request);
+        }
+        public async Task<string> GetUserType(string requestId)
+        {
+            return (await RestClient<string>.Get(string.Format(ApiRoutes.Vacation.GetUsertype, requestId)))?.Data;
+        }
+        /// <summary>
+        /// The vacation types, code as Id and name as Value.
+        /// </summary>
+        public async Task<IEnumerable<IdValueModel>> GetVacationType()
+        {
+            var result = await RestClient<Dictionary<string, string>>.Get(ApiRoutes.Vacation.TYPES);
+            return result?.Data?.Select(type => new IdValueModel(type.Key, type.Value));
+        }
+        #endregion
     }
 }

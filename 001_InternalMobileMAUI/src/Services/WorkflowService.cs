@@ -52,5 +52,12 @@ namespace InternalMobileMAUI.Services
             var result = await RestClient<IEnumerable<WFActionsHistory>>.Get(string.Format(ApiRoutes.WorkFlow.GetApprovalsHistory, wfInstanceGuid));
             return result?.Data;
         }
+
+        public async Task<IEnumerable<UserRequestModel>> GetPkgList(int count, TaskPackageType type)
+        {
+            var route = type == TaskPackageType.New ? ApiRoutes.WorkFlow.GetMyTasks : ApiRoutes.User.GetMyRequests;
+            var result = await RestClient<IEnumerable<ServiceRequest>>.Get(string.Format(route, 1, count));
+            return result?.Data;
+        }
     }
 }

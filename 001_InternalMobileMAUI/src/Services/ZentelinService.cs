@@ -2,14 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
-using Microsoft.Extensions.DependencyInjection;
+using InternalMobileMAUI.Settings;
+using Newtonsoft.Json;
 
 namespace InternalMobileMAUI.Services
 {
     /// <summary>
-    /// Counts, lists and closes pending requests. The last known pending count is kept in the
-    /// session under "PendingCount" for use when the list cannot be read.
+    /// Counts, lists and closes pending requests. The last known pending count is kept in
+    /// Preferences under "PendingCount" for use when the list cannot be read.
     /// </summary>
     public class ZentelinService : IZentelinService
     {
@@ -19,33 +21,30 @@ namespace InternalMobileMAUI.Services
            
         }
 
-        public async Task CloseDocumentAction(string documentId, string actionId, string typeId, bool closeValue,
+        public async Task CloseOpen(string userId, string documentId, string actionId, string typeId, bool closeValue,
             string reasonNotes)
         { 
-                // The response is awaited but discarded, so the caller is not told the outcome of
-                // the close.
-                await BaseService
-                            .GetHttpClientAsSecondClient()
-                            .GetApiObjectSecond<ResultMessage<string>>(
-                                $"api/close?documentID={documentId}&actionID={actionId}&typeID={typeId}&closeValue={closeValue}&reasonNotes={reasonNotes}");
+                // A refusal faults the task, so the caller is told the outcome of the close.
+                var result = await RestClient<string>.Post(ApiRoutes.Zentelin.CloseOpen, new { userId, documentId, actionId, typeId, closeValue, reasonNotes });
+                if (result?.IsSucceed != true)
+                    throw new HttpRequestException(AppResources.OpreationFail);
          
         }
 
 
-        public async Task<int> GetNumOfPendingRequests()
+        public async Task<int> GetCountAsync()
         {
 
-            // The count query value is always the literal 0.
-            var data = await BaseService.GetHttpClientAsSecondClient().GetApiObjectSecond<ResultMessage<List<ZentelinDocumentAction>>>($"api/generic/getopenrequestsdata?count={0}");
+            var data = await RestClient<List<ZentelinDocumentAction>>.Get(string.Format(ApiRoutes.Zentelin.DocumentActions, Setting.UserPV));
             
             // When the list is missing, falls back to the saved "PendingCount" value. With nothing
             // saved, it returns 0.
-            if (data.Item?.Count != null)
+            if (data?.Item?.Count != null)
                 return data.Item.Count;
             else
             {
-                if (SessionController.GetInstance().GetSerializedValue("PendingCount") != null)
-                    return DataRecoveryOperations.DeSerializeExcessData<int>(SessionController.GetInstance().GetSerializedValue("PendingCount"));
+                if (Preferences.Get("PendingCount", null) != null)
+                    return JsonConvert.DeserializeObject<int>(Preferences.Get("PendingCount", null));
                 else
                     return 0;
             }
@@ -53,33 +52,36 @@ namespace InternalMobileMAUI.Services
         }
 
 
-        public async Task<Zentelin> GetSpecificRequestForNotification(string documentID, string actionID, string typeID)
+        public async Task<Zentelin> GetZentelinActionDetails(string documentID, string actionID, string typeID)
         {
-            var data = await BaseService.GetHttpClientAsSecondClient()
-                .GetApiObjectSecond<ResultMessage<Zentelin>>(
-                    $"api/FullZentelinDocuments?documentId={documentID}&actionId={actionID}&typeId={typeID}");
+            var data = await RestClient<Zentelin>.Get(string.Format(ApiRoutes.Zentelin.ActionDetails, documentID, actionID, typeID));
 
-            return data.Item;
+            return data?.Item;
         }
 
-        public async Task<IEnumerable<UserRequestModel>> GetOpenRequests(string empID,int count)
+        public async Task<string> GetZentelinAttachment(string attachmentID)
         {
-            var response =  await BaseService.GetHttpClientAsSecondClient().GetApiObjectSecond<ResultMessage<List<ZentelinDocumentAction>>>($"api/generic/getopenrequestsdata?count={0}");
+            var data = await RestClient<string>.Get(string.Format(ApiRoutes.Zentelin.Attachment, attachmentID));
+            return data?.Item;
+        }
+
+        /// <summary>
+        /// count -1 takes every action; otherwise the first count.
+        /// </summary>
+        public async Task<IEnumerable<UserRequestModel>> GetZentelinDocumentActions(string empID,int count = -1)
+        {
+            var response =  await RestClient<List<ZentelinDocumentAction>>.Get(string.Format(ApiRoutes.Zentelin.DocumentActions, empID));
             
-            // An empty list stores 0 under "PendingCount", so the fallback above then reports 0
-            // instead of an older count. A non-empty list does not update the stored value here.
-            if (response.Item.Count == 0)
-            {
-                SessionController.GetInstance().SaveSerializedValue("PendingCount", DataRecoveryOperations.SerializeExcessData<int>(0));
-            }
+            // The count of the list is kept under "PendingCount" for the fallback above.
+            Preferences.Set("PendingCount", JsonConvert.SerializeObject(response.Item.Count));
 
 
             // Select is lazy, so each action is mapped to a UserRequestModel only when the caller
             // enumerates the result.
-            return response.Item.Select(x=> new UserRequestModel()
+            return response.Item.Take(count < 0 ? int.MaxValue : count).Select(x=> new UserRequestModel()
             {
 
-                DocumentId = x.DocumentID, actionId = x.ActionID, typeId = x.TypeID, docNo = x.DocNo,
+                ServiceTypeID = 26, DocumentId = x.DocumentID, actionId = x.ActionID, typeId = x.TypeID, docNo = x.DocNo,
                 docRef = x.DocRef,
                 docType = x.DocType, createdDateTime = x.CreatedDateTime, docInfo = x.DocInfo,
                 confidentialityDegreeNameEnglish = x.ConfidentialityDegreeNameEnglish,

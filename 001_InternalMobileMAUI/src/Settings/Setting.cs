@@ -26,6 +26,11 @@ public class Setting
     /// The key under which the time of the last sign-in is kept.
     /// </summary>
     public const string LastSignInDateTime = nameof(LastSignInDateTime);
+    /// <summary>
+    /// The SecureStorage keys of the access token and of this device's details.
+    /// </summary>
+    public const string UserToken = "token";
+    public const string DeviceDetails = nameof(DeviceDetails);
     #endregion
 
     #region Non Major Variable
@@ -37,7 +42,7 @@ public class Setting
     public static string ResetPwdTimer { get => Preferences.Get(nameof(ResetPwdTimer), null); set => Preferences.Set(nameof(ResetPwdTimer), value); }
     public static string ResetPwdDate { get => Preferences.Get(nameof(ResetPwdDate), null); set => Preferences.Set(nameof(ResetPwdDate), value); }
     public static int ResetPwdCount { get => Preferences.Get(nameof(ResetPwdCount), 0); set => Preferences.Set(nameof(ResetPwdCount), value); }
-    public static bool IsEnabledWizard { get => Preferences.Get(nameof(IsEnabledWizard), false); set => Preferences.Set(nameof(IsEnabledWizard), value); }
+    public static bool IsEnabledWizard { get => Preferences.Get(nameof(IsEnabledWizard), true); set => Preferences.Set(nameof(IsEnabledWizard), value); }
     #endregion
     #region Major Variable
     public static bool IsLoggedIn { get => Preferences.Get(nameof(IsLoggedIn), false); set => Preferences.Set(nameof(IsLoggedIn), value); }
@@ -108,6 +113,29 @@ public class Setting
     #region Device Tracking
     public static string PrimaryDeviceId { get => Preferences.Get(nameof(PrimaryDeviceId), null); set => Preferences.Set(nameof(PrimaryDeviceId), value); }
     public static string SecondaryDeviceId { get => Preferences.Get(nameof(SecondaryDeviceId), null); set => Preferences.Set(nameof(SecondaryDeviceId), value); }
+    #endregion
+
+    #region Page And Punch
+    /// <summary>
+    /// The title of the page shown, and whether it has a navigation bar.
+    /// </summary>
+    public static string Title { get; set; }
+    public static bool HasNavigationBar { get; set; }
+    /// <summary>
+    /// The time of the open punch-in ("hh:mm:ss tt"), null when punched out.
+    /// </summary>
+    public static string PunchInOutTime { get => Preferences.Get(nameof(PunchInOutTime), null); set => Preferences.Set(nameof(PunchInOutTime), value); }
+    public static bool IsFaceReqForPunch { get => Preferences.Get(nameof(IsFaceReqForPunch), false); set => Preferences.Set(nameof(IsFaceReqForPunch), value); }
+    /// <summary>
+    /// The signed-in user, under the name the punch reads.
+    /// </summary>
+    public static UserInfo User => UserInfo;
+    public static DateTime GetServerTime() => DateTime.Now;
+    /// <summary>
+    /// The time of day of a date text as "hh:mm:ss tt"; text that is no date is returned as it is.
+    /// </summary>
+    public static string RemovehrsFromdate(string date)
+        => DateTime.TryParse(date, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var d) ? d.ToString("hh:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture) : date;
     #endregion
 
     #region TimesAndLocation

@@ -2,14 +2,14 @@ using Firebase.Database;
 using Firebase.Database.Query;
 using Plugin.Firebase.CloudMessaging;
 using InternalMobileMAUI.Models;
-using InternalMobileMAUI.Resources.Languages;
+using InternalMobileMAUI.NativeApi;
 using InternalMobileMAUI.Services;
-using InternalMobileMAUI.ViewModels.MainPageViewModels;
 using Microsoft.Maui.Controls.Maps;
 using Microsoft.Maui.Maps;
 using Prism.Commands;
 using Prism.Ioc;
 using Prism.Navigation;
+using Map = Microsoft.Maui.Controls.Maps.Map;
 
 namespace InternalMobileMAUI.ViewModels
 {
@@ -38,9 +38,22 @@ namespace InternalMobileMAUI.ViewModels
         readonly string firebaseUrl;
 
         DelegateCommand leaveCmd;
-        public DelegateCommand LeaveCmd { set { leaveCmd = value; } }
+        public DelegateCommand LeaveCmd { get => leaveCmd; set { leaveCmd = value; } }
         DelegateCommand attendCmd;
-        public DelegateCommand AttendCmd { set { attendCmd = value; } }
+        public DelegateCommand AttendCmd { get => attendCmd; set { attendCmd = value; } }
+
+        /// <summary>
+        /// The map shows the user within the office's attendance radius; the device records are read
+        /// from the Firebase database at FIREBASE_URL.
+        /// </summary>
+        public AttendanceDeparturePageViewModel()
+        {
+            minimumRangeInMeter = 150;
+            firebaseClient = new FirebaseClient(Environment.GetEnvironmentVariable("FIREBASE_URL") ?? Helpers.API.Firebase);
+            firebaseUrl = nameof(UserAttendance);
+            AttendCmd = new DelegateCommand(AttendCmdExcute);
+            LeaveCmd = new DelegateCommand(LeaveCmdExcute);
+        }
         double attendRotation;
         public double AttendRotation
         {
@@ -69,17 +82,21 @@ namespace InternalMobileMAUI.ViewModels
         bool isAttendWaitVisible;
         public bool IsAttendWaitVisible
         {
+            get => isAttendWaitVisible;
             set
             {
                 isAttendWaitVisible = value;
+                RaisePropertyChanged();
             }
         }
         bool isLeaveWaitVisible;
         public bool IsLeaveWaitVisible
         {
+            get => isLeaveWaitVisible;
             set
             {
                 isLeaveWaitVisible = value;
+                RaisePropertyChanged();
             }
         }
         bool isAttendBtnVisible;
@@ -197,17 +214,21 @@ namespace InternalMobileMAUI.ViewModels
         string attendValue;
         public string AttendValue
         {
+            get => attendValue;
             set
             {
                 attendValue = value;
+                RaisePropertyChanged();
             }
         }
         string leaveValue;
         public string LeaveValue
         {
+            get => leaveValue;
             set
             {
                 leaveValue = value;
+                RaisePropertyChanged();
             }
         }
         string attendTextColor;
@@ -245,25 +266,31 @@ namespace InternalMobileMAUI.ViewModels
         string attendBgColor;
         public string AttendBgColor
         {
+            get => attendBgColor;
             set
             {
                 attendBgColor = value;
+                RaisePropertyChanged();
             }
         }
         string leaveBgColor;
         public string LeaveBgColor
         {
+            get => leaveBgColor;
             set
             {
                 leaveBgColor = value;
+                RaisePropertyChanged();
             }
         }
         string messageText;
         public string MessageText
         {
+            get => messageText;
             set
             {
                 messageText = value;
+                RaisePropertyChanged();
             }
         }
         double workLatitude;
@@ -316,7 +343,7 @@ namespace InternalMobileMAUI.ViewModels
 
                     // The message is set before the Allow check, so a refused attempt still shows
                     // the reason.
-                    SetMessageText(fingerprintResult.Message);
+                    SetMessageTextMap(fingerprintResult.Message);
                     DisableFingerPrintItems();
 
                     // Either flag is enough to go on to recording the attendance.
@@ -328,7 +355,7 @@ namespace InternalMobileMAUI.ViewModels
 
                         // This always uses the locally stored token. The device-matched token that
                         // Set may use is not consulted here.
-                        string UserToken = await SecureStorage.GetAsync(Settings.UserToken);
+                        string UserToken = await SecureStorage.GetAsync(SettingFilesNames.UserToken);
 
                         var getAttend = await service.Attendance(UserToken);
                         // int.Parse runs whether or not Allowed is false, so the value must be
@@ -372,9 +399,9 @@ namespace InternalMobileMAUI.ViewModels
                 {
                     var currentLocation = await currentLocationAsync();
 
-                    var fingerprintResult = await service.AttendanceAndLeaveFP(new AttendanceAndLeaveFPRequest { CurrentLatitude = currentLocation.Latitude, CurrentLongitude = currentLocation.Longitude });
+                    var fingerprintResult = await service.AttendanceAndLeaveFP(new AttendanceAndLeaveFPRequest { CurrentLatitude = currentLocation.Latitude, CurrentLongitude = currentLocation.Longitude, IsIn = false });
 
-                    SetMessageText(fingerprintResult.Message);
+                    SetMessageTextMap(fingerprintResult.Message);
                     DisableFingerPrintItems();
 
                     if (fingerprintResult.Data.Allow || fingerprintResult.Data.FingerprintAllow)
@@ -383,7 +410,7 @@ namespace InternalMobileMAUI.ViewModels
                         IsLeaveBtnVisible = false;
                         IsLeaveWaitVisible = true;
 
-                        string UserToken = await SecureStorage.GetAsync(Settings.UserToken);
+                        string UserToken = await SecureStorage.GetAsync(SettingFilesNames.UserToken);
 
                         var getAttend = await service.Attendance(UserToken);
 
@@ -450,6 +477,33 @@ namespace InternalMobileMAUI.ViewModels
             }
         }
         /// <summary>
+        /// Loads today's attendance when the page opens.
+        /// </summary>
+        public override void OnNavigatedTo(INavigationParameters parameters)
+        {
+            Set();
+        }
+        /// <summary>
+        /// Whether the device reaches the internet.
+        /// </summary>
+        bool HasInternet => Connectivity.Current.NetworkAccess == NetworkAccess.Internet;
+        /// <summary>
+        /// The device's location, with the map moved around it; null, with the reason shown, when
+        /// the location services are off.
+        /// </summary>
+        async Task<Location> currentLocationAsync()
+        {
+            if (!await LocationService.CheckLocationServiceStatus())
+            {
+                SetMessageTextMap("Turn on the location services to check in or out.");
+                return null;
+            }
+            var location = await Geolocation.Default.GetLocationAsync(new GeolocationRequest(GeolocationAccuracy.Best));
+            CurrentUserLocation = location;
+            mapOnPage?.MoveToRegion(MapSpan.FromCenterAndRadius(location, Distance.FromMeters(minimumRangeInMeter)));
+            return location;
+        }
+        /// <summary>
         /// The null-conditional call lets teardown complete when no client was created.
         /// </summary>
         public override void Destroy()
@@ -474,7 +528,7 @@ namespace InternalMobileMAUI.ViewModels
                                     .OnceAsync<UserAttendance>();
 
                     string firebaseToken = await CrossFirebaseCloudMessaging.Current.GetTokenAsync();
-                    string hoodsetDetail = await SecureStorage.GetAsync(Settings.DeviceDetails);
+                    string hoodsetDetail = await SecureStorage.GetAsync(SettingFilesNames.DeviceDetails);
 
                     FirebaseObject<UserAttendance> macthDevice = null;
                     if (firebaseTokenStore != null && firebaseTokenStore.Any())
@@ -488,7 +542,7 @@ namespace InternalMobileMAUI.ViewModels
                         }
                     }
 
-                    GenericResponse<UserAttendance> getAttend;
+                    ResultMessage<AttendanceAndLeaveFP> getAttend;
 
                     if (macthDevice != null)
                     {
@@ -498,7 +552,7 @@ namespace InternalMobileMAUI.ViewModels
                     }
                     else
                     {
-                        string UserToken = await SecureStorage.GetAsync(Settings.UserToken);
+                        string UserToken = await SecureStorage.GetAsync(SettingFilesNames.UserToken);
 
                         getAttend = await service.Attendance(UserToken);
                     }
@@ -519,7 +573,7 @@ namespace InternalMobileMAUI.ViewModels
                 else
                 {
                     // Offline, the screen keeps its previous values and only this alert is shown.
-                    await Shell.Current.CurrentPage.DisplayAlert(AppResource.Warning, CheckInternet.NetworkMessage, AppResource.OK);
+                    await DisplayAlert(AppResources.Warning, CheckInternet.NetworkMessage, AppResources.Ok);
                     return;
                 }
             }

@@ -1,58 +1,69 @@
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
-using InternalMobileMAUI.Resources.Languages;
 using InternalMobileMAUI.Services;
-using FFImageLoading;
-using FFImageLoading.Transformations;
 
 namespace InternalMobileMAUI.ViewModels
 {
     /// <summary>
-    /// Display state for the employee identity card. Each property here only stores into its field.
+    /// Display state for the employee identity card: the signed-in employee's details and photo,
+    /// and the time the card is shown.
     /// </summary>
-    internal class EmployeeCardPageViewModel : ViewModelBase
+    internal class EmployeeCardPageViewModel : ViewModelBase, IInitialize
     {
+        private readonly IAuthenticationService authenticationService;
+        private readonly IArchiveService archiveService;
+
         UserInfo userInfo;
         public UserInfo UserInfo
         {
+            get => userInfo;
             set
             {
                 userInfo = value;
+                RaisePropertyChanged();
             }
         }
 
         ImageSource userImage;
         public ImageSource UserImage
         {
+            get => userImage;
             set
             {
                 userImage = value;
+                RaisePropertyChanged();
             }
         }
 
         string jobTitle;
         public string JobTitle
         {
+            get => jobTitle;
             set
             {
                 jobTitle = value;
+                RaisePropertyChanged();
             }
         }
 
         Color borderColor;
         public Color BorderColor
         {
+            get => borderColor;
             set
             {
                 borderColor = value;
+                RaisePropertyChanged();
             }
         }
 
         Color backgroundColor;
         public Color BackgroundColor
         {
+            get => backgroundColor;
             set
             {
                 backgroundColor = value;
+                RaisePropertyChanged();
             }
         }
 
@@ -62,9 +73,11 @@ namespace InternalMobileMAUI.ViewModels
         Color backgroundColor1;
         public Color BackgroundColor1
         {
+            get => backgroundColor1;
             set
             {
                 backgroundColor1 = value;
+                RaisePropertyChanged();
             }
         }
 
@@ -74,20 +87,36 @@ namespace InternalMobileMAUI.ViewModels
         Aspect aspectRatio;
         public Aspect AspectRatio
         {
+            get => aspectRatio;
             set
             {
                 aspectRatio = value;
+                RaisePropertyChanged();
             }
         }
 
         string time;
         public string Time
         {
+            get => time;
             set
             {
                 time = value;
+                RaisePropertyChanged();
             }
         }
+        /// <summary>
+        /// Loads the card: the details, then the photo from the archive.
+        /// </summary>
+        public async void Initialize(INavigationParameters parameters)
+        {
+            UserInfo = await authenticationService.GetUserInfo();
+            JobTitle = userInfo?.JobTitle;
+            Time = App.GetTime(DateTime.Now);
+            AspectRatio = Aspect.AspectFit;
+            UserImage = ImageSource.FromFile(await archiveService.DownloadEmpPhoto(userInfo?.EmpPhotoLocation));
+        }
+
         /// <summary>
         /// Adds nothing beyond the base teardown.
         /// </summary>

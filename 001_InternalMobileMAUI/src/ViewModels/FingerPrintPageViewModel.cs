@@ -1,3 +1,7 @@
+using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
+using InternalMobileMAUI.Services;
+
 namespace InternalMobileMAUI.ViewModels;
 
 public class FingerPrintPageViewModel : ViewModelBase, IInitialize
@@ -55,6 +59,16 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
     public DelegateCommand CancelCommand => cancelCommand;
     #endregion
 
+    /// <summary>
+    /// Submit saves the appointment, Continue sends it, Cancel cancels it.
+    /// </summary>
+    public FingerPrintPageViewModel()
+    {
+        submitCommand = new DelegateCommand(finPrint);
+        continueCommand = new DelegateCommand(finToReq);
+        cancelCommand = new DelegateCommand(finCancel);
+    }
+
     #region Custom Methods
     /// <summary>
     /// Loads the allowed date ranges, keyed by start day. Times are dropped, so a FromDate of 09:30
@@ -66,7 +80,7 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
         {
             // A null response is turned into an exception so the catch below shows the Sorry
             // alert.
-            var r = await fingerPrintService.GetAllowedDates(Request.ServiceCode, Request.CustomerId)
+            var r = await fingerPrintService.GetAllowedDates()
                 ?? throw new Exception(App.Labels["Sorry"]);
 
             if (r.IsSuccess)
@@ -122,11 +136,11 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
                     SelectedType:{(SelectedType is 1 ? App.Labels["Office"] : App.Labels["HomeService"])}
                     FingerprintDateAndTime:{FingerPrintDate} {FingerPrintTime?.ToString()}
                     Notes:{Notes}
-                    Count:{IsCountVisible}
+                    Count:{FingerPrintCount}
                     """,
             };
 
-            var r = await userRequestService.ApproveRequest(model);
+            var r = await fingerPrintService.ContinueDraftFingerPrintRequest(model);
 
             if (r.Result == "OK")
             {
@@ -147,8 +161,7 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
     }
 
     /// <summary>
-    /// Saves the request. Unlike finToReq, FingerprintDateAndTime here holds only the time, without
-    /// FingerPrintDate.
+    /// Saves the request.
     /// </summary>
     async void finPrint()
     {
@@ -165,13 +178,13 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
                 Texts = $"""
                         advance_confirmation_of_fingerprint_collection
                         SelectedType:{(SelectedType is 1 ? App.Labels["Office"] : App.Labels["HomeService"])}
-                        FingerprintDateAndTime:{FingerPrintTime?.ToString()}
+                        FingerprintDateAndTime:{FingerPrintDate} {FingerPrintTime?.ToString()}
                         Notes:{Notes}
-                        Count:{IsCountVisible}
+                        Count:{FingerPrintCount}
                         """
             };
 
-            var r = await userRequestService.SaveRequest(model);
+            var r = await fingerPrintService.AddFingerPrint(model);
 
             // On success the form locks and Continue/Cancel replace Submit. The flags are set
             // before the date is parsed, so a parse failure leaves them set and only the alert
@@ -221,6 +234,37 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
                 StatusTitle = App.Labels["Rejection"];
                 StatusColor = AppColors.RejectedColor;
 
+                await Current.DisplayAlert(App.Labels["Sorry"], r.Result, App.Labels["Close"]);
+            }
+        }
+        catch (Exception ex)
+        {
+            await Current.DisplayAlert(App.Labels["Sorry"], ex.Message, App.Labels["Close"]);
+        }
+    }
+
+    /// <summary>
+    /// Cancels the saved request, with the cancel notes; the form opens again for a new one.
+    /// </summary>
+    async void finCancel()
+    {
+        try
+        {
+            var r = await fingerPrintService.CancelLeave(new ServicesRequestMessage { RequestId = Request.Id, Notes = CancelNotes });
+            if (r.Result == "OK")
+            {
+                IsIconVisible = true;
+                IsFormEnabled = true;
+                IsSubmitVisible = true;
+                IsContinueVisible = false;
+                IsCancelVisible = false;
+                StatusIcon = "no";
+                StatusTitle = r.Message;
+                StatusColor = AppColors.RejectedColor;
+                Request.Id = null;
+            }
+            else
+            {
                 await Current.DisplayAlert(App.Labels["Sorry"], r.Result, App.Labels["Close"]);
             }
         }

@@ -1,10 +1,12 @@
+using InternalMobileMAUI.Constants;
+using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
 using InternalMobileMAUI.ViewModels;
 using InternalMobileMAUI.Views;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
-using Microsoft.Maui.Storage;
 using Plugin.Firebase.CloudMessaging;
 using Plugin.Firebase.CloudMessaging.EventArgs;
 using Prism.AppModel;
@@ -12,9 +14,6 @@ using Prism.Commands;
 using Prism.Navigation;
 using System;
 using System.Collections.ObjectModel;
-using System.ComponentModel.Design;
-using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
 using System.Threading.Tasks;
 
 namespace InternalMobileMAUI.ViewModels
@@ -295,19 +294,6 @@ namespace InternalMobileMAUI.ViewModels
                 IsCsViewVisible = true;
                 IsPlaceHolderVisible = false;
                 _ = GetData();
-                // These lookups run one after another while GetData runs alongside them. If any of
-                // them throws, the rest are skipped, and so is the whole main-thread block below,
-                // including InitCommands. The outer catch logs it under "Initialize".
-                await _workflowService.GetAllUserStatusFlowList();
-                await _workflowService.GetAllRequestModelData();
-                await _workflowService.GetRequestDetails();
-                await _zentelinService.GetGoalsList();
-                await _zentelinService.GetAreasList();
-                await _moeenService.GetAllRequestStatus();
-                await _moeenService.GetAllRequestState();
-                await _moeenService.GetRequestTypeReasons();
-                await _moeenService.GetTaskCategory();
-                await _moeenService.GetTaskPriorities();
                 _ = Device.InvokeOnMainThreadAsync(async () =>
                 {
                     InitCommands();
@@ -335,8 +321,8 @@ namespace InternalMobileMAUI.ViewModels
                             IsPlaceHolderVisible = false;
                             IsCsViewVisible = true;
                         }
-                        // Each call of Initialize adds another handler. Nothing in this class
-                        // removes one.
+                        // The handler is added once, whatever the number of Initialize calls.
+                        CrossFirebaseCloudMessaging.Current.TokenChanged -= TokenRefreshed;
                         CrossFirebaseCloudMessaging.Current.TokenChanged += TokenRefreshed;
                         // This is raised with true whether or not notification permission has been
                         // granted. The request below raises it again only when the user grants it.
@@ -389,12 +375,12 @@ namespace InternalMobileMAUI.ViewModels
         {
             try
             {
-                // If the server is not reachable, the app navigates to ServerErrorPage and returns
+                // If the server is not reachable, the app navigates to WarningPage and returns
                 // false. No list is loaded in that case.
                 var IsServerActive = await CheckIfServerActive();
                 if (!IsServerActive)
                 {
-                    await NavigationService.NavigateAsync(nameof(ServerErrorPage));
+                    await NavigationService.NavigateAsync(Screens.WarningPage);
                     return false;
                 }
 
@@ -421,7 +407,6 @@ namespace InternalMobileMAUI.ViewModels
                    if (Notifications != null && Notifications.Count == 0)
                        IsPlaceHolderVisible = true;
                    IsTa3mimVisiblity = true;
-                   await _t3AmimService.CheckForMoeen();
                });
                 return true;
             }
@@ -470,14 +455,14 @@ namespace InternalMobileMAUI.ViewModels
         }
         private async void ServiceCommandExcute(string service)
         {
-            // NewServicePage receives the flag "NewServiceRequest" and the tapped service name
-            // under "ReqService".
+            // The new-request page receives the flag "NewServiceRequest" and the tapped service
+            // name under "ReqService".
             var parameters = new NavigationParameters
                 {
                     { "NewServiceRequest", true },
                     {"ReqService", service}
                 };
-            await NavigationService.NavigateAsync(nameof(NewServicePage), parameters);
+            await NavigationService.NavigateAsync(Screens.ServiceRequestPage, parameters);
         }
 
         private async void TabbedCommandExcute(UserRequestModel item)
@@ -486,24 +471,25 @@ namespace InternalMobileMAUI.ViewModels
             // The same item is passed under both keys, "RequestData" and "UserRequestModel".
             parameters.Add("RequestData", item);
             parameters.Add("UserRequestModel", item);
-            await NavigationService.NavigateAsync(nameof(EditTabbedDetailsPage), parameters);
+            await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters);
         }
         private async void TabbedTasksCommandExcute(UserRequestModel item)
         {
             var parameters = new NavigationParameters();
 
-            // Items with ServiceTypeID 26 are fetched again by ID from the goal service and opened
-            // in ZentelinDetails. Every other item is passed as is to TabbedDetailsPage.
+            // Items with ServiceTypeID 26 are fetched again by their ids from the Zentelin service and
+            // opened in the Zentelin details page. Every other item is passed as is to the request
+            // details page.
             if (item.ServiceTypeID == 26)
             {
-                var cur_Zentelin = await _zentelinService.GetZentelinById(item.ID);
+                var cur_Zentelin = await _zentelinService.GetZentelinActionDetails(item.DocumentId, item.actionId, item.typeId);
                 parameters.Add("zentelin", cur_Zentelin);
-                await NavigationService.NavigateAsync(nameof(ZentelinDetails), parameters);
+                await NavigationService.NavigateAsync(Screens.Zentelin, parameters);
             }else
             {
                 parameters.Add("RequestData", item);
                 parameters.Add("UserRequestModel", item);
-                await NavigationService.NavigateAsync(nameof(TabbedDetailsPage), parameters);
+                await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters);
             }
             
         }
@@ -537,25 +523,23 @@ namespace InternalMobileMAUI.ViewModels
         {
             var parameters = new NavigationParameters();
             parameters.Add("EditMode", false);
-            await NavigationService.NavigateAsync(nameof(NotificationsPage), parameters);
+            await NavigationService.NavigateAsync(nameof(T3amimPage), parameters);
         }
         private async void SeeAllServicesCommandExcute()
         {
             var parameters = new NavigationParameters();
             parameters.Add("IsFromHome", true);
-            await NavigationService.NavigateAsync(nameof(ServicesPage), parameters);
+            await NavigationService.NavigateAsync(Screens.ServicesPage, parameters);
         }
         private async void PresenceAndLeaveAcceptCmdExcute(object obj)
         {
-            // Loading is shown after the dialog closes, even if the user cancels.
             var action = await DisplayConfirmation(res.DialogMessages.AreYouSure, res.DialogTitles.ConfirmationTitle, res.DialogMessages.DoYouWantToApproveRequest, res.DialogMessages.ApproveAction, res.DialogMessages.CancelAction);
-            await ShowLoadingDialog();
             if (action)
             {
-                // The workflow action runs only if ApprovePelreNorRequest returns true, because &&
-                // short-circuits. The cast to long throws unless the command parameter is a boxed
-                // long. A boxed int or a string is not accepted.
-                var res = await _userRequestService.ApprovePelreNorRequest((long)obj, null) && await _userRequestService.PerformWorkflowRequestAction("PelreNorEServices", (long)obj, "Approve");
+                // Loading is shown only once the user has confirmed. The id may come as a number
+                // or as its text.
+                await ShowLoadingDialog();
+                var done = await _moeenService.PresenceAndLeaveDoActionAsync(Convert.ToInt64(obj), true);
                 await ShowLoadingDialog();
                 // The requests and attendance lists are reloaded without awaiting, whatever the
                 // service calls returned.
@@ -565,13 +549,11 @@ namespace InternalMobileMAUI.ViewModels
         }
         private async void PresenceAndLeaveRefuseCmdExcute(object obj)
         {
-            var action = await DisplayConfirmation(res.DialogMessages.AreYouSure, res.DialogTitles.ConfirmationTitle, res.DialogMessages.DoYouWantToRejectRequest, res.DialogMessages.ApproveAction, res.DialogMessages.CancelAction);
-            await ShowLoadingDialog();
+            var action = await DisplayConfirmation(res.DialogMessages.AreYouSure, res.DialogTitles.ConfirmationTitle, res.DialogMessages.DoYouWantToRejectRequest, res.DialogMessages.RefuseAction, res.DialogMessages.CancelAction);
             if (action)
             {
-                // As with approval, the "Refuse" workflow action is sent only after
-                // RefusePelreNorRequest returns true. The parameter must be a boxed long.
-                var res = await _userRequestService.RefusePelreNorRequest((long)obj) && await _userRequestService.PerformWorkflowRequestAction("PelreNorEServices", (long)obj, "Refuse");
+                await ShowLoadingDialog();
+                var done = await _moeenService.PresenceAndLeaveDoActionAsync(Convert.ToInt64(obj), false);
                 await ShowLoadingDialog();
                 _ = GetRequests();
                 _ = CheckIfHasPresenceAndLeave();
@@ -581,7 +563,7 @@ namespace InternalMobileMAUI.ViewModels
         {
             var parameters = new NavigationParameters();
             parameters.Add("NotificationID", ID);
-            await NavigationService.NavigateAsync(nameof(NotificationDetailsPage), parameters);
+            await NavigationService.NavigateAsync(Screens.T3amimDetails, parameters);
         }
         private async void RequestsCommandExcute(string type)
         {
@@ -590,11 +572,78 @@ namespace InternalMobileMAUI.ViewModels
             // A null type throws here. The comparisons are case-sensitive. Any value not listed,
             // such as "Zentelin" with different casing, falls through to RequestsPage.
             if (type.ToString() == "records" || type.ToString() == "Vacations" || type.ToString() == "Missions")
-                await NavigationService.NavigateAsync(nameof(MyLeavesPage), parameters);
+                await NavigationService.NavigateAsync(Screens.RequestsPage, parameters);
             else if (type.ToString() == "Zentelin")
-                await NavigationService.NavigateAsync(nameof(ZentelinPage), parameters);
+                await NavigationService.NavigateAsync(Screens.Zentelin, parameters);
             else
-                await NavigationService.NavigateAsync(nameof(RequestsPage), parameters);
+                await NavigationService.NavigateAsync(Screens.RequestsPage, parameters);
+        }
+        #endregion
+
+        #region Dashboard
+        /// <summary>
+        /// The signed-in employee's own requests.
+        /// </summary>
+        private async Task GetRequests()
+        {
+            Requests = new ObservableCollection<UserRequestModel>(await _userRequestService.GetMyRequests() ?? []);
+            IsEmptyRequests = Requests.Count == 0;
+        }
+        /// <summary>
+        /// The requests waiting for the signed-in employee, and their count.
+        /// </summary>
+        private async Task GetTasks()
+        {
+            Tasks = new ObservableCollection<UserRequestModel>(await _workflowService.GetMyTasks() ?? []);
+            TasksCount = await _workflowService.GetMyTasksCount();
+            IsEmptyTasks = Tasks.Count == 0;
+        }
+        /// <summary>
+        /// The attendance approvals waiting for the signed-in manager.
+        /// </summary>
+        private async Task CheckIfHasPresenceAndLeave()
+        {
+            PresenceAndLeaveSource = new ObservableCollection<UserRequestModel>(await _moeenService.GetAllPresenceAndLeaveAsync(null) ?? []);
+            PresenceAndLeaveCount = PresenceAndLeaveSource.Count;
+            IsEmptyPresenceAndLeave = PresenceAndLeaveCount == 0;
+        }
+        /// <summary>
+        /// The open Zentelin document actions of the signed-in employee.
+        /// </summary>
+        private async Task GetZentelin()
+        {
+            ZentelinSource = new ObservableCollection<UserRequestModel>(await _zentelinService.GetZentelinDocumentActions(AppData.UserPV) ?? []);
+            ZentelinCount = ZentelinSource.Count;
+            IsEmptyZentelin = ZentelinCount == 0;
+        }
+        /// <summary>
+        /// True when the gateway answers, whatever its answer.
+        /// </summary>
+        private async Task<bool> CheckIfServerActive()
+        {
+            return await RestClient<UserInfo>.Get(ApiRoutes.User.GetUserInfo) != null;
+        }
+        /// <summary>
+        /// Opens the message of a pushed notification.
+        /// </summary>
+        private async Task HandleNotification(object parameters)
+        {
+            await NavigationService.NavigateAsync(Screens.Message, parameters as INavigationParameters);
+        }
+        /// <summary>
+        /// Shows the loading indicator, or hides it when shown.
+        /// </summary>
+        private Task ShowLoadingDialog()
+        {
+            LoadingIndicator = !LoadingIndicator;
+            return Task.CompletedTask;
+        }
+        /// <summary>
+        /// Asks the question on the page on top; true when accepted.
+        /// </summary>
+        private Task<bool> DisplayConfirmation(string question, string title, string message, string accept, string cancel)
+        {
+            return Application.Current.Windows[0].Page.DisplayAlert(title, $"{question} {message}", accept, cancel);
         }
         #endregion
 
@@ -602,7 +651,7 @@ namespace InternalMobileMAUI.ViewModels
         internal event EventHandler<bool> OnPermissionchanged;
         /// <summary>
         /// A device is registered only while AppData.UserInfo is set. The new token is sent with
-        /// the current user's ID.
+        /// that user's PV.
         /// </summary>
         private async void TokenRefreshed(object sender, FCMTokenChangedEventArgs e)
         {
@@ -611,9 +660,9 @@ namespace InternalMobileMAUI.ViewModels
                 var device = new UserDevice
                 {
                     FirebaseToken = e.Token,
-                    UserId = AppData.CurrentUserInfo.UserId
+                    UserId = AppData.UserInfo.Code
                 };
-                var res = await _userRequestService.CreateUserDevice(device);
+                var res = await _authenticationService.CheckAddUserDevice(device);
             }
         }
         public void OnResume()
@@ -624,5 +673,32 @@ namespace InternalMobileMAUI.ViewModels
         {
         }
         #endregion
+    }
+
+    /// <summary>
+    /// The texts of Home's confirmation dialogs.
+    /// </summary>
+    internal static class res
+    {
+        public static class DialogMessages
+        {
+            public static string AreYouSure => AppResources.AreYouSure;
+            public const string DoYouWantToApproveRequest = "Do you want to approve this request?";
+            public const string DoYouWantToRejectRequest = "Do you want to refuse this request?";
+            public const string ApproveAction = "Approve";
+            public const string RefuseAction = "Refuse";
+            public const string CancelAction = "Cancel";
+        }
+        public static class DialogTitles
+        {
+            public const string ConfirmationTitle = "Confirmation";
+        }
+    }
+
+    /// <summary>
+    /// The permission to show notifications, asked for on Home.
+    /// </summary>
+    public class CheckPermission : Permissions.PostNotifications
+    {
     }
 }

@@ -5,11 +5,16 @@ using Prism.Navigation;
 using Prism.Services;
 using Plugin.Firebase.CloudMessaging;
 using Plugin.Firebase.CloudMessaging.EventArgs;
+using InternalMobileMAUI.Constants;
+using InternalMobileMAUI.Extensions;
+using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Models.Notification;
 using InternalMobileMAUI.Services;
-using Newtonsoft.Json;
+using InternalMobileMAUI.Settings;
+using InternalMobileMAUI.Views.WizardGuide;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
-using Plugin.Fingerprint.Abstractions;
+using Mopups.Services;
 using Firebase.Database;
 
 namespace InternalMobileMAUI.ViewModels
@@ -23,6 +28,7 @@ namespace InternalMobileMAUI.ViewModels
         #region - Fields -
         private readonly IAuthenticationService _authenticationService;
         private readonly IVerificationCodeService _verificationCodeService;
+        private readonly IPageDialogService _dialogService;
         String _firebaseToken, _deviceId;
 
         private readonly string _firebaseUrl;
@@ -32,6 +38,17 @@ namespace InternalMobileMAUI.ViewModels
         private string userName, password, showPwdIcon, showPwdColor;
         private DelegateCommand loginCommand, cmdShowPwd, resetPwdCmd, clearLoginInfoCmd;
 
+        #endregion
+
+        #region - Constructor -
+        public LoginPageViewModel()
+        {
+            LoginCommand = new DelegateCommand(LoginClicked);
+            CmdShowPwd = new DelegateCommand(CmdShowPwdClicked);
+            ResetPwdCmd = new DelegateCommand(ResetPwdCmdClicked);
+            ClearLoginInfoCmd = new DelegateCommand(ClearLoginInfoClicked);
+            IsPwd = true;
+        }
         #endregion
 
         #region - Initialize -
@@ -50,35 +67,36 @@ namespace InternalMobileMAUI.ViewModels
         private async void TokenRefreshed(object sender, FCMTokenChangedEventArgs e)
         {
             // Update device token
-            var result = await _verificationCodeService.UpdatePushNotificationToken(_deviceId, e.Token);
+            var result = await _authenticationService.SetFirebaseToken(new UserDevice(Setting.UserPV, _deviceId, e.Token));
         }
         #endregion
 
         #region - Public properties -
         /// <summary>
-        /// Properties here are write-only. Each setter stores the value and raises change
-        /// notification so bound views update.
+        /// Each setter stores the value and raises change notification so bound views update.
         /// </summary>
-        public bool SubmitEnabled { set { _SubmitEnabled = value; RaisePropertyChanged(); } }
-        public bool IsPwd { set { isPwd = value; RaisePropertyChanged(); } }
-        public bool IsRememberMe { set { isRememberMe = value; RaisePropertyChanged(); } }
-        public bool IsRememberMeVisible { set { isRememberMeVisible = value; RaisePropertyChanged(); } }
-        public string UserName { set { userName = value; RaisePropertyChanged(); } }
-        public string Password { set { password = value; RaisePropertyChanged(); } }
-        public string ShowPwdIcon { set { showPwdIcon = value; RaisePropertyChanged(); } }
-        public string ShowPwdColor { set { showPwdColor = value; RaisePropertyChanged(); } }
+        public bool SubmitEnabled { get => _SubmitEnabled; set { _SubmitEnabled = value; RaisePropertyChanged(); } }
+        public bool IsPwd { get => isPwd; set { isPwd = value; RaisePropertyChanged(); } }
+        public bool IsRememberMe { get => isRememberMe; set { isRememberMe = value; RaisePropertyChanged(); } }
+        public bool IsRememberMeVisible { get => isRememberMeVisible; set { isRememberMeVisible = value; RaisePropertyChanged(); } }
+        public string UserName { get => userName; set { userName = value; RaisePropertyChanged(); } }
+        public string Password { get => password; set { password = value; RaisePropertyChanged(); } }
+        public string ShowPwdIcon { get => showPwdIcon; set { showPwdIcon = value; RaisePropertyChanged(); } }
+        public string ShowPwdColor { get => showPwdColor; set { showPwdColor = value; RaisePropertyChanged(); } }
         #endregion
 
         #region - Command -
 
-        public DelegateCommand LoginCommand { set { loginCommand = value; RaisePropertyChanged(); } }
-        public DelegateCommand CmdShowPwd { set { cmdShowPwd = value; RaisePropertyChanged(); } }
-        public DelegateCommand ResetPwdCmd { set { resetPwdCmd = value; RaisePropertyChanged(); } }
-        public DelegateCommand ClearLoginInfoCmd { set { clearLoginInfoCmd = value; RaisePropertyChanged(); } }
+        public DelegateCommand LoginCommand { get => loginCommand; set { loginCommand = value; RaisePropertyChanged(); } }
+        public DelegateCommand CmdShowPwd { get => cmdShowPwd; set { cmdShowPwd = value; RaisePropertyChanged(); } }
+        public DelegateCommand ResetPwdCmd { get => resetPwdCmd; set { resetPwdCmd = value; RaisePropertyChanged(); } }
+        public DelegateCommand ClearLoginInfoCmd { get => clearLoginInfoCmd; set { clearLoginInfoCmd = value; RaisePropertyChanged(); } }
         
         /// <summary>
-        /// The loading indicator is cleared in finally, so it turns off whether navigation succeeds
-        /// or the error alert is shown.
+        /// Signs in with the employee number and password: the token (the service stores it), then,
+        /// when the gateway asks for it, the code sent to the user's mobile (VerificationCodePage,
+        /// which comes back to OnNavigatedTo), then SignedIn. The loading indicator is cleared in
+        /// finally, so it turns off whether sign-in goes on or the error alert is shown.
         /// </summary>
         private async void LoginClicked()
         {
@@ -86,20 +104,61 @@ namespace InternalMobileMAUI.ViewModels
 
             try
             {
-                // The "msg" value is fixed non-numeric text, so MessagePage shows it as text
-                // rather than as an ID.
+                // A refused pair gives no result.
+                if (await _authenticationService.Token(userName, password) == null)
+                {
+                    await _dialogService.DisplayAlertAsync("Error", "The employee number or password is incorrect.", "OK");
+                    return;
+                }
+                Setting.UseOTP = (await MauiProgram.vCntrl.IsUseOTP())?.Data == true;
+                if (!Setting.UseOTP)
+                {
+                    await SignedIn();
+                    return;
+                }
+                var mobile = (await _authenticationService.GetUserInfo())?.MobileNo;
+                Setting.IsVerified = false;
+                App.OTPMsgLogin = new OTPMessage { Message = "Your sign-in code", OTP = new OTP { App = "InternalApp", Service = "Login", MobileNum = mobile, CodeSize = 4, CreatedTime = DateTime.Now } };
                 await NavigationService
-                     .NavigateAsync("MessagePage", new NavigationParameters()
-                        .AddIfAbsent("msg", "目前沒有推送通知"),
+                     .NavigateAsync(Screens.VerificationCode, new NavigationParameters()
+                        .AddIfAbsent("PhoneNumber", mobile),
                         useModalNavigation: true);
             }
             catch (Exception ex)
             {
-                await _dialogService.DisplayAlertAsync("错误", $"验证过程发生异常, 请再一次尝试, 讯息:{ex.Message}", "确定");
+                await _dialogService.DisplayAlertAsync("Error", $"Signing in failed, please try again. Message: {ex.Message}", "OK");
             }
             finally
             {
                 LoadingIndicator = false;
+            }
+        }
+
+        /// <summary>
+        /// Back from VerificationCodePage with the code confirmed, sign-in goes on.
+        /// </summary>
+        public override async void OnNavigatedTo(INavigationParameters parameters)
+        {
+            if (parameters.ContainsKey(nameof(Setting.UserInfo)) && Setting.IsVerified)
+                await SignedIn();
+        }
+
+        /// <summary>
+        /// Stores the user's info (the start and App.OnResume read it), registers this device with
+        /// its messaging token, opens the Home page and, on first use, the guide.
+        /// </summary>
+        private async Task SignedIn()
+        {
+            await _authenticationService.UpdateUserInfo();
+            _deviceId = Setting.PrimaryDeviceId ??= Guid.NewGuid().ToString("N");
+            _firebaseToken = await CrossFirebaseCloudMessaging.Current.GetTokenAsync();
+            await _authenticationService.CheckAddUserDevice(new UserDevice(Setting.UserPV, _deviceId, _firebaseToken));
+            CrossFirebaseCloudMessaging.Current.TokenChanged += TokenRefreshed;
+            await NavigationService.NavigateAsync("/" + Screens.HomePage);
+            if (Setting.IsEnabledWizard)
+            {
+                Setting.IsEnabledWizard = false;
+                await MopupService.Instance.PushAsync(new WizardView());
             }
         }
         /// <summary>
@@ -126,18 +185,16 @@ namespace InternalMobileMAUI.ViewModels
         {
             try
             {
-                // A blank page is pushed modally first, so ResetPasswordPage opens above it.
-                await App.Current.MainPage.Navigation.PushModalAsync(new ContentPage());
                 // Both "userName" and "email" carry the entered user name.
                 await NavigationService
-                     .NavigateAsync("ResetPasswordPage", new NavigationParameters()
+                     .NavigateAsync(Screens.ResetPwdPage, new NavigationParameters()
                         .AddIfAbsent("userName", userName)
                         .AddIfAbsent("email", userName),
                         useModalNavigation: true);
             }
             catch (Exception ex)
             {
-                await App.Current.MainPage.DisplayAlert("错误", ex.Message, "确定");
+                await App.Current.MainPage.DisplayAlert("Error", ex.Message, "OK");
             }
         }
 
@@ -154,7 +211,7 @@ namespace InternalMobileMAUI.ViewModels
 
         /// <summary>
         /// A "my_message" entry in the data opens MessagePage modally. Any other notification opens
-        /// ResetPasswordPage non-modally. Neither navigation is awaited.
+        /// ResetPwdPage non-modally. Neither navigation is awaited.
         /// </summary>
         private void OnNotificationRecieved(object sender, FCMNotificationReceivedEventArgs e)
         {
@@ -171,7 +228,7 @@ namespace InternalMobileMAUI.ViewModels
             else
             {
                 NavigationService
-                     .NavigateAsync("ResetPasswordPage", new NavigationParameters()
+                     .NavigateAsync(Screens.ResetPwdPage, new NavigationParameters()
                         .AddIfAbsent("email", userName));
             }
         }

@@ -1,3 +1,8 @@
+using System.Text.Json;
+using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
+using InternalMobileMAUI.Services;
+
 namespace InternalMobileMAUI.ViewModels;
 
 public class ManagerFingerPrintPageViewModel : ViewModelBase, IInitialize
@@ -33,6 +38,14 @@ public class ManagerFingerPrintPageViewModel : ViewModelBase, IInitialize
     public DelegateCommand<string> DoApprovalCommand => doApprovalCommand;
     #endregion
 
+    /// <summary>
+    /// DoApprovalCommand takes "approve" or "reject".
+    /// </summary>
+    public ManagerFingerPrintPageViewModel()
+    {
+        doApprovalCommand = new DelegateCommand<string>(doApproval);
+    }
+
     #region Custom Methods
     /// <summary>
     /// Only the exact string "approve" approves. Any other value rejects, and only a rejection
@@ -55,7 +68,7 @@ public class ManagerFingerPrintPageViewModel : ViewModelBase, IInitialize
                 Reasons = (action is "approve") ? "" : Notes,
                 ManagerComment = ManagerNotes,
             };
-            var r = await userRequestService.PostApprove(m);
+            var r = await fingerPrintService.DoApprovalAction(m);
 
             if (r.Result == "OK")
             {
@@ -122,7 +135,7 @@ public class ManagerFingerPrintPageViewModel : ViewModelBase, IInitialize
 
         var k = JsonSerializer.Deserialize<UserInfo[]>(entityJson) ?? [];
 
-        if (n.Donwloaded)
+        if (k.Length > 0)
         {
             if (k.Length > 0)
             {

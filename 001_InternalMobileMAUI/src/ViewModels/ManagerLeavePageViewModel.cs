@@ -2,6 +2,7 @@ using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Options;
 using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Views;
 using Prism.Commands;
 using Prism.Navigation;
 
@@ -22,6 +23,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     public async void Initialize(INavigationParameters parameters)
     {
         doApprovalCommand = new DelegateCommand<string>(DoApproval);
+        OnPropertyChanged(nameof(DoApprovalCommand));
 
         if(parameters.ContainsKey("Task"))
         {
@@ -34,25 +36,23 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
         {
             string guid = parameters["Guid"] as string;
             var requestStatus = await userRequestService.GetRequestStatusAsync(guid);
-            LeaveView details = await leaveService.GetLeaveAsync(guid);
+            LeaveView details = await leaveService.GetLeaveDetails(guid);
 
             if (details != null)
             {
-                // These fields are written directly and raise no change notification. Only the
-                // capitalised property setters notify.
-                dateFrom = details.Sd.ToString("ddd d MMM yyyy");
-                timeFrom = WorkflowSettings.GetWorkflowLeaveFromTime(details.Fd);
+                DateFrom = details.Sd.ToString("ddd d MMM yyyy");
+                TimeFrom = WorkflowSettings.GetWorkflowLeaveFromTime(details.Fd);
                 // A start at 16:00 or later (TotalHours 16.0) runs into the next day; 15:30 gives
                 // 15.5 and keeps one date. The cast throws if the from-time is null.
                 ToDateIsVisible = ((TimeSpan)timeFrom).TotalHours >= 16;
 
                 if (toDateIsVisible)
                 {
-                    dateTo = details.Sd.AddDays(1).ToString("ddd d MMM yyyy");
-                    timeTo = WorkflowSettings.GetWorkflowLeaveToTime(details.Fd);
+                    DateTo = details.Sd.AddDays(1).ToString("ddd d MMM yyyy");
+                    TimeTo = WorkflowSettings.GetWorkflowLeaveToTime(details.Fd);
                 }
 
-                notes = details.Text;
+                Notes = details.Text;
                 // Kd must parse as an integer; anything else throws.
                 TimeIsVisible = Int32.Parse(details.Kd) == 2;
             }
@@ -65,6 +65,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private ServiceRequest task;
     public ServiceRequest Task
     {
+        get => task;
         set
         {
             task = value;
@@ -74,6 +75,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private LeaveTypes selectedLeaveType;
     public LeaveTypes SelectedLeaveType
     {
+        get => selectedLeaveType;
         set
         {
             selectedLeaveType = value;
@@ -84,6 +86,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private string notes;
     public string Notes
     {
+        get => notes;
         set
         {
             notes = value;
@@ -94,6 +97,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private string managerNotes;
     public string ManagerNotes
     {
+        get => managerNotes;
         set
         {
             managerNotes = value;
@@ -104,6 +108,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private string leaveCountsBody;
     public string LeaveCountsBody
     {
+        get => leaveCountsBody;
         set
         {
             leaveCountsBody = value;
@@ -114,6 +119,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private string dateFrom;
     public string DateFrom
     {
+        get => dateFrom;
         set
         {
             dateFrom = value;
@@ -124,6 +130,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private string dateTo;
     public string DateTo
     {
+        get => dateTo;
         set
         {
             dateTo = value;
@@ -135,6 +142,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
 
     public TimeSpan? TimeFrom
     {
+        get => timeFrom;
         set
         {
             timeFrom = value;
@@ -146,6 +154,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
 
     public TimeSpan? TimeTo
     {
+        get => timeTo;
         set
         {
             timeTo = value;
@@ -156,6 +165,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private bool toDateIsVisible;
     public bool ToDateIsVisible
     {
+        get => toDateIsVisible;
         set
         {
             toDateIsVisible = value;
@@ -166,6 +176,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private bool isFormEnabled;
     public bool IsFormEnabled
     {
+        get => isFormEnabled;
         set
         {
             isFormEnabled = value;
@@ -176,6 +187,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private bool timeIsVisible;
     public bool TimeIsVisible
     {
+        get => timeIsVisible;
         set
         {
             timeIsVisible = value;
@@ -192,8 +204,8 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private async void DoApproval(string action)
     {
         string guid = task.ReqGuid;
-        string text = String.Empty;
-        ResultMessage<string> result = await leaveService.DoApprovalAsync(guid, action, text);
+        string text = managerNotes;
+        ResultMessage<string> result = await leaveService.DoApprovalAction(new WFBaseData { WfId = Guid.Parse(guid), WfState = action, UserActionNotes = text });
         // The leading slash makes this an absolute Prism navigation, which replaces the stack. The
         // result page is shown for success and failure alike.
         await NavigationService.NavigateAsync($"/{nameof(ErrorResultPage)}", new[]

@@ -1,7 +1,6 @@
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
-using Mopups.Services;
 using Newtonsoft.Json;
 using Prism.Commands;
 using Prism.Navigation;
@@ -18,6 +17,14 @@ namespace InternalMobileMAUI.ViewModels
     public class ManagerVacationPageViewModel : ViewModelBase, IInitialize
     {
         private readonly IVacationService vacationService;
+        private readonly IUserRequestService userRequestService;
+        private INavigationService _navigationService => NavigationService;
+        private ResultMessage<PostResult> _result;
+        private bool isLoading { get => IsBusy; set => IsBusy = value; }
+        private string errors;
+        public string Errors { get => errors; set => SetProperty(ref errors, value); }
+        private bool errorVisible;
+        public bool ErrorVisible { get => errorVisible; set => SetProperty(ref errorVisible, value); }
 
         public ManagerVacationPageViewModel()
         {
@@ -48,49 +55,17 @@ namespace InternalMobileMAUI.ViewModels
             {
                 // The keys are the literal names "Task" and "VacationDetails", so the navigating
                 // page must use the same strings. If no Task is passed, _task stays null and the
-                // status checks below throw, which ends up in the catch.
+                // status checks below throw, which ends up in the catch. The task is read again as
+                // the gateway has it now, and the details when they are not passed.
                 if (parameters.ContainsKey(nameof(Task)))
                 Task = parameters.GetValue<ServiceRequest>(nameof(Task));
+                Task = await userRequestService.GetRequest(_task.RequestId) as ServiceRequest ?? _task;
 
             if (parameters.ContainsKey(nameof(VacationDetails)))
                 _vacationDetails = parameters.GetValue<VacationView>(nameof(VacationDetails));
+            _vacationDetails ??= await vacationService.GetDetails(_task.RequestId);
 
-            // Each action group is tied to one status code. Status 8 shows the comp actions, 1 the
-            // direct-manager actions and 2 the main-manager actions, and each only when the
-            // current user is the approver.
-            IsCompActionsVisible =   _task.CurrentStatus == "8" && _task.IsMeTheApprover();
-            IsGovActionsVisible_DirectManager = _task.CurrentStatus == "1" && _task.IsMeTheApprover();
-            IsGovActionsVisible_MainManager = _task.CurrentStatus == "2" && _task.IsMeTheApprover();
-            
-            // The requester gets the resend and cancel actions only once the task has left
-            // statuses 8, 1 and 2.
-            if (_task.CurrentStatus != "8" && _task.CurrentStatus != "1" && _task.CurrentStatus != "2" && _task.RequesterId == CurrentInfo.UserID)
-                {
-                    IsCompActionsVisible = false;
-                    IsGovActionsVisible_DirectManager = false;
-                    IsGovActionsVisible_MainManager = false;
-                    IsRequesterActionsVisible = true;
-                }
-                else if (_task.IsMeTheApprover() && _task.groupName == "BelreRasGroup" && (_task.CurrentStatus == "15" || _task.CurrentStatus=="37"))
-                {
-                    // This branch and the one after it leave the same state: no action group, and
-                    // the notification area visible.
-                    IsCompActionsVisible = false;
-                    IsGovActionsVisible_DirectManager = false;
-                    IsGovActionsVisible_MainManager = false;
-                    IsRequesterActionsVisible = false;
-                    IsNotificationVisible = true;
-                }
-                else
-                {
-                    IsCompActionsVisible = false;
-                    IsGovActionsVisible_DirectManager = false;
-                    IsGovActionsVisible_MainManager = false;
-                    IsRequesterActionsVisible = false;
-                    IsNotificationVisible = true;
-                }
-
-            
+            ShowActions();
 
             if (_vacationDetails != null)
             {
@@ -118,9 +93,48 @@ namespace InternalMobileMAUI.ViewModels
             }
         }
 
+        /// <summary>
+        /// Shows the action group of the task's status for the one looking at it.
+        /// </summary>
+        private void ShowActions()
+        {
+            // Each action group is tied to one status code. Status 8 shows the comp actions, 1 the
+            // direct-manager actions and 2 the main-manager actions, and each only when the
+            // current user is the approver.
+            IsCompActionsVisible =   _task.CurrentStatus == "8" && _task.IsMeTheApprover();
+            IsGovActionsVisible_DirectManager = _task.CurrentStatus == "1" && _task.IsMeTheApprover();
+            IsGovActionsVisible_MainManager = _task.CurrentStatus == "2" && _task.IsMeTheApprover();
+            
+            // The requester gets the resend and cancel actions only once the task has left
+            // statuses 8, 1 and 2.
+            if (_task.CurrentStatus != "8" && _task.CurrentStatus != "1" && _task.CurrentStatus != "2" && _task.RequesterId == CurrentInfo.UserID)
+                {
+                    IsCompActionsVisible = false;
+                    IsGovActionsVisible_DirectManager = false;
+                    IsGovActionsVisible_MainManager = false;
+                    IsRequesterActionsVisible = true;
+                }
+                else if (_task.IsMeTheApprover() && _task.groupName == "BelreRasGroup" && (_task.CurrentStatus == "15" || _task.CurrentStatus=="37"))
+                {
+                    // No action group here; the branch after it keeps the approver's group of the
+                    // status. Both show the notification area.
+                    IsCompActionsVisible = false;
+                    IsGovActionsVisible_DirectManager = false;
+                    IsGovActionsVisible_MainManager = false;
+                    IsRequesterActionsVisible = false;
+                    IsNotificationVisible = true;
+                }
+                else
+                {
+                    IsRequesterActionsVisible = false;
+                    IsNotificationVisible = true;
+                }
+        }
+
         private ServiceRequest _task;
         public ServiceRequest Task
         {
+            get => _task;
             set
             {
                 SetProperty(ref _task, value);
@@ -148,6 +162,7 @@ namespace InternalMobileMAUI.ViewModels
         public string Notes
        
         {
+            get => notes;
             set {
                 // Edits go straight into _task.Notes, and every command reads the note from there.
                 // A note typed before Task is set throws on the null task.
@@ -163,41 +178,42 @@ namespace InternalMobileMAUI.ViewModels
         private string vacationNO;
         public string VacationNO
         {
+            get => vacationNO;
             set
             {
                 if (value == vacationNO)
                     return;
                 vacationNO = value;
 
-                // The self-assignment re-enters this setter, which then returns at the equality
-                // check.
-                VacationNO = vacationNO;
+                RaisePropertyChanged();
 
             }
         }
         private string vacationStartDate;
         public string VacationStartDate
         {
+            get => vacationStartDate;
             set
             {
                 if (value == vacationStartDate)
                     return;
                 vacationStartDate = value;
 
-                VacationStartDate = vacationStartDate;
+                RaisePropertyChanged();
 
             }
         }
         private string vacationEndDate;
         public string VacationEndDate
         {
+            get => vacationEndDate;
             set
             {
                 if (value == vacationEndDate)
                     return;
                 vacationEndDate = value;
 
-                VacationEndDate = vacationEndDate;
+                RaisePropertyChanged();
 
             }
         }
@@ -205,26 +221,28 @@ namespace InternalMobileMAUI.ViewModels
         private string vacationDuration;
         public string VacationDuration
         {
+            get => vacationDuration;
             set
             {
                 if (value == vacationDuration)
                     return;
                 vacationDuration = value;
 
-                VacationDuration = vacationDuration;
+                RaisePropertyChanged();
 
             }
         }
         private string returnToWorkDate;
         public string ReturnToWorkDate
         {
+            get => returnToWorkDate;
             set
             {
                 if (value == returnToWorkDate)
                     return;
                 returnToWorkDate = value;
 
-                ReturnToWorkDate = returnToWorkDate;
+                RaisePropertyChanged();
 
             }
         }
@@ -233,12 +251,13 @@ namespace InternalMobileMAUI.ViewModels
         
         public string btnRejectTxt
         {
+            get => _btnRejectTxt;
             set {
                 if (value == _btnRejectTxt)
                     return;
                 _btnRejectTxt = value;
 
-                btnRejectTxt = _btnRejectTxt;
+                RaisePropertyChanged();
 
             }
         }
@@ -246,13 +265,14 @@ namespace InternalMobileMAUI.ViewModels
 
         public string btnAcceptTxt
         {
+            get => _btnAcceptTxt;
             set
             {
                 if (value == _btnAcceptTxt)
                     return;
                 _btnAcceptTxt = value;
 
-                btnAcceptTxt = _btnAcceptTxt;
+                RaisePropertyChanged();
 
             }
         }
@@ -266,28 +286,33 @@ namespace InternalMobileMAUI.ViewModels
         private bool isCompActionsVisible;
         public bool IsCompActionsVisible
         {
+            get => isCompActionsVisible;
             set { SetProperty(ref isCompActionsVisible, value); }
         }
         private bool isGovActionsVisible_DirectManager;
         public bool IsGovActionsVisible_DirectManager
         {
+            get => isGovActionsVisible_DirectManager;
             set { SetProperty(ref isGovActionsVisible_DirectManager, value); }
         }
 
         private bool isGovActionsVisible_MainManager;
         public bool IsGovActionsVisible_MainManager
         {
+            get => isGovActionsVisible_MainManager;
             set { SetProperty(ref isGovActionsVisible_MainManager, value); }
         }
         private bool isRequesterActionsVisible;
         public bool IsRequesterActionsVisible
         {
+            get => isRequesterActionsVisible;
             set { SetProperty(ref isRequesterActionsVisible, value); }
         }
 
         private bool isNotificationVisible;
         public bool IsNotificationVisible
         {
+            get => isNotificationVisible;
             set { SetProperty(ref isNotificationVisible, value); }
         }
         private IEnumerable<VacationSelectedSubtituteEmp> employees;
@@ -367,7 +392,7 @@ namespace InternalMobileMAUI.ViewModels
                 // A call is made only for the "vacation" service. Otherwise _result keeps whatever
                 // an earlier call stored, which may be null.
                 if (_task.ServiceID == "vacation")
-                        _result = await vacationService.EmployeeVacationApproveAsync(msg);
+                        _result = await vacationService.Approve(msg);
 
                     
 
@@ -377,7 +402,7 @@ namespace InternalMobileMAUI.ViewModels
                 // that did not succeed.
                 if (_result != null)
                     if (_result.Success == true)
-                        await _navigationService.NavigateAsync(new Uri("nav://notifications/../vacation", UriKind.Absolute));
+                        await _navigationService.GoBackAsync();
                 else
                     {
                         Errors = _result.Message;
@@ -392,12 +417,7 @@ namespace InternalMobileMAUI.ViewModels
                     }
                 finally
                 {
-                    // Every group is shown again here, whatever Initialize chose from the status.
-                    IsCompActionsVisible = true;
-                    IsGovActionsVisible_DirectManager = true;
-                    IsGovActionsVisible_MainManager = true;
-                    IsRequesterActionsVisible = true;
-                    IsNotificationVisible = true;
+                    ShowActions();
                     isLoading = false;
                 }
             }));
@@ -405,7 +425,7 @@ namespace InternalMobileMAUI.ViewModels
         private DelegateCommand rejectCommand_DirectManager;
         /// <summary>
         /// Same status branching as the direct-manager approval, but it sends "reject" through the
-        /// same approve endpoint.
+        /// reject endpoint.
         /// </summary>
         public DelegateCommand RejectCommand_DirectManager => rejectCommand_DirectManager ?? (rejectCommand_DirectManager = new DelegateCommand(
             async () =>
@@ -465,10 +485,10 @@ namespace InternalMobileMAUI.ViewModels
 
                     }
                     if (_task.ServiceID == "vacation")
-                        _result = await vacationService.EmployeeVacationApproveAsync(msg);
+                        _result = await vacationService.Reject(msg);
                     
                     if (_result.Success == true)
-                        await _navigationService.NavigateAsync(new Uri("nav://notifications/../vacation", UriKind.Absolute));
+                        await _navigationService.GoBackAsync();
                     else
                     {
                         Errors = _result.Message;
@@ -483,11 +503,7 @@ namespace InternalMobileMAUI.ViewModels
                 }
                 finally
                 {
-                    IsCompActionsVisible = true;
-                    IsGovActionsVisible_DirectManager = true;
-                    IsGovActionsVisible_MainManager = true;
-                    IsRequesterActionsVisible = true;
-                    IsNotificationVisible = true;
+                    ShowActions();
                     isLoading = false;
                 }
             }));
@@ -515,14 +531,12 @@ namespace InternalMobileMAUI.ViewModels
                     msg.TaskId = _task.TaskId;
                     msg.Command = "approveModification";
                     msg.UserId = CurrentInfo.UserID;
-                    // The reviewer's note is not sent for this command. Only an empty taskNote
-                    // goes with it.
-                    msg.taskNote = "";
+                    msg.taskNote = _task.Notes;
 
-                    _result = await vacationService.EmployeeVacationApproveAsync(msg);
+                    _result = await vacationService.Approve(msg);
                      
                     if (_result.Success == true)
-                        await _navigationService.NavigateAsync(new Uri("nav://notifications/../vacation", UriKind.Absolute));
+                        await _navigationService.GoBackAsync();
                     else
                     {
                         Errors = _result.Message;
@@ -537,11 +551,7 @@ namespace InternalMobileMAUI.ViewModels
                 }
                 finally
                 {
-                    IsCompActionsVisible = true;
-                    IsGovActionsVisible_DirectManager = true;
-                    IsGovActionsVisible_MainManager = true;
-                    IsRequesterActionsVisible = true;
-                    IsNotificationVisible = true;
+                    ShowActions();
                     isLoading = false;
                 }
 
@@ -549,8 +559,7 @@ namespace InternalMobileMAUI.ViewModels
 
         private DelegateCommand approveCommand_MainManager;
         /// <summary>
-        /// Identical to the direct-manager approval except that it raises isLoading first. The
-        /// status branches are the same.
+        /// Like the direct-manager approval, for a task at the main manager (status 2).
         /// </summary>
         public DelegateCommand ApproveCommand_MainManager => approveCommand_MainManager ?? (approveCommand_MainManager = new DelegateCommand(
             async () =>
@@ -568,7 +577,7 @@ namespace InternalMobileMAUI.ViewModels
                     ServicesRequestMessage msg = new ServicesRequestMessage();
 
 
-                    if (_task.CurrentStatus == "1")
+                    if (_task.CurrentStatus == "2")
                     {
                         if (_task.NextStatus == "15")
                         {
@@ -613,10 +622,10 @@ namespace InternalMobileMAUI.ViewModels
                     }
 
                     if (_task.ServiceID == "vacation")
-                        _result = await vacationService.EmployeeVacationApproveAsync(msg);
+                        _result = await vacationService.Approve(msg);
 
                     if (_result.Success == true)
-                        await _navigationService.NavigateAsync(new Uri("nav://notifications/../vacation", UriKind.Absolute));
+                        await _navigationService.GoBackAsync();
                     else
                     {
                         Errors = _result.Message;
@@ -631,11 +640,7 @@ namespace InternalMobileMAUI.ViewModels
                 }
                 finally
                 {
-                    IsCompActionsVisible = true;
-                    IsGovActionsVisible_DirectManager = true;
-                    IsGovActionsVisible_MainManager = true;
-                    IsRequesterActionsVisible = true;
-                    IsNotificationVisible = true;
+                    ShowActions();
                     isLoading = false;
                 }
 
@@ -660,7 +665,7 @@ namespace InternalMobileMAUI.ViewModels
 
                     ServicesRequestMessage msg = new ServicesRequestMessage();
 
-                    if (_task.CurrentStatus == "1")
+                    if (_task.CurrentStatus == "2")
                     {
                         if (_task.NextStatus == "15")
                         {
@@ -704,10 +709,10 @@ namespace InternalMobileMAUI.ViewModels
 
                     }
                     if (_task.ServiceID == "vacation")
-                        _result = await vacationService.EmployeeVacationApproveAsync(msg);
+                        _result = await vacationService.Reject(msg);
 
                     if (_result.Success == true)
-                        await _navigationService.NavigateAsync(new Uri("nav://notifications/../vacation", UriKind.Absolute));
+                        await _navigationService.GoBackAsync();
                     else
                     {
                         Errors = _result.Message;
@@ -722,17 +727,14 @@ namespace InternalMobileMAUI.ViewModels
                 }
                 finally
                 {
-                    IsCompActionsVisible = true;
-                    IsGovActionsVisible_DirectManager = true;
-                    IsGovActionsVisible_MainManager = true;
-                    IsRequesterActionsVisible = true;
+                    ShowActions();
                     isLoading = false;
                 }
             }));
 
         private DelegateCommand postponeCommand;
         /// <summary>
-        /// Opens the postpone screen and passes only the request id, under the key "RequestId".
+        /// Opens the postpone screen with the vacation's details, under the key "VacationDetails".
         /// </summary>
         public DelegateCommand PostponeCommand => postponeCommand ?? (postponeCommand = new DelegateCommand(
             async () =>
@@ -741,11 +743,11 @@ namespace InternalMobileMAUI.ViewModels
                 isLoading = true;
                 try
                 {
-                    var navResult = await _navigationService.NavigateAsync(new Uri("nav://notifications/postponedate", UriKind.Absolute), new NavigationParameters { { "RequestId", _task.RequestId } });
+                    var navResult = await _navigationService.NavigateAsync(Constants.Screens.PostPoneDateViewPage, new NavigationParameters { { nameof(VacationDetails), _vacationDetails } });
                     // A failed navigation is reported in the result rather than thrown, so it is
-                    // checked here. The toast text is null when the result carries no exception.
+                    // checked here.
                     if (navResult.Success == false)
-                        await MopupService.Instance.PushAsync(new ToastMessage(navResult.Exception?.Message));
+                        await _navigationService.HandleExceptionAsync(navResult.Exception);
                 }
                 catch (Exception ex)
                 {
@@ -783,11 +785,10 @@ namespace InternalMobileMAUI.ViewModels
                     msg.UserId = CurrentInfo.UserID;
                     msg.Notes = _task.Notes;
 
-                    _result = await vacationService.EmployeeVacationResendAsync(msg);
-                    // On success all popups close without animation, and the page stays where it
-                    // is.
+                    _result = await vacationService.ReSendRequest(msg);
+                    // On success the page closes.
                     if (_result.Success == true)
-                        await MopupService.Instance.PopAllAsync(false);
+                        await _navigationService.GoBackAsync();
                     
                     else
                     {
@@ -803,17 +804,14 @@ namespace InternalMobileMAUI.ViewModels
                 }
                 finally
                 {
-                    IsCompActionsVisible = true;
-                    IsGovActionsVisible_DirectManager = true;
-                    IsGovActionsVisible_MainManager = true;
-                    IsRequesterActionsVisible = true;
+                    ShowActions();
                     isLoading = false;
                 }
             }));
 
         private DelegateCommand cancelCommand;
         /// <summary>
-        /// Cancellation travels through the approve endpoint, with "cancel" as the command.
+        /// Cancellation travels through the cancel endpoint, with "cancel" as the command.
         /// </summary>
         public DelegateCommand CancelCommand => cancelCommand ?? (cancelCommand = new DelegateCommand(
             async () =>
@@ -834,13 +832,13 @@ namespace InternalMobileMAUI.ViewModels
                     msg.UserId = CurrentInfo.UserID;
                     msg.Notes = _task.Notes;
 
-                    _result = await vacationService.EmployeeVacationApproveAsync(msg);
+                    var cancelled = await vacationService.CancelRequest(msg);
 
-                    if (_result.Success == true)
-                        await MopupService.Instance.PopAllAsync(false);
+                    if (cancelled.Success == true)
+                        await _navigationService.GoBackAsync();
                     else
                     {
-                        Errors = _result.Message;
+                        Errors = cancelled.Message;
                         ErrorVisible = true;
                     }
 
@@ -852,10 +850,7 @@ namespace InternalMobileMAUI.ViewModels
                 }
                 finally
                 {
-                    IsCompActionsVisible = true;
-                    IsGovActionsVisible_DirectManager = true;
-                    IsGovActionsVisible_MainManager = true;
-                    IsRequesterActionsVisible = true;
+                    ShowActions();
                     isLoading = false;
                 }
             }));

@@ -51,6 +51,14 @@ namespace InternalMobileMAUI.ViewModels
         public double NotificationOpacity { get=>notificationOpacity; set=>SetProperty(ref notificationOpacity, value); }
         #endregion
 
+        public MenuPageViewModel()
+        {
+            selectMenuCommand = new DelegateCommand<string>(SelectMenuCommandExecute);
+            closeCommand = new DelegateCommand(CloseCommandExecute);
+            logoutCommand = new DelegateCommand(LogoutCommandExecute);
+            settingsCmd = new DelegateCommand(SettingsCmdExcute);
+        }
+
         /// <summary>
         /// Nothing is highlighted here; highlighting comes only from SetColorOnSelect.
         /// </summary>
@@ -60,8 +68,8 @@ namespace InternalMobileMAUI.ViewModels
 
         /// <summary>
         /// Gives the named item opacity 1 and every other item 0.2. An unknown name leaves all
-        /// items at 0.2. Backing fields are written directly, so no change notification is raised
-        /// from here.
+        /// items at 0.2. Backing fields are written directly, then every property is announced
+        /// changed once.
         /// </summary>
         public void SetColorOnSelect(string page)
         {
@@ -103,6 +111,7 @@ namespace InternalMobileMAUI.ViewModels
                 default:
                     break;
             }
+            RaisePropertyChanged(string.Empty);
         }
 
         private void ClearSelectedColor()
@@ -125,9 +134,9 @@ namespace InternalMobileMAUI.ViewModels
             SetColorOnSelect(page);
 
             // The name becomes a route. For example, "Home" gives
-            // "/MenuTabbedPage/NavigationPage/HomePage". The leading slash makes the navigation
+            // "/MainPage/NavigationPage/HomePage". The leading slash makes the navigation
             // absolute and replaces the stack. A page registered as {page}Page must exist.
-            await NavigationService.NavigateAsync($"/{nameof(MenuTabbedPage)}/NavigationPage/{page}Page");
+            await NavigationService.NavigateAsync($"/{nameof(MainPage)}/NavigationPage/{page}Page");
         }
 
         private async void CloseCommandExecute()
@@ -139,7 +148,8 @@ namespace InternalMobileMAUI.ViewModels
         private async void LogoutCommandExecute()
         {
             // Cleared before navigating, so the login page already sees the logged-out state.
-            Helpers.Constants.Logged = false;
+            AppData.IsLoggedIn = false;
+            MauiProgram.Logout();
 
             var navigationParams = new NavigationParameters();
             navigationParams.Add("logout", true);
@@ -152,7 +162,7 @@ namespace InternalMobileMAUI.ViewModels
         {
             // Relative and modal, so settings opens over the current page rather than replacing
             // it.
-            await NavigationService.NavigateAsync($"{nameof(SettingPage)}", useModalNavigation: true);
+            await NavigationService.NavigateAsync($"{nameof(SettingsPage)}", useModalNavigation: true);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;
+using InternalMobileMAUI.Extensions;
 
 namespace InternalMobileMAUI.ViewModels
 {
@@ -17,9 +18,9 @@ namespace InternalMobileMAUI.ViewModels
         #endregion
 
         #region Public Properties
-        public int ID { set { id = value; RaisePropertyChanged(); } }
-        public string Msg { set { msg = value; RaisePropertyChanged(); } }
-        public string Icon { set { icon = value; RaisePropertyChanged(); } }
+        public int ID { get => id; set { id = value; RaisePropertyChanged(); } }
+        public string Msg { get => msg; set { msg = value; RaisePropertyChanged(); } }
+        public string Icon { get => icon; set { icon = value; RaisePropertyChanged(); } }
 
         #endregion
 
@@ -32,7 +33,7 @@ namespace InternalMobileMAUI.ViewModels
         public async void Initialize(INavigationParameters parameters)
         {
             // Text that parses as an integer sets ID, for example "42" gives ID 42. Any other text
-            // sets Msg.
+            // sets Msg. Without "msg" both stay empty.
             if (parameters.ContainsKey("msg"))
             {
                 String value = parameters.GetValue<String>("msg");
@@ -45,10 +46,6 @@ namespace InternalMobileMAUI.ViewModels
                     Msg = value;
                 }
             }
-            else
-            {
-                ID = Int32.Parse(parameters.GetValue<int>("msg").ToString());
-            }
         }
         /// <summary>
         /// Opens a new modal MessagePage with fixed non-numeric text, which Initialize stores as
@@ -58,7 +55,7 @@ namespace InternalMobileMAUI.ViewModels
         {
             var result = await NavigationService.NavigateAsync("MessagePage",
                 new NavigationParameters()
-                        .AddIfAbsent("msg", "各位同仁，您好，今日無任何訊息通知"),
+                        .AddIfAbsent("msg", "Dear colleagues, there are no notifications today."),
                     useModalNavigation: true);
         }
         #endregion

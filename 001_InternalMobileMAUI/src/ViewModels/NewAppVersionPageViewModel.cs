@@ -9,6 +9,7 @@ namespace InternalMobileMAUI.ViewModels
         private DelegateCommand updateCmd;
         public DelegateCommand UpdateCmd
         {
+            get => updateCmd;
             set { updateCmd = value; }
         }
         #endregion

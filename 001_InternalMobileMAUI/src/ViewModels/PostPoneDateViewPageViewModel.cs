@@ -1,7 +1,6 @@
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
-using Mopups.Services;
 using Prism.Commands;
 using Prism.Navigation;
 using System;
@@ -14,6 +13,13 @@ namespace InternalMobileMAUI.ViewModels
     public class PostPoneDateViewPageViewModel : ViewModelBase, IInitialize
     {
         private readonly IVacationService vacationService;
+        private string CurrentTask => _vacationDetails?.VacationNO;
+        private ResultMessage<PostResult> _result;
+        private bool isLoading { get => IsBusy; set => IsBusy = value; }
+        private string errors;
+        public string Errors { get => errors; set => SetProperty(ref errors, value); }
+        private bool errorVisible;
+        public bool ErrorVisible { get => errorVisible; set => SetProperty(ref errorVisible, value); }
         private VacationView _vacationDetails;
         public VacationView VacationDetails
         {
@@ -43,13 +49,14 @@ namespace InternalMobileMAUI.ViewModels
                 msg.RequestId = CurrentTask;
                 msg.Command = "BelreRa";
                 msg.feildId = "postponeToDate";
-                // The postponed date travels in Notes.
+                // The postponed date travels in Notes, the user's notes in taskNote.
                 msg.Notes = postPonedDate;
+                msg.taskNote = notes;
 
-                _result = await vacationService.EmployeeVacationPostponeAsync(msg);
+                _result = await vacationService.PostPone(msg);
                     
                     if (_result.Success == true)
-                    await MopupService.Instance.PopAllAsync(false);
+                    await NavigationService.GoBackAsync();
                 else
                     {
                         Errors = _result.Message;
@@ -76,15 +83,14 @@ namespace InternalMobileMAUI.ViewModels
     
         public string Notes
         {
+            get => notes;
             set
             {
                 if (value == notes)
                     return;
                 notes = value;
 
-                // The self-assignment re-enters this setter, which then returns at the equality
-                // check.
-                Notes = notes;
+                RaisePropertyChanged();
 
             }
         }
@@ -93,13 +99,14 @@ namespace InternalMobileMAUI.ViewModels
         private string postPonedDate;
         public string PostPonedDate
         {
+            get => postPonedDate;
             set
             {
                 if (value == postPonedDate)
                     return;
                 postPonedDate = value;
 
-                PostPonedDate = postPonedDate;
+                RaisePropertyChanged();
 
             }
         }
@@ -107,39 +114,42 @@ namespace InternalMobileMAUI.ViewModels
         private string vacationNO;
         public string VacationNO
         {
+            get => vacationNO;
             set
             {
                 if (value == vacationNO)
                     return;
                 vacationNO = value;
 
-                VacationNO = vacationNO;
+                RaisePropertyChanged();
 
             }
         }
         private string vacationStartDate;
         public string VacationStartDate
         {
+            get => vacationStartDate;
             set
             {
                 if (value == vacationStartDate)
                     return;
                 vacationStartDate = value;
 
-                VacationStartDate = vacationStartDate;
+                RaisePropertyChanged();
 
             }
         }
         private string vacationEndDate;
         public string VacationEndDate
         {
+            get => vacationEndDate;
             set
             {
                 if (value == vacationEndDate)
                     return;
                 vacationEndDate = value;
 
-                VacationEndDate = vacationEndDate;
+                RaisePropertyChanged();
 
             }
         }
@@ -147,13 +157,14 @@ namespace InternalMobileMAUI.ViewModels
         private string vacationDuration;
         public string VacationDuration
         {
+            get => vacationDuration;
             set
             {
                 if (value == vacationDuration)
                     return;
                 vacationDuration = value;
 
-                VacationDuration = vacationDuration;
+                RaisePropertyChanged();
 
             }
         }
@@ -161,13 +172,14 @@ namespace InternalMobileMAUI.ViewModels
         private string empName;
         public string EmpName
         {
+            get => empName;
             set
             {
                 if (value == empName)
                     return;
                 empName = value;
 
-                EmpName = empName;
+                RaisePropertyChanged();
 
             }
         }

@@ -1,6 +1,5 @@
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
-using Mopups.Services;
 using Prism.Navigation;
 using UserInfo = InternalMobileMAUI.Models.PelreNorEservicesModels.UserInfo;
 
@@ -16,16 +15,18 @@ namespace InternalMobileMAUI.ViewModels
         #endregion
 
         /// <summary>
-        /// LoadData is not awaited, so Initialize returns at once. UserInfo can still be null when
-        /// the page first binds.
+        /// The "UserInfo" sent, if any, shows at once. LoadData is not awaited, so Initialize
+        /// returns before the gateway's details replace it.
         /// </summary>
         public void Initialize(INavigationParameters parameters)
         {
+            UserInfo = parameters.GetValue<UserInfo>("UserInfo");
             LoadData();
         }
 
         private async void LoadData()
         {
+            UserInfo = await authenticationService.GetUserInfo() ?? UserInfo;
         }
     }
 }

@@ -20,9 +20,11 @@ namespace InternalMobileMAUI.ViewModels
 
         public ServiceRequest Request
         {
+            get => request;
             set
             {
                 request = value;
+                RaisePropertyChanged();
             }
         }
     }

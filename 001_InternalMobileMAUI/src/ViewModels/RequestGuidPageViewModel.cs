@@ -17,14 +17,17 @@ namespace InternalMobileMAUI.ViewModels
             // The lambda reads guidUrl when it runs, not when it is created. Without a Guid
             // parameter, guidUrl is still null at that point.
             openCommand = new DelegateCommand(async () => await Launcher.Default.OpenAsync(guidUrl));
+            RaisePropertyChanged(nameof(OpenCommand));
         }
 
         private string guidUrl;
         public string GuidUrl
         {
+            get => guidUrl;
             set
             {
                 guidUrl = value;
+                RaisePropertyChanged();
             }
         }
 

@@ -31,17 +31,21 @@ namespace InternalMobileMAUI.ViewModels
 
         public ServiceRequest Request
         {
+            get => request;
             set
             {
                 request = value;
+                RaisePropertyChanged();
             }
         }
 
         public RequestInfoModel RequestInfoModel
         {
+            get => requestInfoModel;
             set
             {
                 requestInfoModel = value;
+                RaisePropertyChanged();
             }
         }
     }

@@ -2,8 +2,10 @@ using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Options;
 using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Views;
 using Prism.Commands;
 using Prism.Navigation;
+using Task = System.Threading.Tasks.Task;
 
 namespace InternalMobileMAUI.ViewModels;
 
@@ -25,23 +27,26 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
         submitCommand = new DelegateCommand(DoSubmit);
         continueCommand = new DelegateCommand(DoContinue);
         cancelCommand = new DelegateCommand(DoCancel);
+        OnPropertyChanged(nameof(SubmitCommand));
+        OnPropertyChanged(nameof(ContinueCommand));
+        OnPropertyChanged(nameof(CancelCommand));
 
         if (parameters.ContainsKey("Request"))
         {
             Request = parameters["Request"] as ServiceRequest;
         }
 
-        LeaveView details = new();
+        LeaveView details = new() { W_Status = "New" };
         // Request must have been passed, because it is dereferenced here. Only a positive id loads
-        // details; 0 or a negative id keeps the empty LeaveView.
-        if (request.RequestId >= 0)
+        // details; 0 or a negative id keeps the new LeaveView.
+        if (request.RequestId.ToInt() >= 0)
         {
-            if (request.RequestId != 0)
-                details = await userRequestService.GetLeaveDetailsAsync(request.RequestId);
+            if (request.RequestId.ToInt() != 0)
+                details = await leaveService.GetLeaveDetails(request.RequestId);
         }
         if (details is not null)
         {
-            leaveTypes = await leaveService.GetLeaveTypesAsync();
+            LeaveTypes = await leaveService.GetTypes();
             // Resource keys come from the status text, e.g. "User Details Required", "User Details
             // Required_Color" and "User Details Required_Title". A missing key gives null.
             StatusIcon = Resx.IconsRes.ResourceManager.GetString(details.W_Status);
@@ -51,25 +56,26 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
             IsIconVisible = !string.IsNullOrEmpty(statusIcon);
             // Exact, case-sensitive match on the status text.
             IsContinueVisible = details.W_Status == "User Details Required";
+            IsSubmitVisible = details.W_Status == "New";
             Msg = details.Msg;
             IsNotificationVisible = !string.IsNullOrEmpty(msg);
             IsCancelVisible = request.RequestStatusInt == 2 || request.RequestStatusInt == 3;
             // Null when no type's ItemName equals Kd, which keeps submit disabled.
-            selectedLeaveType = leaveTypes.FirstOrDefault(t => t.ItemName == details.Kd);
-            dateFrom = details.Sd.ToString("ddd d MMM yyyy");
-            timeFrom = WorkflowSettings.GetWorkflowLeaveFromTime(details.Fd);
+            SelectedLeaveType = leaveTypes.FirstOrDefault(t => t.ItemName == details.Kd);
+            DateFrom = details.Sd.ToString("ddd d MMM yyyy");
+            TimeFrom = WorkflowSettings.GetWorkflowLeaveFromTime(details.Fd);
             // Same rule as the manager page: a start from 16:00 on means the leave ends on the day
             // after Sd.
             ToDateIsVisible = ((TimeSpan)timeFrom).TotalHours >= 16;
             if (toDateIsVisible)
             {
-                dateTo = details.Sd.AddDays(1).ToString("ddd d MMM yyyy");
-                timeTo = WorkflowSettings.GetWorkflowLeaveToTime(details.Fd);
+                DateTo = details.Sd.AddDays(1).ToString("ddd d MMM yyyy");
+                TimeTo = WorkflowSettings.GetWorkflowLeaveToTime(details.Fd);
             }
-            notes = details.Text;
+            Notes = details.Text;
             TimeIsVisible = Int32.Parse(details.Kd) == 2;
-            // True when either cancel or continue is visible, so both must be set above this line.
-            IsFormEnabled = (isCancelVisible == false && isContinueVisible == false) ? false : true;
+            // True when submit, cancel or continue is visible, so all three must be set above this line.
+            IsFormEnabled = (isCancelVisible == false && isContinueVisible == false && isSubmitVisible == false) ? false : true;
             // Recreated on every load so earlier ranges are dropped.
             allowedDates = new();
             await RequestAllowedDates();
@@ -79,7 +85,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
             // Reached only when the details lookup returned null.
             IsNotificationVisible = true;
             IsFormEnabled = false;
-            Msg = "בקשה לא נמצאה";
+            Msg = "The request was not found.";
         }
     }
 
@@ -94,6 +100,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private string notes;
     public string Notes
     {
+        get => notes;
         set
         {
             notes = value;
@@ -105,6 +112,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
 
     public string CancelNotes
     {
+        get => cancelNotes;
         set
         {
             cancelNotes = value;
@@ -115,6 +123,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private string leaveCountsBody;
     public string LeaveCountsBody
     {
+        get => leaveCountsBody;
         set
         {
             leaveCountsBody = value;
@@ -125,6 +134,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private string dateFrom;
     public string DateFrom
     {
+        get => dateFrom;
         set
         {
             dateFrom = value;
@@ -135,6 +145,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private string dateTo;
     public string DateTo
     {
+        get => dateTo;
         set
         {
             dateTo = value;
@@ -145,6 +156,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private string statusIcon;
     public string StatusIcon
     {
+        get => statusIcon;
         set
         {
             statusIcon = value;
@@ -155,6 +167,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private string statusColor;
     public string StatusColor
     {
+        get => statusColor;
         set
         {
             statusColor = value;
@@ -165,6 +178,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private string statusTitle;
     public string StatusTitle
     {
+        get => statusTitle;
         set
         {
             statusTitle = value;
@@ -175,6 +189,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private string msg;
     public string Msg
     {
+        get => msg;
         set
         {
             msg = value;
@@ -186,6 +201,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
 
     public IEnumerable<LeaveTypes> LeaveTypes
     {
+        get => leaveTypes;
         set
         {
             leaveTypes = value;
@@ -197,10 +213,12 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
 
     public LeaveTypes SelectedLeaveType
     {
+        get => selectedLeaveType;
         set
         {
             selectedLeaveType = value;
             OnPropertyChanged();
+            OnPropertyChanged(nameof(IsSubmitEnabled));
         }
     }
 
@@ -208,10 +226,12 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
 
     public TimeSpan? TimeFrom
     {
+        get => timeFrom;
         set
         {
             timeFrom = value;
             OnPropertyChanged();
+            OnPropertyChanged(nameof(IsSubmitEnabled));
         }
     }
 
@@ -219,10 +239,12 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
 
     public TimeSpan? TimeTo
     {
+        get => timeTo;
         set
         {
             timeTo = value;
             OnPropertyChanged();
+            OnPropertyChanged(nameof(IsSubmitEnabled));
         }
     }
 
@@ -240,6 +262,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private bool toDateIsVisible;
     public bool ToDateIsVisible
     {
+        get => toDateIsVisible;
         set
         {
             toDateIsVisible = value;
@@ -250,6 +273,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private bool timeIsVisible;
     public bool TimeIsVisible
     {
+        get => timeIsVisible;
         set
         {
             timeIsVisible = value;
@@ -260,6 +284,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private bool isIconVisible;
     public bool IsIconVisible
     {
+        get => isIconVisible;
         set
         {
             isIconVisible = value;
@@ -270,6 +295,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private bool isNotificationVisible;
     public bool IsNotificationVisible
     {
+        get => isNotificationVisible;
         set
         {
             isNotificationVisible = value;
@@ -280,16 +306,19 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private bool isSubmitVisible;
     public bool IsSubmitVisible
     {
+        get => isSubmitVisible;
         set
         {
             isSubmitVisible = value;
             OnPropertyChanged();
+            OnPropertyChanged(nameof(IsSubmitEnabled));
         }
     }
 
     private bool isContinueVisible;
     public bool IsContinueVisible
     {
+        get => isContinueVisible;
         set
         {
             isContinueVisible = value;
@@ -300,6 +329,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private bool isCancelVisible;
     public bool IsCancelVisible
     {
+        get => isCancelVisible;
         set
         {
             isCancelVisible = value;
@@ -310,6 +340,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     private bool isFormEnabled;
     public bool IsFormEnabled
     {
+        get => isFormEnabled;
         set
         {
             isFormEnabled = value;
@@ -331,7 +362,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     /// </summary>
     private async Task RequestAllowedDates()
     {
-        var result = await leaveService.GetAvailableDatesAsync();
+        var result = await leaveService.GetAllowedDates();
         if (result.Success)
         {
             foreach (var date in result.Content)
@@ -356,7 +387,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
     {
         Leave leave = new();
         leave.Username = "";
-        leave.RequestId = request.RequestId;
+        leave.RequestId = request.RequestId.ToInt();
         leave.Kind = selectedLeaveType.ItemName;
         // Parses the "ddd d MMM yyyy" text built in Initialize, so both steps rely on the same
         // current culture.
@@ -377,7 +408,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
         }
         leave.ClientNotes = notes;
         leave.CancelNotes = cancelNotes;
-        ResultMessage<PostResult> result = await leaveService.InsertLeaveAsync(leave);
+        ResultMessage<PostResult> result = await leaveService.AddLeave(leave);
 
         // Absolute navigation replaces the stack. The result page is shown for success and failure
         // alike.
@@ -395,7 +426,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
 
     private async void DoContinue()
     {
-        ResultMessage<string> result = await leaveService.ContinueLeaveAsync(null, request.RequestId, true);
+        ResultMessage<string> result = await leaveService.ContinueDraftLeaveRequest(request.RequestId, selectedLeaveType.LeaveTypeID, DateTime.Parse(dateFrom).ToString("yyyy-MM-dd"));
         await NavigationService.NavigateAsync($"/{nameof(ErrorResultPage)}", new[]
         {
             new KeyValuePair<string, Object>("result", result)
@@ -410,7 +441,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
 
     private async void DoCancel()
     {
-        ResultMessage<string> result = await leaveService.CancelLeaveAsync(" ", request.RequestId);
+        ResultMessage<string> result = await leaveService.CancelLeave(request.RequestId);
         await NavigationService.NavigateAsync($"/{nameof(ErrorResultPage)}", new[]
         {
             new KeyValuePair<string, Object>("result", result)

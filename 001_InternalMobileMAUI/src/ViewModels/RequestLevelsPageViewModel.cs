@@ -1,4 +1,3 @@
-using EserviceApp.Constants;
 using InternalMobileMAUI.Services;
 using InternalMobileMAUI.Views;
 using Prism.Navigation;
@@ -33,12 +32,12 @@ public class RequestLevelsPageViewModel : ViewModelBase, IInitialize
         if (parameters.TryGetValue<ServiceRequest>("ble", out var serviceRequest))
         {
             UserTask = serviceRequest;
-        }
 
-        var actionsHistories = await workflowService.GetActionsHistories(serviceRequest.IdoRequest);
-        // Select is deferred, so RequestLevel objects are built each time the view enumerates the
-        // sequence, one per action-history entry.
-        RequestLevels = actionsHistories.Select(x => new RequestLevel(x));
+            var actionsHistories = await workflowService.GetApprovalsHistory(serviceRequest.IdoRequest);
+            // Select is deferred, so RequestLevel objects are built each time the view enumerates the
+            // sequence, one per action-history entry.
+            RequestLevels = actionsHistories?.Select(x => new RequestLevel(x));
+        }
     }
 
     private ServiceRequest UserTask
@@ -51,6 +50,7 @@ public class RequestLevelsPageViewModel : ViewModelBase, IInitialize
 
     public string StatusIcon
     {
+        get => statusIcon;
         set
         {
             statusIcon = value;
@@ -60,6 +60,7 @@ public class RequestLevelsPageViewModel : ViewModelBase, IInitialize
 
     public string StatusTitle
     {
+        get => statusTitle;
         set
         {
             statusTitle = value;
@@ -69,6 +70,7 @@ public class RequestLevelsPageViewModel : ViewModelBase, IInitialize
 
     public IEnumerable<RequestLevel> RequestLevels
     {
+        get => requestLevels;
         set
         {
             requestLevels = value;

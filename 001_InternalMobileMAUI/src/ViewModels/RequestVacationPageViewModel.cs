@@ -1,18 +1,17 @@
+using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
-using ObjCRuntime;
 using Prism.Commands;
-using Prism.Events;
 using Prism.Navigation;
 using System.Globalization;
-using UIKit;
 
 namespace InternalMobileMAUI.ViewModels
 {
     /// <summary>
-    /// View model for one submitted leave request. Initialize loads the request and its leave
-    /// details, then picks which actions or status icon to show from the status code.
+    /// View model for one submitted leave request, or for a new one when no "RequestId" is given.
+    /// Initialize loads the request and its leave details, then picks which actions or status icon
+    /// to show from the status code.
     /// </summary>
     public class RequestVacationPageViewModel : ViewModelBase, IInitialize
     {
@@ -66,21 +65,26 @@ namespace InternalMobileMAUI.ViewModels
         /// </summary>
         public async void Initialize(INavigationParameters parameters)
         {
-            // ConfigureAwait(false) means the code after these awaits may run on a thread-pool
-            // thread, so the setters below can raise PropertyChanged off the main thread.
-            UserRequestModel userRequest= await userRequestService.GetUserRequestDetails().ConfigureAwait(false);
-            vacationDetails = await vacationService.GetByRef(userRequest.EntityId).ConfigureAwait(false);
+            if (!parameters.TryGetValue("RequestId", out string requestId))
+            {
+                types = (await vacationService.GetVacationType())?.ToList();
+                OpenService(types?.FirstOrDefault()?.Id);
+                return;
+            }
+            UserRequestModel userRequest= await userRequestService.GetRequest(requestId);
+            vacationDetails = await vacationService.GetDetails(userRequest.EntityId);
+            serviceRequest = new ServiceRequest(userRequest);
 
             Request = serviceRequest;
             // Placeholder of zero days. The Balances setter overwrites it with the matching leave
             // type's balance.
-            Balance = 0 +" "+ Text.NotificationsText_Day;
+            Balance = 0 +" "+ AppResources.NotificationsText_Day;
             // With no leave type the selection stays null. Otherwise Key must be an integer
             // string: int.Parse throws on a null Key and on text like "abc".
-            IdValueModel type = vacationDetails.VacationType == null ? null : new IdValueModel() { Id =int.Parse( vacationDetails.VacationType?.Key), Value = vacationDetails.VacationType?.Value };
+            IdValueModel type = vacationDetails.VacationType == null ? null : new IdValueModel() { ID =int.Parse( vacationDetails.VacationType?.Key), Value = vacationDetails.VacationType?.Value };
             SelectedType = type;
             EntityName = vacationDetails.EntityName;
-            Duration = vacationDetails.Notes;
+            Duration = vacationDetails.Duration;
             VacationDate = vacationDetails.VacationDate;
             Notes = vacationDetails.Notes;
             CancelNotes = vacationDetails.RejectionReason;
@@ -137,7 +141,7 @@ namespace InternalMobileMAUI.ViewModels
 
                 if (string.IsNullOrEmpty(SelectedType?.Value)) return false;
                 // Leave type 4 also needs an entry picked from the late list.
-                if (SelectedType.Id == 4 && string.IsNullOrEmpty(SelectedAllowedLateList?.Value) ) return false;
+                if (SelectedType.ID == 4 && string.IsNullOrEmpty(SelectedAllowedLateList?.Value) ) return false;
                 return  true;
             }
         }
@@ -208,6 +212,7 @@ namespace InternalMobileMAUI.ViewModels
             set
             {
                 SetProperty(ref selectedEmployee, value);
+                RaisePropertyChanged(nameof(IsSubmitEnabled));
             }
         }
         public IEnumerable<IdValueModel> Types
@@ -222,7 +227,7 @@ namespace InternalMobileMAUI.ViewModels
                 // This replaces the type chosen in Initialize with the list's own instance, or
                 // null when no Id matches. For a non-empty list, vacationDetails must already be
                 // loaded, and a null or non-numeric Key throws from int.Parse.
-                SelectedType = value?.FirstOrDefault(a => a.Id == int.Parse(vacationDetails.VacationType?.Key));
+                SelectedType = value?.FirstOrDefault(a => a.ID == int.Parse(vacationDetails.VacationType?.Key));
             }
         }
         public IEnumerable<IdValueModel> Periods
@@ -233,7 +238,7 @@ namespace InternalMobileMAUI.ViewModels
                 SetProperty(ref periods, value);
                 // This selects the period matching SickVacationSickType. The parse runs once per
                 // item, so a non-empty list with a null or non-numeric value throws here.
-                SelectedPeriod = value?.FirstOrDefault(a => a.Id == int.Parse(vacationDetails.SickVacationSickType));
+                SelectedPeriod = value?.FirstOrDefault(a => a.ID == int.Parse(vacationDetails.SickVacationSickType));
             }
         }
         public IEnumerable<IdValueModel> AllowedLateList
@@ -250,6 +255,7 @@ namespace InternalMobileMAUI.ViewModels
             set
             {
                 SetProperty(ref selectedType, value);
+                RaisePropertyChanged(nameof(IsSubmitEnabled));
             }
         }
         public IdValueModel SelectedPeriod
@@ -301,21 +307,53 @@ namespace InternalMobileMAUI.ViewModels
         {
 
         }
+        /// <summary>
+        /// Files the request; a filed one is shown on the vacation page, a refused one tells why.
+        /// </summary>
         private async void SubmitRequest()
         {
-           
+            var result = await vacationService.Add(new ServicesRequestMessage
+            {
+                Vacation = new VacationModel { VactionType = SelectedType.ID, StartDate = VacationDate, NoOfDays = SelectedPeriod?.ID ?? 0, Note = Notes, EmployeeCode = AppData.UserPV },
+                RequestInfo = SelectedEmployee,
+                SelectedOption = SelectedAllowedLateList?.Value,
+            });
+            if (result?.IsSuccess != true)
+            {
+                await ShowFailedMessage(result?.Message);
+                return;
+            }
+            await AlertSuccessMessage(result.Message);
+            await NavigationService.NavigateAsync(Screens.VacationView, new NavigationParameters { { "RequestId", result.Data.VacationNO } });
         }
+        /// <summary>
+        /// Opens the form of a new request of that type: its balances, substitutes, periods and
+        /// allowed dates.
+        /// </summary>
         private async void OpenService(string type)
         {
-          
+            vacationDetails = await vacationService.GetDefaultDetails(type.ToInt());
+            Types = types;
+            Periods = Enumerable.Range(1, 30).Select(days => new IdValueModel(days.ToString(), $"{days} {AppResources.NotificationsText_Day}")).ToList();
+            Balances = vacationDetails.empVacationBalance;
+            Employees = vacationDetails.SubstituteEmployees;
+            Dates = vacationDetails.AllowedDateList?.ToDictionary(range => range.Key.ToDateTime(), range => range.Value.ToDateTime());
+            AllowedLateMonthsList = vacationDetails.AllowedLateMonthsList;
+            AllowedLateList = AllowedLateMonthsList?.Select(month => new IdValueModel(month, month)).ToList();
+            EntityName = vacationDetails.EntityName;
+            IsFormEnabled = IsSubmitVisible = IsEnable_Date = IsVisible_Date = true;
         }
         private async void SelectEmployee(SubstituteEmployee emp)
         {
-            
+            SelectedEmployee = new IdValueModel(emp.EmpCode, emp.FullEmpName);
+            IsVisible_ReplacementEmp = false;
         }
+        /// <summary>
+        /// Shows or hides the substitutes to choose from.
+        /// </summary>
         private async void ShowEmployee(object d)
         {
-           
+            IsVisible_ReplacementEmp = !IsVisible_ReplacementEmp;
         }
         private async void OnItemSelected(object item)
         {

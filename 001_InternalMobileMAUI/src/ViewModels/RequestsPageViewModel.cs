@@ -1,8 +1,8 @@
 using System.Collections.ObjectModel;
 using System.Linq;
-using EserviceApp.Constants;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Views;
 using Prism.Commands;
 using Prism.Navigation;
@@ -28,6 +28,7 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
 
     public DelegateCommand<UserRequestModel> TabbedCommand
     {
+        get => tabbedCommand ??= new DelegateCommand<UserRequestModel>(TabbedCommandExcute);
         set
         {
             tabbedCommand = value;
@@ -54,6 +55,7 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
 
     public bool IsEmptyRequests
     {
+        get => isEmptyRequests;
         set
         {
             isEmptyRequests = value;
@@ -63,6 +65,7 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
 
     public bool IsRefreshing
     {
+        get => isRefreshing;
         set
         {
             isRefreshing = value;
@@ -72,6 +75,7 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
 
     public ObservableCollection<UserRequestModel> Requests
     {
+        get => requests;
         set
         {
             requests = value;
@@ -106,7 +110,14 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
 
     private async void TabbedCommandExcute(UserRequestModel item)
     {
-        await NavigationService.NavigateAsync($"{nameof(DetailRequestPage)}");
+        if (item == null)
+            return;
+        var request = await userRequestService.GetRequest(item.RequestId) as ServiceRequest ?? new ServiceRequest(item);
+        await NavigationService.NavigateAsync(Screens.RequestDetailsPage, new NavigationParameters
+        {
+            { "Request", request }, { "ble", request }, { "Guid", request.GuidUrl },
+            { "RequestInfo", new RequestInfoModel { UserInfo = Settings.Setting.UserInfo } }
+        });
     }
 
     private async void RefreshCommandExcute()
@@ -140,4 +151,32 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
             Requests = await GetUserTasks(currentPage);
         }
     }
+
+    #region Filter
+    private string filterType;
+    private string filterStatus;
+
+    /// <summary>
+    /// Back from the filter page with its choice ("Type", "Status"; null for any): reloads page 0.
+    /// </summary>
+    public override async void OnNavigatedTo(INavigationParameters parameters)
+    {
+        if (!parameters.ContainsKey("Status"))
+            return;
+        filterType = parameters.GetValue<string>("Type");
+        filterStatus = parameters.GetValue<string>("Status");
+        pageCount = 0;
+        Requests = await GetUserTasks(currentPage);
+        IsEmptyRequests = !requests.Any();
+    }
+
+    /// <summary>
+    /// One page (from 0) of the user's own requests, with the chosen filter.
+    /// </summary>
+    private async Task<ObservableCollection<UserRequestModel>> GetUserTasks(int page)
+    {
+        var list = await userRequestService.GetMyRequests(page + 1, type: filterType, status: filterStatus);
+        return new ObservableCollection<UserRequestModel>(list ?? []);
+    }
+    #endregion
 }

@@ -1,6 +1,9 @@
 using Prism.Navigation;
 using Prism.Commands;
+using InternalMobileMAUI.Constants;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Settings;
 
 namespace InternalMobileMAUI.ViewModels
 {
@@ -10,6 +13,10 @@ namespace InternalMobileMAUI.ViewModels
     /// </summary>
     public class ResetPwdPageViewModel : ViewModelBase, IInitialize
     {
+        /// <summary>
+        /// The password resets allowed a day (Setting.ResetPwdDate, Setting.ResetPwdCount).
+        /// </summary>
+        public const int MaxResetsADay = 3;
         private DelegateCommand _checkEmpInfoCmd;
         /// <summary>
         /// Both spans are one minute (hours 0, minutes 1, seconds 0). INTERVAL is readonly and
@@ -26,8 +33,15 @@ namespace InternalMobileMAUI.ViewModels
         private bool _isTimeVisible;
         private bool _isSendVisible;
 
+        public ResetPwdPageViewModel()
+        {
+            CheckEmpInfoCmd = new DelegateCommand(CheckEmpInfoCmdExcute);
+            backCmd = new DelegateCommand(backCmdExcute);
+        }
+
         public DelegateCommand CheckEmpInfoCmd
         {
+            get => _checkEmpInfoCmd;
             set { SetProperty(ref _checkEmpInfoCmd, value); }
         }
 
@@ -37,19 +51,38 @@ namespace InternalMobileMAUI.ViewModels
         /// </summary>
         public async void Initialize(INavigationParameters parameters)
         {
+            PV = parameters.GetValue<string>("userName");
         }
 
+        /// <summary>
+        /// Asks the gateway to send a code to the employee's mobile, then opens the code page;
+        /// refused once today's resets are used up or when the mobile is not the employee's.
+        /// </summary>
         private async void CheckEmpInfoCmdExcute()
         {
+            if (Setting.ResetPwdDate == DateTime.Today.ToString("yyyy-MM-dd") && Setting.ResetPwdCount >= MaxResetsADay)
+            {
+                await DisplayAlert(AppResources.ErrorMessageTitle, $"The password can be reset {MaxResetsADay} times a day. Please try again tomorrow.");
+                return;
+            }
+            var info = new ResetPasswordInfo { EmpID = pv, EmpPhoneNumber = phone };
+            if (await _authenticationService.ResetPwdCheckUser(info) == null)
+            {
+                await DisplayAlert(AppResources.ErrorMessageTitle, "The employee number and mobile number do not match.");
+                return;
+            }
+            await NavigationService.NavigateAsync(Screens.ResetPwdVerifyCodePage, new NavigationParameters { { nameof(ResetPasswordInfo), info } });
         }
 
         public string PV
         {
+            get => pv;
             set { SetProperty(ref pv, value); }
         }
 
         public string Phone
         {
+            get => phone;
             set { SetProperty(ref phone, value); }
         }
         
@@ -79,7 +112,7 @@ namespace InternalMobileMAUI.ViewModels
         private async void backCmdExcute()
         {
             // The navigation result is discarded.
-            _ = await _navigationService.GoBackAsync(null, null, true);
+            _ = await NavigationService.GoBackAsync();
         }        
     }
 }

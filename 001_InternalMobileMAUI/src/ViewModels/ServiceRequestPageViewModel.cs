@@ -1,8 +1,6 @@
 using System.Collections.ObjectModel;
-using EserviceApp.Constants;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Services;
-using InternalMobileMAUI.Views;
 using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;
@@ -29,6 +27,7 @@ public class ServiceRequestPageViewModel : ViewModelBase, IInitialize
 
     public bool IsRefreshing
     {
+        get => isRefreshing;
         set
         {
             isRefreshing = value;
@@ -38,6 +37,7 @@ public class ServiceRequestPageViewModel : ViewModelBase, IInitialize
 
     public ObservableCollection<Tamim> Notifications
     {
+        get => notifications;
         set
         {
             notifications = value;
@@ -47,6 +47,7 @@ public class ServiceRequestPageViewModel : ViewModelBase, IInitialize
 
     public ObservableCollection<UserRequestModel> Requests
     {
+        get => requests;
         set
         {
             requests = value;
@@ -63,11 +64,25 @@ public class ServiceRequestPageViewModel : ViewModelBase, IInitialize
     }
 
 
+    private string imageIcon;
     /// <summary>
-    /// The type argument is not read. Every service button opens HRRequestsPage.
+    /// The header icon.
+    /// </summary>
+    public string ImageIcon
+    {
+        get => imageIcon;
+        set
+        {
+            imageIcon = value;
+            RaisePropertyChanged();
+        }
+    }
+
+    /// <summary>
+    /// Opens the form of the kind of request: the type argument names its page.
     /// </summary>
     private async void ServiceCommandExcute(string type)
     {
-        await NavigationService.NavigateAsync(nameof(HRRequestsPage));
+        await NavigationService.NavigateAsync(type);
     }
 }

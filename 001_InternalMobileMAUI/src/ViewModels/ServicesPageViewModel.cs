@@ -1,5 +1,3 @@
-using EserviceApp.Constants;
-using InternalMobileMAUI.Views;
 using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;

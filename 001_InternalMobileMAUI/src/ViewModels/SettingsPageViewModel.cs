@@ -1,31 +1,33 @@
-using InternalMobileMAUI.Pages;
 using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Views.Popups;
+using Mopups.Services;
 using Prism.Commands;
 
 namespace InternalMobileMAUI.ViewModels
 {
     /// <summary>
-    /// Lets the user switch role or clear saved login data. Both actions end by restarting the
-    /// app's flow.
+    /// Lets the user switch role, clear saved login data or turn fingerprint sign-in on or off.
+    /// The first two end by restarting the app's flow.
     /// </summary>
     public class SettingsPageViewModel : ViewModelBase
     {
-        private bool isChecked;
+        private bool isChecked = AppData.UserInfo?.IsManager == true;
         private DelegateCommand cmdCheck;
         private DelegateCommand clearLoginInfoCmd;
         public bool IsChecked
         {
+            get => isChecked;
             set { isChecked = value; }
         }
 
         public SettingsPageViewModel(IUserRoleService userRoleService)
         {
-            // The role sent is the last value bound to IsChecked. The leading "/" makes Prism
-            // reset the navigation stack, so pages opened under the old role are dropped.
+            // The role sent is the last value bound to IsChecked. The restart resets the navigation
+            // stack, so pages opened under the old role are dropped.
             CmdCheck = new DelegateCommand(async () =>
             {
                 await userRoleService.ChangeUserRoleAsync(isChecked);
-                await Navigation.NavigateToPageAsync("/SplashPage");
+                App.Restart();
             });
 
             ClearLoginInfoCmd = new DelegateCommand(async () =>
@@ -45,6 +47,10 @@ namespace InternalMobileMAUI.ViewModels
         }
         public DelegateCommand CmdCheck { get; }
         public DelegateCommand ClearLoginInfoCmd { get; }
+        /// <summary>
+        /// Offers to turn fingerprint sign-in on; declining turns it off.
+        /// </summary>
+        public DelegateCommand CmdFingerprint { get; } = new DelegateCommand(async () => await MopupService.Instance.PushAsync(new ActivateBiomitricPopup()));
 
     }
 }

@@ -1,3 +1,4 @@
+using InternalMobileMAUI.Extensions;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Services;
 using Prism.Commands;
@@ -36,34 +37,46 @@ namespace InternalMobileMAUI.ViewModels
 
         public string TamimId
         {
+            get => tamimId;
             set
             {
                 tamimId = value;
-                // The setter blocks until the service returns, then fills the other properties in
-                // order. If the result is null, the next line throws.
-                Tamim tam = t3amimService.GetTamimById(value.ToInt()).GetAwaiter().GetResult();
-                TitleDesc = tam.TitleDesc;
-                Description = tam.Description;
-                HijriDate = tam.HijriDate;
-                // The new collection copies ImageUrl, so later changes to the service's list do
-                // not reach the page.
-                Images = new ObservableCollection<string>(tam.ImageUrl);
+                LoadTamim(value);
             }
+        }
+        /// <summary>
+        /// Fetches the announcement, then fills the other properties in order. If the result is
+        /// null, the next line throws.
+        /// </summary>
+        private async void LoadTamim(string id)
+        {
+            Tamim tam = await t3amimService.GetDetails(id);
+            TitleDesc = tam.TitleDesc;
+            Description = tam.Description;
+            HijriDate = tam.HijriDate;
+            // The new collection copies ImageUrl, so later changes to the service's list do
+            // not reach the page.
+            Images = new ObservableCollection<string>(tam.ImageUrl);
+        }
         }
         public string TitleDesc
         {
+            get => titleDesc;
             set { titleDesc = value; OnPropertyChanged(nameof(TitleDesc)); }
         }
         public string Description
         {
+            get => description;
             set { description = value; OnPropertyChanged(nameof(Description)); }
         }
         public string HijriDate
         {
+            get => hijriDate;
             set { hijriDate = value; OnPropertyChanged(nameof(HijriDate)); }
         }
         public ObservableCollection<string> Images
         {
+            get => images;
             set { images = value; OnPropertyChanged(nameof(Images)); }
         }
         public DelegateCommand<string> CmdImageTapped { get; }
@@ -76,7 +89,7 @@ namespace InternalMobileMAUI.ViewModels
                 Images = [.. images],
                 SelectedImage = image
             };
-            await Navigation.NavigateToPopupAsync("ImageSource", parameters);
+            await NavigationService.NavigateToPopupAsync("ImageSource", parameters);
         }
 
     }

@@ -1,3 +1,4 @@
+using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Services;
 using Prism.Commands;
@@ -13,6 +14,7 @@ namespace InternalMobileMAUI.ViewModels
         private ICommand selctedT3amimCommand;
         public ICommand SelctedT3amimCommand
         {
+            get => selctedT3amimCommand;
             set
             {
                 selctedT3amimCommand = value;
@@ -27,6 +29,21 @@ namespace InternalMobileMAUI.ViewModels
         #endregion
 
         #region init
+        public T3amimPageViewModel()
+        {
+            SelctedT3amimCommand = new DelegateCommand<object>(T3amimSelected);
+        }
+
+        /// <summary>
+        /// Loads the first page again.
+        /// </summary>
+        private async Task RefreshData()
+        {
+            this.pageCount = 1;
+            T3amim = new ObservableCollection<Tamim>(await t3amimService.Get(this.pageCount, PageSize) ?? []);
+            IsEmpty = t3amim.Count == 0;
+        }
+
         /// <summary>
         /// Runs once navigation reaches this page and loads the list here. RefreshData is awaited
         /// inside an async void, so the navigation caller does not wait for it.
@@ -40,6 +57,7 @@ namespace InternalMobileMAUI.ViewModels
         #region Binding Prop 
         public int PageCount 
         {
+            get => pageCount;
             set
             {
                 SetProperty(ref pageCount, value);
@@ -48,6 +66,7 @@ namespace InternalMobileMAUI.ViewModels
 
         public ObservableCollection<Tamim> T3amim
         {
+            get => t3amim;
             set
             {
                 SetProperty(ref t3amim, value);
@@ -57,6 +76,7 @@ namespace InternalMobileMAUI.ViewModels
 
         public Tamim SelectedT3amim
         {
+            get => selectedT3amim;
             set
             {
                 SetProperty(ref selectedT3amim, value);
@@ -65,6 +85,7 @@ namespace InternalMobileMAUI.ViewModels
 
         public bool IsRefreshing
         {
+            get => isRefreshing;
             set
             {
                 SetProperty(ref isRefreshing, value);
@@ -74,6 +95,7 @@ namespace InternalMobileMAUI.ViewModels
 
         public bool IsEmpty
         {
+            get => isEmpty;
             set
             {
                 SetProperty(ref isEmpty, value);
@@ -86,12 +108,11 @@ namespace InternalMobileMAUI.ViewModels
         private async void T3amimSelected(object obj)
         {
             NavigationParameters parameters = new NavigationParameters();
-            // The details page gets the announcement under this key, so the key must change
-            // together with the place that reads it.
-            parameters.Add("SelectedT3amim", this.selectedT3amim);
-            // A path starting with "/" is absolute in Prism, so the navigation stack is replaced
-            // instead of the details page being pushed onto it.
-            await NavigationService.NavigateAsync("/NavigationPage/TamimDetailsPage", parameters);
+            // The details page reads the announcement's id under this key (TamimNavigationParams),
+            // so the key must change together with the place that reads it.
+            parameters.Add(nameof(TamimNavigationParams.TamimId), this.selectedT3amim.ID.ToString());
+            // A relative path, so the details page is pushed onto the stack and Back returns here.
+            await NavigationService.NavigateAsync(Screens.T3amimDetails, parameters);
         }
         #endregion
 
@@ -109,15 +130,12 @@ namespace InternalMobileMAUI.ViewModels
                 // The page number is raised before the request, so when pageCount is 1 the call
                 // asks for page 2.
                 this.pageCount += 1;
-                var data = await t3amimService.Get(this.pageCount);
+                var data = await t3amimService.Get(this.pageCount, PageSize);
                 if (data != null)
                 {
-                    if (data.Data.TamimeatInfo != null)
-                    {
-                        // Items are appended one at a time so the loaded items stay in place and
-                        // each new one raises its own change notification.
-                        data.Data.TamimeatInfo.ForEach(c => t3amim.Add(c));
-                    }
+                    // Items are appended one at a time so the loaded items stay in place and
+                    // each new one raises its own change notification.
+                    data.ToList().ForEach(c => t3amim.Add(c));
                 }
             }
         }
@@ -127,7 +145,7 @@ namespace InternalMobileMAUI.ViewModels
             IsRefreshing = true;
             // IsRefreshing goes true before the list is emptied and false only after RefreshData
             // has finished.
-            t3amim.Clear();
+            t3amim?.Clear();
 
             await this.RefreshData();
             IsRefreshing = false;

@@ -1,4 +1,7 @@
+using InternalMobileMAUI.Constants;
+using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Views;
 using Newtonsoft.Json;
 using Prism.Commands;
 using Prism.Navigation;
@@ -15,7 +18,7 @@ namespace InternalMobileMAUI.ViewModels
     {
         private ICommand _SelectedItem;
         public ICommand SelectedItem
-        { set => _SelectedItem = value; }
+        { get => _SelectedItem ??= new DelegateCommand<object>(SelectItem); set => _SelectedItem = value; }
         private DelegateCommand filterCommand;
         private DelegateCommand refreshCommand;
         private DelegateCommand loadMoreCommand;
@@ -29,40 +32,46 @@ namespace InternalMobileMAUI.ViewModels
             // Picks the list: "All" or null loads new packages, "My Requests" loads the user's
             // own, and any other value makes refresh and load-more do nothing.
             type = parameters.GetValue<string>("TaskType");
+            RefreshCommand.Execute();
         }
         public int PageCount
         {
-            set => _pageCount = value;
+            get => _pageCount;
+            set { _pageCount = value; RaisePropertyChanged(); }
         }
         private bool isEmpty;
         public bool IsEmpty
         {
-            set => this.isEmpty = value;
+            get => isEmpty;
+            set { this.isEmpty = value; RaisePropertyChanged(); }
         }
         private bool isRefreshing;
         public bool IsRefreshing
         {
-            set => isRefreshing = value;
+            get => isRefreshing;
+            set { isRefreshing = value; RaisePropertyChanged(); }
         }
         private ObservableCollection<Models.UserRequestModel> itemsSource;
         public ObservableCollection<Models.UserRequestModel> ItemsSource
         {
-            set => this.itemsSource = value;
+            get => itemsSource;
+            set { this.itemsSource = value; RaisePropertyChanged(); }
         }
         private async void SelectItem(object obj)
         {
-            await this.NavigationService
-                .NavigateAsync($"{Constants.TaskDetailsPage}");
             // The detail page can read the chosen item under "package" and the whole current list
             // under "pkg".
             Preferences.Set("package", JsonConvert.SerializeObject(obj));
             Preferences.Set("pkg", JsonConvert.SerializeObject(this.itemsSource));
+            if (obj is ServiceRequest task && TaskPages.TryGetValue(task.ServiceCode ?? "", out var page))
+                await this.NavigationService
+                    .NavigateAsync(page.Name, new NavigationParameters { { page.Key, task }, { "Guid", task.ReqGuid } });
         }
         public DelegateCommand FilterCommand => this.filterCommand ??
             (this.filterCommand = new DelegateCommand(async () =>
                {
                    // Opens the filter page in filter mode as a pushed page rather than a modal.
-                   await this.NavigationService.NavigateAsync(Constants.DynamicFilterPage, new NavigationParameters
+                   await this.NavigationService.NavigateAsync(nameof(FilterRequestPage), new NavigationParameters
                     {
                         { "filterMode", true },
                         { KnownNavigationParameters.UseModalNavigation, false }
@@ -79,9 +88,8 @@ namespace InternalMobileMAUI.ViewModels
                         // A refresh starts again from the first ten items.
                         this.PageCount = 10;
                         this.ItemsSource = await this.GetNewRequestsAsync();
-                        // IsEmpty is true only when the service returned null; an empty list still
-                        // counts as not empty.
-                        this.IsEmpty = this.itemsSource == null;
+                        // IsEmpty is true when the service returned null or an empty list.
+                        this.IsEmpty = !(this.itemsSource?.Count > 0);
                         this.IsRefreshing = false;
                     }
                     catch (Exception e)
@@ -92,7 +100,7 @@ namespace InternalMobileMAUI.ViewModels
 
                     // Set again after the try/catch so the flags hold whether the fetch succeeded
                     // or threw.
-                    this.IsEmpty = this.itemsSource == null;
+                    this.IsEmpty = !(this.itemsSource?.Count > 0);
                     this.IsRefreshing = false;
                 }
 
@@ -101,7 +109,7 @@ namespace InternalMobileMAUI.ViewModels
                     try
                     {
                         this.ItemsSource = await this.GetUserRequests();
-                        this.IsEmpty = this.itemsSource == null;
+                        this.IsEmpty = !(this.itemsSource?.Count > 0);
                         this.IsRefreshing = false;
                     }
                     catch (Exception e)
@@ -110,7 +118,7 @@ namespace InternalMobileMAUI.ViewModels
                         await this.NavigationService.HandleExceptionAsync(e);
                     }
 
-                    this.IsEmpty = this.itemsSource == null;
+                    this.IsEmpty = !(this.itemsSource?.Count > 0);
                     this.IsRefreshing = false;
                 }
 
@@ -126,7 +134,7 @@ namespace InternalMobileMAUI.ViewModels
                         // so the count runs 10, 20, 30 and the list never appends.
                         this.PageCount = this._pageCount + 10;
                         this.ItemsSource = await this.GetNewRequestsAsync();
-                        this.IsEmpty = this.itemsSource == null;
+                        this.IsEmpty = !(this.itemsSource?.Count > 0);
                         this.IsRefreshing = false;
                     }
                     catch (Exception e)
@@ -141,7 +149,7 @@ namespace InternalMobileMAUI.ViewModels
                     try
                     {
                         this.ItemsSource = await this.GetUserRequests();
-                        this.IsEmpty = this.itemsSource == null;
+                        this.IsEmpty = !(this.itemsSource?.Count > 0);
                         this.IsRefreshing = false;
                     }
                     catch (Exception e)
@@ -156,13 +164,47 @@ namespace InternalMobileMAUI.ViewModels
         {
             var requests = await this.workflowService.GetPkgList(this._pageCount ,TaskPackageType.New);
             // A null result from the service stays null rather than becoming an empty collection.
-            return requests == null ? null : new ObservableCollection<Models.UserRequestModel>(requests);
+            return requests == null ? null : new ObservableCollection<Models.UserRequestModel>(requests.Where(Matches));
         }
 
         private async Task<ObservableCollection<Models.UserRequestModel>> GetUserRequests()
         {
             var requests = await this.workflowService.GetPkgList(this._pageCount ,TaskPackageType.Mine);
-            return requests == null ? null : new ObservableCollection<Models.UserRequestModel>(requests);
+            return requests == null ? null : new ObservableCollection<Models.UserRequestModel>(requests.Where(Matches));
         }
+    
+        #region Task pages and filter
+        /// <summary>
+        /// The page that acts on a task of each kind (ServiceCode), and the parameter it reads the task from.
+        /// </summary>
+        private static readonly Dictionary<string, (string Name, string Key)> TaskPages = new()
+        {
+            ["Vacation"] = (Screens.ManagerVacationPage, "Task"),
+            ["Leave"] = (Screens.ManagerLeavePage, "Task"),
+            ["FingerPrint"] = (Screens.ManagerFingerPrintPage, "data"),
+            ["VacationCancelation"] = ("VacationCancelationDetailsPage", "Tasks"),
+            ["FacilitiesMaintenance"] = ("FacilitiesMaintainancePage", "From"),
+            ["TechnicalSupport"] = ("NewTechnicalSupportTeamBranchPage", "Task"),
+            ["ManagementSupport"] = ("NewTechnicalSupportTeamBranchPage", "Task"),
+            ["Task"] = (Screens.TaskRequest, "Request"),
+        };
+        private string filterType;
+        private string filterStatus;
+
+        /// <summary>
+        /// Back from the filter page with its choice ("Type", "Status"; null for any): reloads the list.
+        /// </summary>
+        public override void OnNavigatedTo(INavigationParameters parameters)
+        {
+            if (!parameters.ContainsKey("Status"))
+                return;
+            filterType = parameters.GetValue<string>("Type");
+            filterStatus = parameters.GetValue<string>("Status");
+            RefreshCommand.Execute();
+        }
+
+        private bool Matches(UserRequestModel task) =>
+            (filterType == null || task.ServiceType == filterType) && (filterStatus == null || task.Status == filterStatus);
+        #endregion
     }
 }

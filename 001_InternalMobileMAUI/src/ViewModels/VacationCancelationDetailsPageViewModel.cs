@@ -1,5 +1,4 @@
 using InternalMobileMAUI.Converters;
-using InternalMobileMAUI.Localization.Resources;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
@@ -16,6 +15,8 @@ namespace InternalMobileMAUI.ViewModels
     {
         private readonly IVacationCancelationService vacationCancelationService;
         private readonly IVacationService vacationService;
+        private readonly IUserRequestService userRequestService;
+        private INavigationService navigationService => NavigationService;
         private ServiceRequest request;
         private ServiceRequest tasks;
         private VacationModel vacation;
@@ -39,16 +40,16 @@ namespace InternalMobileMAUI.ViewModels
         {
             parameters.TryGetValue("Tasks", out ServiceRequest Tasks);
             parameters.TryGetValue("Request", out ServiceRequest Request);
+            // Both are read again as the gateway has the request now.
+            Tasks = Request = await userRequestService.GetRequest((Request ?? Tasks).RequestId) as ServiceRequest ?? Request ?? Tasks;
             this.Tasks = Tasks;
             request = Request;
 
-            // Details are fetched with both the message id and the task's process id, so both
-            // parameters must have been passed in.
-            var getDetails = await vacationService.GetDetails(Request.MessageId, Tasks.ProcessId);
+            var getDetails = await vacationCancelationService.GetCancelRequestDetails(Request.MessageId);
             // Set before the success check, so the request type is shown even when loading the
             // details fails.
             SelectedType = new IdValueModel(request.RequestType.Name,request.RequestType.NameEng);
-            if (getDetails.Success)
+            if (getDetails?.Success == true)
             {
                 Vacation = getDetails.Data;
             }
@@ -56,7 +57,7 @@ namespace InternalMobileMAUI.ViewModels
             {
                 // On failure the method stops here: dates, types, hours, note and visibility flags
                 // keep their previous values.
-                await ShowFailedMessage(getDetails.ResultMessage);
+                await ShowFailedMessage(getDetails?.Message);
                 return;
             }
 
@@ -75,68 +76,82 @@ namespace InternalMobileMAUI.ViewModels
             SelectedDate = DatesConverter.ShowListOfDatesToUser(dates);
             Note = vacation.RequestInfo.Note;
 
-            IsNoteVisible = !IsNotNullOrWhiteSpace(note);
+            IsNoteVisible = IsNotNullOrWhiteSpace(note);
 
-            // All action controls start hidden whatever the request's state.
+            // The manager's actions show when the request waits for the one looking at it.
             IsStatusIconVisible = false;
             IsBtnCancelVisible = false;
-            IsBtnsManagerActionsVisible = false;
+            IsBtnsManagerActionsVisible = tasks.IsMeTheApprover();
         }
+
+        private static bool IsNotNullOrWhiteSpace(string text) => !string.IsNullOrWhiteSpace(text);
 
         public ServiceRequest Request
         {
+            get => request;
             set => base.SetProperty(ref request, value);
         }
 
         public ServiceRequest Tasks
         {
+            get => tasks;
             set => base.SetProperty(ref tasks, value);
         }
 
         public VacationModel Vacation
         {
+            get => vacation;
             set => base.SetProperty(ref vacation, value);
         }
 
         public string SelectedDate
         {
+            get => selectedDate;
             set => base.SetProperty(ref selectedDate, value);
         }
 
         public string Note
         {
+            get => note;
             set => base.SetProperty(ref note, value);
         }
 
         public Dictionary<DateTime, DateTime> Dates
         {
+            get => dates;
             set => base.SetProperty(ref dates, value);
         }
 
         public IdValueModel SelectedType
         {
+            get => selectedType;
             set => base.SetProperty(ref selectedType, value);
         }
         public ObservableCollection<IdValueModel> Types
         {
+            get => types;
             set => base.SetProperty(ref types, value);
         }
 
         public bool IsNoteVisible
         {
+            get => isNoteVisible;
             set => base.SetProperty(ref isNoteVisible, value);
         }
         public bool IsStatusIconVisible
         {
+            get => isStatusIconVisible;
             set => base.SetProperty(ref isStatusIconVisible, value);
         }
         public bool IsBtnCancelVisible
         {
+            get => isBtnCancelVisible;
             set => base.SetProperty(ref isBtnCancelVisible, value);
 
         }
         public bool IsBtnsManagerActionsVisible
         {
+            get => isBtnsManagerActionsVisible;
             set => base.SetProperty(ref isBtnsManagerActionsVisible, value);
         }
 
@@ -185,7 +200,7 @@ namespace InternalMobileMAUI.ViewModels
             // Call Api
             var approveRequestResult = await vacationCancelationService.Approve(parameters);
 
-            if (approveRequestResult.Success)
+            if (approveRequestResult?.Success == true)
             {
                 // The local status is changed only after the server accepts, so a failed call
                 // leaves the model as it was.
@@ -197,7 +212,7 @@ namespace InternalMobileMAUI.ViewModels
             }
             else
             {
-                await ShowFailedMessage(approveRequestResult.ResultMessage);
+                await ShowFailedMessage(approveRequestResult?.Message);
             }
         }
 
@@ -225,9 +240,9 @@ namespace InternalMobileMAUI.ViewModels
                 }
             };
             // Call Api
-            var rejectRequestResult = await vacationCancelationService.Reject(parameters);
+            var rejectRequestResult = await vacationCancelationService.RejectByDirectManager(parameters);
 
-            if (rejectRequestResult.Success)
+            if (rejectRequestResult?.Success == true)
             {
                 // Changed only after a successful reject, as in approval.
                 vacation.ApprovalStatus = message;
@@ -236,7 +251,7 @@ namespace InternalMobileMAUI.ViewModels
             }
             else
             {
-                await ShowFailedMessage(rejectRequestResult.ResultMessage);
+                await ShowFailedMessage(rejectRequestResult?.Message);
             }
         }
 
@@ -257,8 +272,7 @@ namespace InternalMobileMAUI.ViewModels
                 {
                     new ProcessAction
                     {
-                        // Sent with task id 0 rather than the opened task's process id.
-                        TaskId = 0,
+                        TaskId = tasks.ProcessId,
                         ActionId = 1,
                         SenderId = App.SenderId
                     }
@@ -278,17 +292,15 @@ namespace InternalMobileMAUI.ViewModels
                 }
             };
 
-            var result = await vacationCancelationService.CancelVacation(parameters);
-            if (result.Success)
+            var result = await vacationCancelationService.SendCancelRequest(parameters);
+            if (result?.Success == true)
             {
                 await ShowSucceededMessage();
-                // Unlike approve and reject, success returns to the main tabbed page instead of
-                // going back one step.
-                await navigationService.SelectTabAsync(nameof(MainTabbedPageParent));
+                await navigationService.GoBackAsync();
             }
             else
             {
-                await ShowFailedMessage(result.ResultMessage);
+                await ShowFailedMessage(result?.Message);
             }
         }
         

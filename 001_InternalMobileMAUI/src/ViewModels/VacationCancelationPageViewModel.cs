@@ -1,5 +1,4 @@
 using InternalMobileMAUI.Converters;
-using InternalMobileMAUI.Localization.Resources;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
@@ -37,23 +36,36 @@ namespace InternalMobileMAUI.ViewModels
             SelectedType = types[0];
         }
 
+        /// <summary>
+        /// Loads the employee's cancellable vacations and the vacation types to search by.
+        /// </summary>
+        private async Task GetVacationCancelations()
+        {
+            VacationCanels = (await vacationCancelationService.GetEmpCancelableVacation(CurrentInfo.UserPV))?.Data ?? [];
+            Types = (await vacationCancelationService.GetVacationTypes())?.Data?.Select(type => new IdValueModel(type.Key, type.Value)).ToList();
+        }
+
         public ObservableCollection<VacationModel> VacationCanels
         {
+            get => vacationCanels;
             set => base.SetProperty(ref vacationCanels, value);
         }
 
         public bool IsSearchVisible
         {
+            get => isSearchVisible;
             set => base.SetProperty(ref isSearchVisible, value);
         }
 
         public bool IsClearDateVisible
         {
+            get => isClearDateVisible;
             set => base.SetProperty(ref isClearDateVisible, value);
         }
 
         public string SelectedDate
         {
+            get => selectedDate;
             set => base.SetProperty(ref selectedDate, value);
         }
 
@@ -65,15 +77,18 @@ namespace InternalMobileMAUI.ViewModels
 
         public Dictionary<DateTime, DateTime> Dates
         {
+            get => dates;
             set => base.SetProperty(ref dates, value);
         }
 
         public IdValueModel SelectedType
         {
+            get => selectedType;
             set => base.SetProperty(ref selectedType, value);
         }
         public List<IdValueModel> Types
         {
+            get => types;
             set => base.SetProperty(ref types, value);
         }
 
@@ -104,18 +119,18 @@ namespace InternalMobileMAUI.ViewModels
         /// </summary>
         private async void CancelVacation(VacationModel vacation)
         {
-            var result = await vacationCancelationService.Cancel(vacation.RequestInfo.RequestId);
-            if (result.Success)
+            var result = await vacationCancelationService.SendCancelRequest(new ServicesRequestMessage { Vacation = vacation });
+            if (result?.Success == true)
             {
                 // Status text is taken from the current localization, not from the server reply.
-                vacation.ApprovalStatus = LocalizationResourceManager.Instance["APPROVECANCEL"];
+                vacation.ApprovalStatus = AppResources.APPROVECANCEL;
                 // Flipped only on success, so a failed cancel leaves the item's state unchanged.
                 vacation.CreateRequest = !vacation.CreateRequest;
                 await ShowSucceededMessage();
             }
             else
             {
-                await ShowFailedMessage(result.ResultMessage);
+                await ShowFailedMessage(result?.Message);
             }
 
         }

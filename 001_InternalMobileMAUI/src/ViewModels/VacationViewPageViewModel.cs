@@ -1,9 +1,8 @@
+using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Enums;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
-using InternalMobileMAUI.Pages;
 using InternalMobileMAUI.Services;
-using InternalMobileMAUI.Services.EmployeeServices;
 using Newtonsoft.Json;
 using Prism.Commands;
 using Prism.Navigation;
@@ -53,18 +52,30 @@ namespace InternalMobileMAUI.ViewModels
 
         /// <summary>
         /// Prism cannot await an async void method, so navigation finishes first and
-        /// VacationDetails fills in later through change notification. The awaited model is not
-        /// used afterwards.
+        /// VacationDetails fills in later through change notification. The page is opened with the
+        /// request's number as "RequestId"; the actions shown follow the request's step and who
+        /// is looking at it.
         /// </summary>
         public async void Initialize(INavigationParameters parameters)
         {
-            var model = await userRequestService.GetUserRequest(parameters);
-            // The leave number comes from UserInfo.Default, not from the navigation parameters. It
-            // is written to the field directly, so no VacationNO change notification is raised.
-            vacationNO = UserInfo.Default.VacationNo.ToString();
+            var model = await userRequestService.GetRequest(parameters.GetValue<string>("RequestId"));
+            Request = model as ServiceRequest;
+            VacationNO = model.RequestId;
 
-            // int.Parse accepts only a plain integer string; any other text throws here.
-            VacationDetails = await vacationService.GetVacationById(int.Parse(vacationNO));
+            VacationDetails = await vacationService.GetDetails(vacationNO);
+            VacationStartDate = vacationDetails.VacationStartDate;
+            VacationEndDate = vacationDetails.VacationEndDate;
+            VacationDuration = vacationDetails.VacationDuration;
+            ReturnToWorkDate = vacationDetails.ReturnToWorkDate;
+            StatusTitle = vacationDetails.RequestStatus;
+            Notes = vacationDetails.Notes;
+            Employees = vacationDetails.SelectedEmpList;
+            DeductedVacstionBalance = vacationDetails.deductedVacstionBalance;
+            IsEmpDeductedVisible = true;
+            var mine = request.RequesterId == CurrentInfo.UserID;
+            IsSubmitVisible = request.IsMeTheApprover();
+            IsCancelVisible = mine && request.CurrentStatus is "1" or "3";
+            IsContinueVisible = mine && request.CurrentStatus == "3";
         }
         /// <summary>
         /// Write-only. The value is read back only through the request field, whose
@@ -84,46 +95,57 @@ namespace InternalMobileMAUI.ViewModels
         }
         public string Notes
         {
+            get => notes;
             set { notes = value;OnPropertyChanged(nameof(Notes)); }
         }
         public string VacationNO
         {
+            get => vacationNO;
             set { vacationNO = value; OnPropertyChanged(nameof(VacationNO)); }
         }
         public string VacationStartDate
         { 
+            get => vacationStartDate;
             set { vacationStartDate = value; OnPropertyChanged(nameof(VacationStartDate)); }
         }
         public string VacationEndDate
         {
+            get => vacationEndDate;
             set { vacationEndDate = value; OnPropertyChanged(nameof(VacationEndDate)); }
         }
         public string VacationDuration
         {
+            get => vacationDuration;
             set { vacationDuration = value; OnPropertyChanged(nameof(VacationDuration)); }
         }
         public string ReturnToWorkDate
         {
+            get => returnToWorkDate;
             set { returnToWorkDate = value; OnPropertyChanged(nameof(ReturnToWorkDate)); }
         }
         public string StatusIcon
         {
+            get => statusIcon;
             set { statusIcon = value; OnPropertyChanged(nameof(StatusIcon)); }
         }
         public string StatusColor
         {
+            get => statusColor;
             set { statusColor = value; OnPropertyChanged(nameof(StatusColor)); }
         }
         public string StatusTitle
         {
+            get => statusTitle;
             set { statusTitle = value; OnPropertyChanged(nameof(StatusTitle)); }
         }
         public bool IsSubmitVisible
         {
+            get => isSubmitVisible;
             set { isSubmitVisible = value; OnPropertyChanged(nameof(IsSubmitVisible)); }
         }
         public bool IsCancelVisible
         {
+            get => isCancelVisible;
             set
             {
                 isCancelVisible = value; OnPropertyChanged(nameof(IsCancelVisible));
@@ -131,26 +153,32 @@ namespace InternalMobileMAUI.ViewModels
         }
         public bool IsEmpDeductedVisible
         {
+            get => isEmpDeductedVisible;
             set { isEmpDeductedVisible = value; OnPropertyChanged(nameof(IsEmpDeductedVisible)); }
         }
         public bool IsIconVisible
         {
+            get => isIconVisible;
             set { isIconVisible = value; OnPropertyChanged(nameof(IsIconVisible)); }
         }
         public bool IsContinueVisible
         {
+            get => isContinueVisible;
             set { isContinueVisible = value; OnPropertyChanged(nameof(IsContinueVisible)); }
         }
         public VacationView VacationDetails
         {
+            get => vacationDetails;
             set { vacationDetails = value; OnPropertyChanged(nameof(VacationDetails)); }
         }
         public IEnumerable<VacationSelectedSubtituteEmp> Employees
         {
+            get => employees;
             set { employees = value; OnPropertyChanged(nameof(Employees)); }
         }
         public IEnumerable<VacationBalance> DeductedVacstionBalance
         {
+            get => deductedVacstionBalance;
             set { deductedVacstionBalance = value; OnPropertyChanged(nameof(DeductedVacstionBalance)); }
         }
 
@@ -165,8 +193,8 @@ namespace InternalMobileMAUI.ViewModels
             ServicesRequestMessage submitRequestMessage = new ServicesRequestMessage(
                 vacationNO, request.WorkflowRequestId, UserInfo.Default.Email, UserInfo.Default.Language == "ar" ? "تم قبول طلب الإجازة" : "Your request has been approved and a Leave No has been allocated",
                 "Approve", "NewVacation");
-            var message = await userRequestService.SubmitCommonService(submitRequestMessage);
-            await Navigation.NavigateToPageAsync($"RequestResult?IsSuccessful={message.IsSuccessful}&MessageBody={message.Message}");
+            var message = await vacationService.Approve(submitRequestMessage);
+            await NavigationService.NavigateAsync(Screens.Message, new NavigationParameters { { "msg", message?.Message ?? AppResources.OpreationFail } });
         }
 
         private async void Resend()
@@ -186,18 +214,18 @@ namespace InternalMobileMAUI.ViewModels
                 Action = "Modify"
             };
 
-            var message = await userRequestService.SubmitCommonService(resendMessage);
-            await Navigation.NavigateToPageAsync($"RequestResult?IsSuccessful={message.IsSuccessful}&MessageBody={message.Message}");
+            var message = await vacationService.ReSendRequest(resendMessage);
+            await NavigationService.NavigateAsync(Screens.Message, new NavigationParameters { { "msg", message?.Message ?? AppResources.OpreationFail } });
         }
 
         private async void Cancel()
         {
-            // Unlike Approve and Resend, the cancel message carries no WorkflowRequestId. Its body
-            // is fixed English text whatever Language holds.
+            // Its body is fixed English text whatever Language holds.
             ServicesRequestMessage cancelMessage = new ServicesRequestMessage
             {
                 TransNo = vacationNO,
                 RequestType = "Vacation",
+                WorkflowRequestId = request.WorkflowRequestId,
                 Email = UserInfo.Default.Email,
                 Language = UserInfo.Default.Language,
                 ProfessionNo = UserInfo.Default.ProfessionNo.ToInt().ToString(),
@@ -205,8 +233,8 @@ namespace InternalMobileMAUI.ViewModels
                 Action = "Cancel"
             };
 
-            var message = await userRequestService.SubmitCommonService(cancelMessage);
-            await Navigation.NavigateToPageAsync($"RequestResult?IsSuccessful={message.IsSuccessful}&MessageBody={message.Message}");
+            var message = await vacationService.CancelRequest(cancelMessage);
+            await NavigationService.NavigateAsync(Screens.Message, new NavigationParameters { { "msg", message?.Message ?? AppResources.OpreationFail } });
 
         }
         

@@ -1,5 +1,6 @@
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Settings;
 using Prism.Commands;
 using Prism.Navigation;
 
@@ -8,13 +9,20 @@ namespace InternalMobileMAUI.ViewModels
     public partial class VerificationCodePageViewModel : ViewModelBase, IInitialize
     {
         #region Navigation Paramaters
+        public VerificationCodePageViewModel()
+        {
+            VerifyCode = new DelegateCommand(VerifyCodeClicked);
+            SendCode = new DelegateCommand(SendCodeClicked);
+        }
+
         /// <summary>
         /// Stored for later: verification reads "PhoneNumber" and "RegisterNav" from these
-        /// parameters.
+        /// parameters. The code is sent as the page opens.
         /// </summary>
         public void Initialize(INavigationParameters parameters)
         {
             this.parameters = parameters;
+            SendCodeClicked();
         }
         #endregion
 
@@ -24,27 +32,32 @@ namespace InternalMobileMAUI.ViewModels
 
         public string Code
         {
+            get => code;
             set { SetProperty(ref code, value); }
         }
 
         public bool ResendIsEnable
         {
+            get => resendIsEnable;
             set { SetProperty(ref resendIsEnable, value); }
         }
 
         public bool TimerIsVisible
         {
+            get => timerIsVisible;
             set { SetProperty(ref timerIsVisible, value); }
         }
 
         public bool VerifyIsEnable
         {
+            get => verifyIsEnable;
             set { SetProperty(ref verifyIsEnable, value); }
         }
 
 
         public string TimerCount
         {
+            get => timerCount;
             set { SetProperty(ref timerCount, value); }
         }
         #endregion
@@ -68,10 +81,12 @@ namespace InternalMobileMAUI.ViewModels
         private DelegateCommand sendCode;
         public DelegateCommand VerifyCode
         {
+            get => verifyCode;
             set { verifyCode = value; }
         }
         public DelegateCommand SendCode
         {
+            get => sendCode;
             set { sendCode = value; }
         }
 
@@ -86,7 +101,7 @@ namespace InternalMobileMAUI.ViewModels
                     return;
                 if (message.Success)
                 {
-                    if (message.Data.Status)
+                    if (message.Data)
                     {
                         // Resend stays off for 60 seconds. Device.StartTimer keeps firing every
                         // INTERVAL while UpdateTimer returns true, so that is about 60 ticks.
@@ -130,10 +145,11 @@ namespace InternalMobileMAUI.ViewModels
                     return;
                 if (message.Success)
                 {
-                    DisplayAlert(AppResources.SuccessMessageTitle, message.Error.Message, "Ok");
-                    // Any value that parses as a bool, true or false, leads to the map page. Only
-                    // a missing or unparseable value leads to the profile page.
-                    if (this.parameters["RegisterNav"] != null && bool.TryParse(this.parameters["RegisterNav"].ToString(), out bool result))
+                    Setting.IsVerified = true;
+                    DisplayAlert(AppResources.SuccessMessageTitle, "The code is confirmed.", "Ok");
+                    // A true "RegisterNav" leads to the map page; otherwise the page goes back to
+                    // the one that asked for the code.
+                    if (this.parameters["RegisterNav"] != null && bool.TryParse(this.parameters["RegisterNav"].ToString(), out bool result) && result)
                     {
                         // The callback is synchronous, so the navigation task is discarded instead
                         // of awaited.
@@ -142,10 +158,9 @@ namespace InternalMobileMAUI.ViewModels
                     else
                     {
                         var pagePrm = new NavigationParameters();
-                        // The key is the text "UserInfo", which comes from the interface member
-                        // name.
-                        pagePrm.Add(nameof(IUserInfoService.UserInfo), message.Data);
-                        _ = NavigationService.NavigateAsync("/NavigationPage/ProfilePage", pagePrm);
+                        // The key is the text "UserInfo", the name of the user's info in Setting.
+                        pagePrm.Add(nameof(Setting.UserInfo), message.Data);
+                        _ = NavigationService.GoBackAsync(pagePrm);
                     }
                 }
                 else
@@ -159,6 +174,21 @@ namespace InternalMobileMAUI.ViewModels
             {
                 //Action for loder hide
             });
+        }
+
+        /// <summary>
+        /// One tick of the resend countdown: shows the time left; at zero it hides the countdown,
+        /// enables resend and stops the timer.
+        /// </summary>
+        private bool UpdateTimer()
+        {
+            _delaytime -= INTERVAL;
+            TimerCount = _delaytime.ToString(@"mm\:ss");
+            if (_delaytime > TimeSpan.Zero)
+                return true;
+            TimerIsVisible = false;
+            ResendIsEnable = true;
+            return false;
         }
         #endregion
     }

@@ -2,23 +2,26 @@ using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
-using InternalMobileMAUI.ViewModels.PopUp;
-using InternalMobileMAUI.Views.PopUp;
+using InternalMobileMAUI.Services;
 using Mopups.Services;
 using Plugin.Fingerprint;
 using Plugin.Fingerprint.Abstractions;
 using Prism.Commands;
 using Prism.Dialogs;
+using Prism.Ioc;
 using Prism.Mvvm;
 using Prism.Navigation;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 #if ANDROID
 using AndroidX.Core.Content;
 using Android.Content.PM;
 #endif
 using GEModels = InternalMobileMAUI.Models;
 using PvModels = InternalMobileMAUI.Models.PelreNorEservicesModels;
+using Task = System.Threading.Tasks.Task;
 namespace InternalMobileMAUI.ViewModels
 {
     public partial class ViewModelBase : BindableBase, INavigationAware, IDestructible
@@ -85,23 +88,63 @@ namespace InternalMobileMAUI.ViewModels
         {
             get { return _viewAttachmentCommand; }
         }
+        /// <summary>
+        /// Goes back from the page, as CloseCommand does.
+        /// </summary>
+        public DelegateCommand GoBackCommand
+        {
+            get { return _closeCommand; }
+        }
         #endregion
         private static string requestedBy;
         public const int PageSize = 20;
         private string _title;
         private bool _isBusy;
         public bool CanNavigate;
-        private List<PvModels.Attachment> attachments;
-        private ObservableCollection<AttRecord> attachmentsList;
+        private List<PvModels.Attachment> attachments = new();
+        private ObservableCollection<AttRecord> attachmentsList = new();
+        private string selectedMenu;
+        private bool loadingIndicator;
         #region Constructor
+        /// <summary>
+        /// For the view models that declare their services as fields: the navigation and dialog
+        /// services, and every unset field whose type is a registered service, come from the container.
+        /// </summary>
+        protected ViewModelBase()
+        {
+            var container = ContainerLocator.Container;
+            NavigationService = container.Resolve<INavigationService>();
+            DialogService = container.Resolve<IDialogService>();
+            for (var type = GetType(); type != typeof(ViewModelBase); type = type.BaseType)
+                foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (field.GetValue(this) == null && ((IContainerRegistry)container).IsRegistered(field.FieldType))
+                        field.SetValue(this, container.Resolve(field.FieldType));
+            CreateCommands();
+        }
         public ViewModelBase(INavigationService navigationService)
         {
             NavigationService = navigationService;
+            CreateCommands();
         }
         public ViewModelBase(INavigationService navigationService, IDialogService dialogService)
         {
             NavigationService = navigationService;
             DialogService = dialogService;
+            CreateCommands();
+        }
+        private void CreateCommands()
+        {
+            OpenNotificationPageCommand = new DelegateCommand(OpenNotificationPageCommandExcute);
+            LogoutCommand = new DelegateCommand(LogoutCommandExcute);
+            SettingsCmd = new DelegateCommand(SettingsCmdExcute);
+            HidePopupCommand = new DelegateCommand(HidePopupCommandExcute);
+            ShowMenuCommand = new DelegateCommand(ShowMenuCommandExcute);
+            SelectMenuCommand = new DelegateCommand<string>(SelectMenuCommandExcute);
+            _closeCommand = new DelegateCommand(async () => await NavigationService.GoBackAsync());
+            _attndnceDprturCmd = new DelegateCommand(AttndnceDprturCmdExcute);
+            _pickFileCommand = new DelegateCommand(PickFileCommandExcute);
+            _removeAttachmentCommand = new DelegateCommand<AttRecord>(RemoveAttachmentCommandExcute);
+            _viewAttachmentCommand = new DelegateCommand<AttRecord>(ViewAttachmentCommandExcute);
         }
         public virtual void OnNavigatedFrom(INavigationParameters parameters)
         {
@@ -120,6 +163,7 @@ namespace InternalMobileMAUI.ViewModels
         /// </summary>
         public string Title
         {
+            get => _title;
             set
             {
                 _title = value;
@@ -132,7 +176,8 @@ namespace InternalMobileMAUI.ViewModels
         /// </summary>
         public bool IsBusy
         {
-            set { _isBusy = value; RaisePropertyChanged(); }
+            get => _isBusy;
+            set { _isBusy = value; RaisePropertyChanged(); RaisePropertyChanged(nameof(IsNotBusy)); }
         }
         /// <summary>
         /// Inverse of IsBusy
@@ -159,6 +204,22 @@ namespace InternalMobileMAUI.ViewModels
             get { return attachmentsList; }
             set { attachmentsList = value; RaisePropertyChanged(); }
         }
+        /// <summary>
+        /// The menu shown ("Menu"), null when none is.
+        /// </summary>
+        public string SelectedMenu
+        {
+            get { return selectedMenu; }
+            set { selectedMenu = value; RaisePropertyChanged(); }
+        }
+        /// <summary>
+        /// True while a page shows its loading indicator.
+        /// </summary>
+        public bool LoadingIndicator
+        {
+            get { return loadingIndicator; }
+            set { loadingIndicator = value; RaisePropertyChanged(); }
+        }
         private async void OpenNotificationPageCommandExcute()
         {
             SelectedMenu = null;
@@ -174,7 +235,8 @@ namespace InternalMobileMAUI.ViewModels
                 {
                     AppData.IsLoggedIn = false;
                     await SecureStorage.Default.SetAsync(ApiKeys.LoginInfoKey, "");
-                    await NavigationService.NavigateAsync(AppResources.LoginPage);
+                    MauiProgram.Logout();
+                    await NavigationService.NavigateAsync("/" + AppResources.LoginPage);
                 }
             }
             catch (Exception ex)
@@ -185,7 +247,7 @@ namespace InternalMobileMAUI.ViewModels
         private async void SettingsCmdExcute()
         {
             SelectedMenu = null;
-            await NavigationService.NavigateAsync("UserSettingPage");
+            await NavigationService.NavigateAsync(Constants.Screens.Settings);
         }
         private async void SelectMenuCommandExcute(string page)
         {
@@ -213,25 +275,6 @@ namespace InternalMobileMAUI.ViewModels
         }
         public virtual void Destroy()
         {
-        }
-        private async Task<bool> ShowOTPTimerPopup(string BizType, string pvNo)
-        {
-            try
-            {
-                await MopupService.Instance.PushAsync(new OTPTimerPopup(new DialogParameters { { "BizType", BizType }, { "TransNo", pvNo } }));
-                var timerPop = MopupService.Instance.PopupStack.LastOrDefault() as OTPTimerPopup;
-                var timerPopVM = timerPop?.BindingContext as OTPTimerPopupViewModel;
-
-                if (timerPopVM != null)
-                    return await timerPopVM.PopupCompletionSource.Task;
-                else
-                    return false;
-            }
-            catch (Exception ex)
-            {
-                System.Console.WriteLine(ex.Message);
-                return false;
-            }
         }
         private static async Task DisplayToast(string message)
         {
@@ -263,7 +306,7 @@ namespace InternalMobileMAUI.ViewModels
                             CtryCode = AppData.User.CountryCode
                         };
 
-                        AppData.PunchInOutTime = curDate.ToString("hh:mm:ss tt");
+                        AppData.PunchInOutTime = null;
                         var _param = new NavigationParameters() { { "PunchInOut", model } };
                         await NavigationService.NavigateAsync(ApiKeys.RemarksPage, _param);
                     }
@@ -342,9 +385,9 @@ namespace InternalMobileMAUI.ViewModels
                         {
                             FileResult fileData = fileResult.ToArray()[i];
                             var fileStream = await fileData.OpenReadAsync();
-                            long fLength = fileStream.Length / 1048576;
+                            double fLength = fileStream.Length / 1048576d;
                             string contentType = fileData.ContentType;
-                            if (fLength <= 8 && (contentType == "image/jpeg" || contentType == "image/jpg" || contentType == "image/png"))
+                            if (fLength <= 8)
                             {
                                 string extn = Path.GetExtension(fileData.FileName).ToLower();
                                 if (extn == ".pdf" || extn == ".doc" || extn == ".docx" || extn == ".txt" || extn == ".csv" || extn == ".xlsx" || extn == ".jpeg" || extn == ".jpg" || extn == ".png")
@@ -401,7 +444,7 @@ namespace InternalMobileMAUI.ViewModels
             var confirmed = result.Result.ToString().ToBoolean();
             if (confirmed)
             {
-                Attachments.RemoveAll(x => x.ImgName == item.ImgBase64);
+                Attachments.RemoveAll(x => convertBase64(x.ImgName) == item.ImgBase64);
                 AttachmentsList.Remove(item);
             }
         }
@@ -420,7 +463,7 @@ namespace InternalMobileMAUI.ViewModels
                 }
                 else
                 {
-                    var request = new AuthenticationRequestConfiguration("Authenticate using your Touch ID or Face ID for faster identification", new FingreDialog());
+                    var request = new AuthenticationRequestConfiguration("Authenticate using your Touch ID or Face ID for faster identification", "Place your finger on the fingerprint scanner");
                     var result = await CrossFingerprint.Current.AuthenticateAsync(request);
                     if (result.Authenticated)
                     {
@@ -501,6 +544,101 @@ namespace InternalMobileMAUI.ViewModels
                 await DialogService.ShowDialogAsync("AlertPopup", new DialogParameters { { "Message", ex.Message } });
                 return false;
             }
+        }
+        #endregion
+
+        #region Helpers
+        /// <summary>
+        /// The base64 text of a "data:...;base64," string; other text as it is.
+        /// </summary>
+        private static string convertBase64(string base64)
+        {
+            return base64?[(base64.IndexOf(',') + 1)..];
+        }
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            RaisePropertyChanged(propertyName);
+        }
+        /// <summary>
+        /// Runs the work with the page busy; an error is shown as an alert.
+        /// </summary>
+        public async Task ExecuteWithLoader(Func<Task> action)
+        {
+            IsBusy = true;
+            try
+            {
+                await action();
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert(AppResources.ErrorMessageTitle, ex.Message);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
+        }
+        public Task ExecuteWithLoader(Action action)
+        {
+            return ExecuteWithLoader(() => { action(); return Task.CompletedTask; });
+        }
+        /// <summary>
+        /// Shows an alert on the page on top.
+        /// </summary>
+        public Task DisplayAlert(string title, string message, string ok = null)
+        {
+            return Application.Current.Windows[0].Page.DisplayAlert(title, message, ok ?? AppResources.Ok);
+        }
+        /// <summary>
+        /// Shows the message of a result, titled as a success or an error.
+        /// </summary>
+        public Task DisplayMessageResult<T>(ResultMessage<T> result)
+        {
+            return DisplayAlert(result.IsSuccess ? AppResources.SuccessMessageTitle : AppResources.ErrorMessageTitle, result.Message);
+        }
+        public Task ShowSucceededMessage()
+        {
+            return DisplayAlert(null, AppResources.SuccessMessageTitle);
+        }
+        public Task ShowFailedMessage(string message)
+        {
+            return DisplayAlert(AppResources.ErrorMessageTitle, message ?? AppResources.OpreationFail);
+        }
+        public Task AlertSuccessMessage(string message)
+        {
+            return DisplayAlert(AppResources.SuccessMessageTitle, message);
+        }
+        /// <summary>
+        /// Opens a route of AppRoutes (a page name, with an optional query) from this page.
+        /// </summary>
+        public Task<INavigationResult> ShellGoToAsync(string route, GoToOptions options = null)
+        {
+            return NavigationService.NavigateAsync(route);
+        }
+        /// <summary>
+        /// Starts over on the home page.
+        /// </summary>
+        public Task<INavigationResult> GotoMainPage()
+        {
+            return NavigationService.NavigateAsync("/" + Constants.Screens.HomePage);
+        }
+        /// <summary>
+        /// The page the app shows, on which alerts appear.
+        /// </summary>
+        public Page Current => Application.Current.Windows[0].Page;
+        /// <summary>
+        /// Whether the user may leave the page with the back button.
+        /// </summary>
+        public bool CanGoBack { get; set; } = true;
+        /// <summary>
+        /// Asks the message's question (or tells it, when it has no cancel text) and runs its Submit on OK.
+        /// </summary>
+        public async Task CreateServicesRequestMessage(PvModels.ServicesRequestMessage message)
+        {
+            var parameters = new DialogParameters { { "Message", message.Content }, { "Ok", message.AcceptButtonText }, { "Cancel", message.CancelButtonText } };
+            var result = await DialogService.ShowDialogAsync(message.CancelButtonText == null ? "AlertPopup" : "ConfirmationPopup", parameters);
+            if (result.Result == ButtonResult.OK)
+                message.Submit?.Invoke();
         }
         #endregion
     }

@@ -1,5 +1,4 @@
 using System;
-using InternalMobileMAUI.Localization;
 using Prism.Navigation;
 using System.Threading.Tasks;
 using InternalMobileMAUI.Enums;

@@ -28,30 +28,43 @@ namespace InternalMobileMAUI.ViewModels
         /// </summary>
         public async void Initialize(INavigationParameters parameters)
         {
+            ZentelinData = parameters.GetValue<Zentelin>("zentelin");
+            AttachmentList = ZentelinAttachementPageViewModel.Records(_zentelinData);
+            HasAttach = _attachmentList.Count > 0;
+        }
+
+        public ZentelinExplainPageViewModel()
+        {
+            ViewAttachmentCommand = new DelegateCommand<ZentelinAttRecord>(ViewAttachment);
         }
 
         public Zentelin ZentelinData
         {
+            get => _zentelinData;
             set => SetProperty(ref _zentelinData, value);
         }
 
         public ObservableCollection<string> Zentelin_Images
         {
+            get => _zentelinImages;
             set => SetProperty(ref _zentelinImages, value);
         }
 
         public ObservableCollection<string> Zentelin_Pdfs
         {
+            get => _zentelinPdfs;
             set => SetProperty(ref _zentelinPdfs, value);
         }
 
         public ObservableCollection<ZentelinAttRecord> AttachmentList
         {
+            get => _attachmentList;
             set => SetProperty(ref _attachmentList, value);
         }
 
         public bool HasAttach
         {
+            get => _hasAttach;
             set => SetProperty(ref _hasAttach, value);
         }
 
@@ -67,6 +80,7 @@ namespace InternalMobileMAUI.ViewModels
 
         private async void ViewAttachment(ZentelinAttRecord item)
         {
+            await ZentelinAttachementPageViewModel.Open(zentelinService, item, ShowImage);
         }
     }
 }

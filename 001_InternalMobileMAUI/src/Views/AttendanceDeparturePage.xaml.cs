@@ -1,3 +1,5 @@
+using InternalMobileMAUI.ViewModels;
+
 namespace InternalMobileMAUI.Views;
 
 public partial class AttendanceDeparturePage
@@ -13,5 +15,7 @@ public partial class AttendanceDeparturePage
     protected override void OnAppearing()
     {
         base.OnAppearing();
+        if (BindingContext is AttendanceDeparturePageViewModel viewModel)
+            viewModel.MapOnPage = map;
     }
 }

@@ -1,5 +1,3 @@
-using InternalMobileMAUI.Infrastructure;
-using InternalMobileMAUI.ViewModels.VersionControl;
 using Mopups.Pages;
 
 namespace InternalMobileMAUI.Views;
@@ -12,4 +10,9 @@ public partial class BlockedAppVersionPage : PopupPage
         // page push.
         InitializeComponent();
     }
+
+    /// <summary>
+    /// The back button does not close it: a blocked version goes no further.
+    /// </summary>
+    protected override bool OnBackButtonPressed() => true;
 }

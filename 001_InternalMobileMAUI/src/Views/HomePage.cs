@@ -11,6 +11,14 @@ namespace InternalMobileMAUI.Views;
 [global::Microsoft.Maui.Controls.Xaml.XamlCompilation(global::Microsoft.Maui.Controls.Xaml.XamlCompilationOptions.Compile)]
 public partial class HomePage : ContentPage
 {
+	private StackLayout stBasma;
+	private StackLayout stZentelin;
+	private StackLayout stTasks;
+	private Syncfusion.Maui.Toolkit.RotatorView.SfRotator lst;
+	private Syncfusion.Maui.Toolkit.RotatorView.SfRotator indicatorView;
+	private Syncfusion.Maui.Toolkit.SegmentedControl.SfSegmentedControl _;
+	private AbsoluteLayout grdTabs;
+
 #pragma warning disable CS9274 // Runtime provider is unused
 	public HomePage()
 	{

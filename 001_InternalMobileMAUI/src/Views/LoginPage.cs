@@ -6,6 +6,8 @@ using System.Diagnostics.CodeAnalysis;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Prism.Ioc;
+using InternalMobileMAUI.Behaviors;
+using InternalMobileMAUI.ViewModels;
 
 namespace InternalMobileMAUI.Views;
 [global::Microsoft.Maui.Controls.Xaml.XamlCompilation(global::Microsoft.Maui.Controls.Xaml.XamlCompilationOptions.Compile)]
@@ -15,9 +17,9 @@ public partial class LoginPage : ContentPage
 	private Image img;
 	private Entry userName;
 	private ScrollView sc;
-	private Syncfusion.Maui.Toolkit.Buttons.SfButton passRec;
-	private Syncfusion.Maui.Toolkit.Buttons.SfButton isNum;
-	private Button userRec;
+	private RequiredValidatorBehavior passRec;
+	private IsNumValidateBehavior isNum;
+	private RequiredValidatorBehavior userRec;
 
 #pragma warning disable CS9274 // Runtime provider is unused
 	public LoginPage()
@@ -43,6 +45,15 @@ public partial class LoginPage : ContentPage
 #pragma warning restore // Restore all warnings
 	}
 
+	/// <summary>
+	/// Signs in only once the page's validation behaviors accept the employee number and password.
+	/// </summary>
+	private void Login_Clicked(object sender, EventArgs e)
+	{
+		if (isNum.IsValid && userRec.IsValid && passRec.IsValid)
+			((LoginPageViewModel)BindingContext).LoginCommand.Execute();
+	}
+
 	[MemberNotNull(nameof(passRec), nameof(isNum), nameof(userRec))]
 	[GeneratedCode("Microsoft.Maui.Controls.SourceGen", "1.0.0.0")]
 #pragma warning disable CS0436 // Conflicts with imported type
@@ -55,9 +66,9 @@ public partial class LoginPage : ContentPage
 		img = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Microsoft.Maui.Controls.Image>(this, "img");
 		userName = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Microsoft.Maui.Controls.Entry>(this, "userName");
 		sc = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Microsoft.Maui.Controls.ScrollView>(this, "sc");
-		passRec = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Syncfusion.Maui.Toolkit.Buttons.SfButton>(this, "passRec");
-		isNum = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Syncfusion.Maui.Toolkit.Buttons.SfButton>(this, "isNum");
-		userRec = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::Microsoft.Maui.Controls.Button>(this, "userRec");
+		passRec = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::InternalMobileMAUI.Behaviors.RequiredValidatorBehavior>(this, "passRec");
+		isNum = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::InternalMobileMAUI.Behaviors.IsNumValidateBehavior>(this, "isNum");
+		userRec = global::Microsoft.Maui.Controls.NameScopeExtensions.FindByName<global::InternalMobileMAUI.Behaviors.RequiredValidatorBehavior>(this, "userRec");
 	}
 #pragma warning restore CS0436 // Conflicts with imported type
 }

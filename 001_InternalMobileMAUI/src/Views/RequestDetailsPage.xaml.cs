@@ -1,5 +1,3 @@
-using InternalMobileMAUI.ViewModels.ServiceRequests;
-
 namespace InternalMobileMAUI.Views;
 
 public partial class RequestDetailsPage : TabbedPage

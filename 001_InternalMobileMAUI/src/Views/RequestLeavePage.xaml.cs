@@ -1,10 +1,7 @@
 using System.Runtime.CompilerServices;
 using InternalMobileMAUI.Controls;
-using InternalMobileMAUI.Infrastructure;
-using InternalMobileMAUI.Models.Enums;
 using InternalMobileMAUI.Services;
 using InternalMobileMAUI.ViewModels;
-using InternalMobileMAUI.ViewModels.ServiceRequests.Leave;
 using Prism.Common;
 using System;
 using Prism.Navigation;
@@ -34,7 +31,7 @@ public partial class RequestLeavePage : ContentPage, IDestructible
     {
         // The tapped button's text and this page's view model are passed to the picker; sender
         // must be a Button.
-        this.ShowPopup(new pickerPopupPage((sender as Button).Text, (RequestLeaveViewModel)BindingContext)
+        this.ShowPopup(new pickerPopupPage((sender as Button).Text, (RequestLeavePageViewModel)BindingContext)
         {
             Id = "Test3",
             ResourceId = "Test3",

@@ -8,6 +8,8 @@ namespace InternalMobileMAUI.Views;
 [XamlFilePath("Views/ResetPassword/ResetPwdVerifyCode.xaml")]
 public partial class ResetPwdVerifyCode : ContentPage
 {
+	private Entry xCode;
+
 #pragma warning disable CS9274 // Runtime provider is unused
 	public ResetPwdVerifyCode()
 	{

@@ -1,5 +1,3 @@
-using InternalMobileMAUI.Resources;
-
 namespace InternalMobileMAUI.Views;
 
 public partial class SettingsPage : ContentPage

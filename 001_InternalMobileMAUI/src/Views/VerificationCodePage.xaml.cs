@@ -1,4 +1,4 @@
-using InternalMobileMAUI.ViewModels.Authentication;
+using InternalMobileMAUI.ViewModels;
 
 namespace InternalMobileMAUI.Views;
 
@@ -21,11 +21,10 @@ public partial class VerificationCodePage : ContentPage
 
     private void xCode_TextChanged(object? sender, TextChangedEventArgs e)
     {
-        // Runs on every edit. Each time the text becomes exactly four characters, a new view model
-        // replaces the old one.
-        if (xCode.Text.Length == 4)
+        // Runs on every edit. Once the text has its four characters, the code can be verified.
+        if (xCode.Text?.Length == 4)
         {
-			BindingContext = new VerificationCodeViewModel();
+			((VerificationCodePageViewModel)BindingContext).VerifyIsEnable = true;
         } 
     }
 }

@@ -9,6 +9,8 @@ namespace InternalMobileMAUI.Views;
 [XamlFilePath("Views/ServiceRequests/Zentelin/ZentelinAttachementPage.xaml")]
 public partial class ZentelinAttachementPage : ContentPage
 {
+	private StackLayout stAttachments;
+	private Syncfusion.Maui.BottomSheet.SfBottomSheet _;
 #pragma warning disable CS9274 // Runtime provider is unused
 	public ZentelinAttachementPage()
 	{

@@ -9,6 +9,7 @@ namespace InternalMobileMAUI.Views;
 [XamlFilePath("Views/ServiceRequests/Zentelin/ZentelinExplainPage.xaml")]
 public partial class ZentelinExplainPage : ContentPage
 {
+	private StackLayout stAttachments;
 #pragma warning disable CS9274 // Runtime provider is unused
 	public ZentelinExplainPage()
 	{

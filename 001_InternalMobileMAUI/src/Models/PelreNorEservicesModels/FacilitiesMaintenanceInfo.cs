@@ -22,4 +22,11 @@ public class FacilitiesMaintenanceInfo
     public virtual FacilitiesMaintenanceInfoFaultyTypeLookup FacilitiesMaintenanceInfoFaultyTypeLookup { get; set; }
 
     public virtual ServicesUsersRequest ServicesUsersRequest { get; set; }
+
+    /// <summary>
+    /// BuildSite is BuildingSite; Attachment holds the request's files.
+    /// </summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public string BuildSite { get => BuildingSite; set => BuildingSite = value; }
+    public List<Attachment> Attachment { get; set; }
 }

@@ -11,6 +11,16 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public int MainCategoryId { get; set; }
         public string MainCategoryName { get; set; }
         public bool IsEnabled { get; set; }
+
+        /// <summary>
+        /// RequestId is MainCategoryId as text and RequestNameAr the MainCategoryName;
+        /// RequestNameEn is its English name.
+        /// </summary>
+        [JsonIgnore]
+        public string RequestId { get => MainCategoryId.ToString(); set => MainCategoryId = value.ToInt(); }
+        [JsonIgnore]
+        public string RequestNameAr { get => MainCategoryName; set => MainCategoryName = value; }
+        public string RequestNameEn { get; set; }
     }
 
     public class ManagementSupportSubCategoryLookupView

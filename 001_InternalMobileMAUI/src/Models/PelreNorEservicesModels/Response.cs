@@ -20,5 +20,9 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public string EmpID { get; set; }
         public string EmpPhoneNumber { get; set; }
         public string OTP { get; set; }
+        /// <summary>
+        /// The password the reset sets.
+        /// </summary>
+        public string NewPassword { get; set; }
     }
 }

@@ -255,9 +255,9 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public string RequestID { get; set; }
         public string To { get; set; }
-        [JsonIgnore]
+        [Newtonsoft.Json.JsonIgnore]
         public string Language { get => isArabic ? "1" : "2"; set => isArabic = value == "1"; }
-        [JsonIgnore]
+        [Newtonsoft.Json.JsonIgnore]
         public string IDNo { get => idNo; set => idNo = value; }
         #endregion
     }

@@ -8,6 +8,7 @@ public class SubstituteEmployee
     private string _FullEmpName;
     public string FullEmpName
     {
+        get => _FullEmpName;
         set
         {
             _FullEmpName = value;
@@ -17,6 +18,7 @@ public class SubstituteEmployee
     private string _EmpCode;
     public string EmpCode
     {
+        get => _EmpCode;
         set
         {
             _EmpCode = value;

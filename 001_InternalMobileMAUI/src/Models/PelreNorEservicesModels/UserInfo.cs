@@ -647,5 +647,20 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public string Document_Three_Image_Code { get; set; }
         public string Document_Four_Image_Code { get; set; }
         #endregion
+
+        #region Punch
+        /// <summary>
+        /// Code and DeptCode under the names the punch in/out reads, and the employee's punch settings.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string EmpNo => Code;
+        [Newtonsoft.Json.JsonIgnore]
+        public string DPCode => DeptCode;
+        public string EntityName { get; set; }
+        public string EntityCode { get; set; }
+        public string CountryCode { get; set; }
+        public string IsPunchApprovalReqd { get; set; }
+        public bool EnableToSaveGeoLoc { get; set; }
+        #endregion
     }
 }

@@ -9,6 +9,7 @@ public class VacationBalance
     private string _description;
     public string Description
     {
+        get => _description;
         set
         {
             _description = value;
@@ -18,6 +19,7 @@ public class VacationBalance
     private string _Value;
     public string Value
     {
+        get => _Value;
         set
         {
             _Value = value;
@@ -27,6 +29,7 @@ public class VacationBalance
     private string _valueAfterDiscount;
     public string ValueAfterDiscount
     {
+        get => _valueAfterDiscount;
         set
         {
             _valueAfterDiscount = value;

@@ -9,6 +9,7 @@ public class VacationSelectedSubtituteEmp
     private string _VacationNo;
     public string VacationNo
     {
+        get => _VacationNo;
         set
         {
             _VacationNo = value;
@@ -18,6 +19,7 @@ public class VacationSelectedSubtituteEmp
     private string _EmpCode;
     public string EmpCode
     {
+        get => _EmpCode;
         set
         {
             _EmpCode = value;
@@ -27,6 +29,7 @@ public class VacationSelectedSubtituteEmp
     private string _EmpFullName;
     public string EmpFullName
     {
+        get => _EmpFullName;
         set
         {
             _EmpFullName = value;
@@ -36,6 +39,7 @@ public class VacationSelectedSubtituteEmp
     private string _DeptSideCode;
     public string DeptSideCode
     {
+        get => _DeptSideCode;
         set
         {
             _DeptSideCode = value;
@@ -45,6 +49,7 @@ public class VacationSelectedSubtituteEmp
     private string _DeptSideDesc;
     public string DeptSideDesc
     {
+        get => _DeptSideDesc;
         set
         {
             _DeptSideDesc = value;

@@ -1,8 +1,6 @@
-using System;
 using Prism.Commands;
 using Mopups.Services;
 using Microsoft.Maui.ApplicationModel;
-using Mopups.Interfaces;
 using CommunityToolkit.Maui.Alerts;
 using InternalMobileMAUI.Settings;
 
@@ -13,6 +11,21 @@ namespace InternalMobileMAUI.ViewModels.Popups
     /// </summary>
     public class ActivateBiomitricPopupViewModel : ViewModelBase
     {
+        /// <summary>
+        /// Accept checks the device and goes on; reject turns fingerprint sign-in off and goes on
+        /// to the main page.
+        /// </summary>
+        public ActivateBiomitricPopupViewModel()
+        {
+            AcceptCommand = new DelegateCommand(ActivateFingerprint);
+            RejectCommand = new DelegateCommand(async () =>
+            {
+                Setting.IsFingerPrintActive = false;
+                await MopupService.Instance.PopAllAsync();
+                await GotoMainPage();
+            });
+        }
+
         #region Delegate Commands
         private DelegateCommand acceptCommand;
         public DelegateCommand AcceptCommand
@@ -29,16 +42,18 @@ namespace InternalMobileMAUI.ViewModels.Popups
 
         #region Methods
         /// <summary>
-        /// Both outcomes end on the main page. Only the unsupported branch turns the setting off
-        /// and closes popups.
+        /// Both outcomes close the popups and end on the main page; the setting is turned on only
+        /// where the device supports it.
         /// </summary>
         private async void ActivateFingerprint()
         {
             // Passing true lets alternative authentication also count as available.
             if (await Plugin.Fingerprint.CrossFingerprint.Current.IsAvailableAsync(true))
             {
+                Setting.IsFingerPrintActive = true;
                 MainThread.BeginInvokeOnMainThread(async () =>
                 {
+                    await MopupService.Instance.PopAllAsync();
                     await GotoMainPage();
                 });
             }

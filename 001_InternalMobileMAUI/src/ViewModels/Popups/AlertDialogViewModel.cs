@@ -1,4 +1,3 @@
-using InternalMobileMAUI.Settings;
 using Prism.Commands;
 using Prism.Dialogs;
 using Prism.Mvvm;
@@ -6,7 +5,7 @@ using System;
 
 namespace InternalMobileMAUI.ViewModels.Popups;
 /// <summary>
-/// Yes/no dialog whose result is returned as a bool under "Result".
+/// Yes/no dialog whose answer is returned as OK/Cancel and as a bool under "Result".
 /// </summary>
 public class AlertDialogViewModel : BindableBase, IDialogAware
 {
@@ -14,9 +13,8 @@ public class AlertDialogViewModel : BindableBase, IDialogAware
     {
         CloseCommand = new DelegateCommand<string>(arg =>
         {
-            // Only the exact string "Y" gives true. "y" or any other value gives false, and a null
-            // argument throws.
-            RequestClose?.Invoke(new DialogParameters { { "Result", arg.Equals("Y") } });
+            // Only the exact string "Y" gives true (OK); "y", null or any other value gives false (Cancel).
+            ((IDialogAware)this).RequestClose.Invoke(new DialogParameters { { "Result", arg == "Y" } }, arg == "Y" ? ButtonResult.OK : ButtonResult.Cancel);
         });
     }
 
@@ -24,57 +22,70 @@ public class AlertDialogViewModel : BindableBase, IDialogAware
     private string title;
     public string Title
     {
+        get => title;
         set
         {
+            SetProperty(ref title, value);
         }
     }
 
     private string ok;
     public string Ok
     {
+        get => ok;
         set
         {
+            SetProperty(ref ok, value);
         }
     }
 
     private string cancel;
     public string Cancel
     {
+        get => cancel;
         set
         {
+            SetProperty(ref cancel, value);
         }
     }
 
     private string message;
     public string Message
     {
+        get => message;
         set
         {
+            SetProperty(ref message, value);
         }
     }
     #endregion
 
     private readonly DelegateCommand<string> closeCommand;
-    public event Action<IDialogParameters>? RequestClose;
     public DelegateCommand<string> CloseCommand
     {
         get;
     }
     /// <summary>
-    /// Prism's dialog listener is this explicit member, separate from the public RequestClose event
-    /// above.
+    /// Prism's dialog listener, set by the dialog service when the dialog opens; CloseCommand closes through it.
     /// </summary>
     DialogCloseListener IDialogAware.RequestClose { get; }
+    /// <summary>
+    /// The image an "ImageBase64" parameter brings (ImageViewPopup).
+    /// </summary>
+    public ImageSource Image { get => image; private set => SetProperty(ref image, value); }
+    private ImageSource image;
+    public bool CanCloseDialog() => true;
     public void OnDialogOpened(IDialogParameters parameters)
     {
+        Title = parameters.GetValue<string>("Title");
+        Message = parameters.GetValue<string>("Message");
+        Ok = parameters.GetValue<string>("Ok") ?? AppResources.Ok;
+        Cancel = parameters.GetValue<string>("Cancel") ?? AppResources.CancelOption;
+        var base64 = parameters.GetValue<string>("ImageBase64");
+        if (base64 != null)
+            Image = ImageSource.FromStream(() => new MemoryStream(Convert.FromBase64String(base64[(base64.IndexOf(',') + 1)..])));
     }
     public void OnDialogClosed()
     {
-    }
-    private void OnClose(string args)
-    {
-        // Besides closing, this path stores the answer in the global IsNetwork flag.
-        GlobalSettings.Instance.AppSettings.IsNetwork = args.Equals("Y");
-        RequestClose?.Invoke(new DialogParameters { { "Result", args.Equals("Y") } });
     }
 }

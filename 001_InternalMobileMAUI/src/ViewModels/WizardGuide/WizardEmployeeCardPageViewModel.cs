@@ -1,10 +1,4 @@
-using InternalMobileMAUI.Enums;
-using InternalMobileMAUI.Models.PelreNorEservicesModels;
-using InternalMobileMAUI.Services.PelreNorEservices;
-using Prism.Navigation;
-using System;
 using Prism.Commands;
-using InternalMobileMAUI.Extensions;
 using Mopups.Services;
 using InternalMobileMAUI.Views.WizardGuide;
 

@@ -1,11 +1,5 @@
-using InternalMobileMAUI.Enums;
-using InternalMobileMAUI.Models.PelreNorEservicesModels;
-using InternalMobileMAUI.Services;
-using InternalMobileMAUI.Services.PelreNorEservices;
 using Mopups.Services;
 using Prism.Commands;
-using Prism.Navigation;
-using System;
 
 namespace InternalMobileMAUI.ViewModels.WizardGuide
 {

@@ -27,21 +27,25 @@ public partial class ServiceItem
 
     public string Icon
     {
+        get => (string)GetValue(IconProperty);
         set => SetValue(IconProperty, value);
     }
 
     public string Title
     {
+        get => (string)GetValue(TitleProperty);
         set => SetValue(TitleProperty, value);
     }
 
     public ICommand Command
     {
+        get => (ICommand)GetValue(CommandProperty);
         set => SetValue(CommandProperty, value);
     }
 
     public string CommandParameter
     {
+        get => (string)GetValue(CommandParameterProperty);
         set => SetValue(CommandParameterProperty, value);
     }
 

@@ -3,19 +3,14 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Foundation;
 using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
-using InternalMobileMAUI.Views.ServiceRequests.FacilitiesMaintainance;
-using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.Maui.Controls;
-using Plugin.Firebase.CloudMessaging;
 using Microsoft.Maui.Storage;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Prism;
 using Prism.Commands;
 using Prism.Navigation;
 using static System.Net.Mime.MediaTypeNames;
@@ -30,39 +25,39 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
         ServiceUserRequestModel<FacilitiesMaintenanceInfo> details;
 
         #region Prop 
-        public ServiceRequest RequestService { set { SetProperty(ref requestService, value); } }
-        public ServiceRequest TaskService { set { SetProperty(ref taskService, value); } }
-        public ServiceUserRequestModel<FacilitiesMaintenanceInfo> Details { set { SetProperty(ref details, value); } }
+        public ServiceRequest RequestService { get => requestService; set { SetProperty(ref requestService, value); } }
+        public ServiceRequest TaskService { get => taskService; set { SetProperty(ref taskService, value); } }
+        public ServiceUserRequestModel<FacilitiesMaintenanceInfo> Details { get => details; set { SetProperty(ref details, value); } }
 
 
         IdValueModel selectedType;
-        public IdValueModel SelectedType { set { SetProperty(ref selectedType, value); } }
+        public IdValueModel SelectedType { get => selectedType; set { SetProperty(ref selectedType, value); } }
 
-        public ObservableCollection<IdValueModel> Types { set { SetProperty(ref types, value); } }
+        public ObservableCollection<IdValueModel> Types { get => types; set { SetProperty(ref types, value); } }
         ObservableCollection<IdValueModel> types;
 
-        public string BuildSite { set { SetProperty(ref buildSite, value); } }
+        public string BuildSite { get => buildSite; set { SetProperty(ref buildSite, value); } }
         string buildSite;
 
-        public string Description { set { SetProperty(ref description, value); } }
+        public string Description { get => description; set { SetProperty(ref description, value); } }
         string description;
 
-        public string Notes { set { SetProperty(ref notes, value); } }
+        public string Notes { get => notes; set { SetProperty(ref notes, value); } }
         string notes;
 
-        public bool IsEnabledForm { set { SetProperty(ref isEnabledForm, value); } }
+        public bool IsEnabledForm { get => isEnabledForm; set { SetProperty(ref isEnabledForm, value); RaisePropertyChanged(nameof(IsEnabledBtnSend)); } }
         bool isEnabledForm;
 
-        public bool IsVisibleNotes { set { SetProperty(ref isVisibleNotes, value); } }
+        public bool IsVisibleNotes { get => isVisibleNotes; set { SetProperty(ref isVisibleNotes, value); } }
         bool isVisibleNotes;
 
-        public bool IsVisibleNotification { set { SetProperty(ref isVisibleNotification, value); } }
+        public bool IsVisibleNotification { get => isVisibleNotification; set { SetProperty(ref isVisibleNotification, value); } }
         bool isVisibleNotification;
 
-        public bool IsVisibleBtnSend { set { SetProperty(ref isVisibleBtnSend, value); } }
+        public bool IsVisibleBtnSend { get => isVisibleBtnSend; set { SetProperty(ref isVisibleBtnSend, value); } }
         bool isVisibleBtnSend;
 
-        public bool IsVisibleBtnNewRequest { set { SetProperty(ref isVisibleBtnNewRequest, value); } }
+        public bool IsVisibleBtnNewRequest { get => isVisibleBtnNewRequest; set { SetProperty(ref isVisibleBtnNewRequest, value); } }
         bool isVisibleBtnNewRequest;
 
 
@@ -73,11 +68,19 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
             get { return isEnabledForm && !dataFromAPI; }
         }
 
-        public bool IsVisibleBtnTask { set { SetProperty(ref isVisibleBtnTask, value); } }
+        public bool IsVisibleBtnTask { get => isVisibleBtnTask; set { SetProperty(ref isVisibleBtnTask, value); } }
         bool isVisibleBtnTask;
 
-        public bool IsVisibleBtnCancel { set { SetProperty(ref isVisibleBtnCancel, value); } }
+        public bool IsVisibleBtnCancel { get => isVisibleBtnCancel; set { SetProperty(ref isVisibleBtnCancel, value); } }
         bool isVisibleBtnCancel;
+
+        bool dataFromAPI;
+
+        /// <summary>
+        /// The number of the employee a task is reassigned to.
+        /// </summary>
+        public string ReAssignTo { get => reAssignTo; set { SetProperty(ref reAssignTo, value); } }
+        string reAssignTo;
 
         DelegateCommand cmdNewRequest;
         public DelegateCommand CmdNewRequest => cmdNewRequest ?? (cmdNewRequest = new DelegateCommand(InitNewRequest));
@@ -87,6 +90,11 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
 
         DelegateCommand cmdReAssign;
         public DelegateCommand CmdReAssign => cmdReAssign ?? (cmdReAssign = new DelegateCommand(async () => DoReAssign()));
+
+        DelegateCommand cmdSend, cmdAccept, cmdReject;
+        public DelegateCommand CmdSend => cmdSend ??= new DelegateCommand(SendRequest);
+        public DelegateCommand CmdAccept => cmdAccept ??= new DelegateCommand(AcceptAction);
+        public DelegateCommand CmdReject => cmdReject ??= new DelegateCommand(RejectAction);
 
 
         #endregion 
@@ -127,7 +135,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
 				pageValues = new ServiceRequest { RequestID = pageValues3.TaskID };
 				isCompleted = true;
 			}
-			else if (parameters.ContainsKey("ViewModel") && staticValue.Cash is ServiceRequest pageValues4)
+			else if (parameters.ContainsKey("ViewModel") && parameters["ViewModel"] is ServiceRequest pageValues4)
 			{
 				pageValues = pageValues4;
 				isCompleted = true;
@@ -148,6 +156,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
 				return;
 			}
 
+			await GetDetails(pageValues.RequestID);
 			// ✅ تهيئة الحالة بناءً على التاسك أو الريكويست
 			IsVisibleBtnTask = pageValues.TaskType == staticValue.ServiceName.FacilityMaintenance;
 			IsVisibleBtnNewRequest = !isVisibleBtnTask;
@@ -266,11 +275,12 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
             DoActionAttachment();
         }
 
-        async void GetDetails(string requestID)
+        async Task GetDetails(string requestID)
         {
-            ExecuteWithLoader(async () =>
+            await ExecuteWithLoader(async () =>
             {
-                var details = await _facilitiesMaintainanceService.FacilitiesMaintenanceRequestDetails(requestID);
+                var result = await _facilitiesMaintainanceService.GetDetails(requestID);
+                var details = new ResultMessage<ServiceUserRequestModel<FacilitiesMaintenanceInfo>> { Data = result?.Data?.ToObject<ServiceUserRequestModel<FacilitiesMaintenanceInfo>>(), StatusCode = result?.StatusCode ?? default };
 
                 if (details != null && details.IsSuccess && details.DataObj != null)
                 {
@@ -278,9 +288,9 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
                     var _allItems = new ObservableCollection<IdValueModel>();
                     _allItems = await ServiceRequestService.GetBuildingFacilitiesTypes();
 
-                    // The type is matched by Value against BuildSite. If nothing matches,
+                    // The type is matched by Id against FaultyTypeID. If nothing matches,
                     // SelectedType is null. The change is raised explicitly as well.
-                    SelectedType = _allItems.FirstOrDefault(z => z.Value == details.DataObj.FacilitiesMaintenanceInfo.BuildSite);
+                    SelectedType = _allItems.FirstOrDefault(z => z.ID == details.DataObj.FacilitiesMaintenanceInfo.FaultyTypeID);
                     OnPropertyChanged(nameof(SelectedType));
 
                     BuildSite = details.DataObj.FacilitiesMaintenanceInfo.BuildSite;
@@ -326,7 +336,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
             // same Name, or else get a new record marked Upload.
             if (a.RecordStatus != AttachmentRecordStatus.Remove.ToString() && a.RecordStatus != AttachmentRecordStatus.Show.ToString())
             {
-                AttRecord attachment = Attachments.FirstOrDefault(at => at.Name == a.Name);
+                AttRecord attachment = AttachmentsList.FirstOrDefault(at => at.Name == a.Name);
 
                 attachment ??= new AttRecord
                 {
@@ -334,6 +344,8 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
                     RecordState = ((int)AttachmentActions.Upload).ToString(),
                     DeleteSource = a.DeleteSource
                 };
+                if (!AttachmentsList.Contains(attachment))
+                    AttachmentsList.Add(attachment);
 
                 byte[] data = Array.Empty<byte>();
 
@@ -383,7 +395,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
                         case ServiceRequestAction.Review:
                         case ServiceRequestAction.Approve:
                         case ServiceRequestAction.Complete:
-                            IsVisibleBtnTask = true || requestService.ProcessName == ServiceProcessName.AddBuildingFacilitiesRequest;
+                            IsVisibleBtnTask = requestService.ProcessName == ServiceProcessName.AddBuildingFacilitiesRequest;
                             IsVisibleBtnNewRequest = false;
                             // The AddBuildingFacilitiesRequest process never shows notes,
                             // notification or the cancel button here.
@@ -419,7 +431,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
                     Data = new List<AttRecord>()
                 };
 
-                var IsSaved = await _facilitiesMaintainanceService.FacilitiesMaintenanceSaveAction(message_ViewModel);
+                var IsSaved = await _facilitiesMaintainanceService.DoAction(message_ViewModel);
 
                 // A null result gives a short failure alert. A failure with a message opens a
                 // dialog. A failure without a message gives no feedback.
@@ -438,7 +450,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
                 {
                     SuccessRequest(IsSaved);
                     // The page navigates back first, and the success alert is shown afterwards.
-                    await Shell.Current.GoToAsync("..");
+                    await NavigationService.GoBackAsync();
                     AlertSuccessMessage(IsSaved.Message);
                 }
             });
@@ -461,8 +473,8 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
                     Data = new List<TaskIdMapper>() {
                     new TaskIdMapper(){
                         RequestID = taskService.IdValue,
-                        ToEmployeeID = staticValue.Cash.RequestInfo.History.LastOrDefault().UserID,
-                        OUName = staticValue.Cash.RequestInfo.History.LastOrDefault().OUName,
+                        ToEmployeeID = details.RequestInfo.History.LastOrDefault().UserID,
+                        OUName = details.RequestInfo.History.LastOrDefault().OUName,
                         JobNumber = "1"
                     }
                 },
@@ -470,7 +482,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
                 };
                 // Reject saves through ServiceSaveAction and carries the notes, while accept uses
                 // FacilitiesMaintenanceSaveAction with an empty attachment list.
-                var IsSaved = await _facilitiesMaintainanceService.ServiceSaveAction(message_ViewModel);
+                var IsSaved = await _facilitiesMaintainanceService.DoAction(message_ViewModel);
                 if (IsSaved == null)
                 {
                     DependencyService.Get<IMessageBoxService>().ShortAlert(staticText.msg_FaildSend);
@@ -486,17 +498,82 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
                 else if (IsSaved.IsSuccess == true)
                 {
                     rejectRequest(IsSaved);
-                    await Shell.Current.GoToAsync("..");
+                    await NavigationService.GoBackAsync();
                     AlertSuccessMessage(IsSaved.Message);
                 }
             });
         }
 
+        /// <summary>
+        /// Sends the new request: its fault type, site, description and attachments.
+        /// </summary>
+        async void SendRequest()
+        {
+            await ExecuteWithLoader(async () =>
+            {
+                var info = new FacilitiesMaintenanceInfo { FaultyTypeID = selectedType?.ID ?? 0, BuildSite = buildSite, Description = description, Attachment = Attachments };
+                var result = await _facilitiesMaintainanceService.NewRequest(new ServicesRequestMessage { ProcessName = ServiceProcessName.FacilitiesMaintenanceRequest, Data = info, Attachments = Attachments, MessageContent = notes });
+                if (result?.IsSuccess != true)
+                {
+                    await DisplayMessageResult(new ResultMessage<string> { Message = result?.Message ?? staticText.msg_FaildSend, IsSuccess = false });
+                    return;
+                }
+                SuccessRequest(result);
+                await NavigationService.GoBackAsync();
+                await AlertSuccessMessage(result.Message);
+            });
+        }
+
+        /// <summary>
+        /// Hands the task to the employee numbered ReAssignTo.
+        /// </summary>
+        async void DoReAssign()
+        {
+            await ExecuteWithLoader(async () =>
+            {
+                var result = await _facilitiesMaintainanceService.ReAssign(new ServicesRequestMessage
+                {
+                    RequestID = taskService.IdValue,
+                    ProcessName = taskService.ProcessName,
+                    RequestStatus = ServiceRequestAction.ReAssign,
+                    Data = new List<TaskIdMapper> { new TaskIdMapper { RequestID = taskService.IdValue, ToEmployeeID = reAssignTo, JobNumber = "1" } },
+                    MessageContent = notes
+                });
+                if (result?.IsSuccess != true)
+                {
+                    DependencyService.Get<IMessageBoxService>().ShortAlert(staticText.msg_FaildSend);
+                    return;
+                }
+                SuccessRequest(result);
+                await NavigationService.GoBackAsync();
+                await AlertSuccessMessage(result.Message);
+            });
+        }
+
+        /// <summary>
+        /// Shows the request's attachments again.
+        /// </summary>
+        void DoActionAttachment()
+        {
+            details?.FacilitiesMaintenanceInfo?.Attachment?.ForEach(OnAddItem);
+        }
+
+        /// <summary>
+        /// The request is done with on this page: the form and the task buttons close.
+        /// </summary>
+        void SuccessRequest<T>(ResultMessage<T> result)
+        {
+            IsEnabledForm = false;
+            IsVisibleBtnTask = false;
+        }
+
+        void rejectRequest(ResultMessage<string> result) => SuccessRequest(result);
+
         void SetFilterDates()
         {
             var filter = FilterSettingHandler.Setting;
             filter.DateTime_From = DateTime.Now.AddDays(-1).Date;
-            filter.DateTime_From = DateTime.Now.Date;
+            filter.DateTime_To = DateTime.Now.Date;
 
         }
 		#endregion

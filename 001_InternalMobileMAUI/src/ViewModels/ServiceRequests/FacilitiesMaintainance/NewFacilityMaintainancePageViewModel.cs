@@ -2,21 +2,15 @@ using InternalMobileMAUI.Enums;
 using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
-using InternalMobileMAUI.Popups;
 using InternalMobileMAUI.Services;
 using InternalMobileMAUI.Settings;
-using InternalMobileMAUI.Sharepoint;
 using InternalMobileMAUI.ViewModels.Popups;
 using InternalMobileMAUI.Views.Popups;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Graphics;
-using Mopups.Interfaces;
-using Mopups.Services;
 using Newtonsoft.Json.Linq;
-using NotificationService.Helpers;
 using Prism.Commands;
 using Prism.Navigation;
-using Syncfusion.Maui.Toolkit;
 using System;
 using System.Collections.ObjectModel;
 using System.Net.Http;
@@ -207,7 +201,7 @@ public class NewFacilityMaintainancePageViewModel : ViewModelBase, IInitialize
     {
         // Types are loaded before any parameter is read, so the type list is filled before a
         // detail lookup starts.
-        var facilityTypes = await _facilitiesMaintainanceService.GetFacilityTypes(); Types = facilityTypes;
+        var facilityTypes = await _facilitiesMaintainanceService.GetFaultyTypeLookups(); Types = facilityTypes;
         // Each parameter is optional. A missing key leaves the matching property unchanged.
         if (parameters.TryGetValue("id", out string id))
         {

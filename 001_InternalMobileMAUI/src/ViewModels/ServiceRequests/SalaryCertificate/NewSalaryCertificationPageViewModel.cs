@@ -11,7 +11,6 @@ using Microsoft.Maui.Graphics;
 using System.Net.Http.Json;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Storage;
-using Prism.Events;
 using Microsoft.Maui;
 
 namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
@@ -22,24 +21,28 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
         private DelegateCommand cmdNewRequest;
         public DelegateCommand CmdNewRequest
         {
+            get => cmdNewRequest;
             set { SetProperty(ref cmdNewRequest, value); }
         }
 
         private DelegateCommand cmdShowReport;
         public DelegateCommand CmdShowReport
         {
+            get => cmdShowReport;
             set { SetProperty(ref cmdShowReport, value); }
         }
 
         private DelegateCommand savePdfCommand;
         public DelegateCommand SavePdfCommand
         {
+            get => savePdfCommand;
             set { SetProperty(ref savePdfCommand, value); }
         }
 
         private DelegateCommand closePdfCommand;
         public DelegateCommand ClosePdfCommand
         {
+            get => closePdfCommand;
             set { SetProperty(ref closePdfCommand, value); }
         }
 
@@ -47,12 +50,14 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
 
         public WebView Webview
         {
+            get => _webView;
             set { SetProperty(ref _webView, value); }
         }
         private string _pdfPath; 
 
         public string PdfPath
         {
+            get => _pdfPath;
             set { SetProperty(ref _pdfPath, value); }
         }
         private InternalMobileMAUI.Services.ISalaryCertificationService _salaryCertificationService;
@@ -62,12 +67,14 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
         private SalaryCertificationModel certifcate;
         public SalaryCertificationModel Certifcate
         {
+            get => certifcate;
             set { SetProperty(ref certifcate, value); }
         }
 
         private bool showPdf;
         public bool ShowPdf
         {
+            get => showPdf;
             set { SetProperty(ref showPdf, value); }
         }
 
@@ -75,12 +82,14 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
         private string to;
         public string To
         {
+            get => to;
             set { SetProperty(ref to, value); }
         }
 
         private string language;
         public string Language
         {
+            get => language;
             set { SetProperty(ref language, value); }
         }
 
@@ -88,6 +97,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
         private string reporturl;
         public string RequestID
         {
+            get => requestID;
             set 
             { 
                 SetProperty(ref requestID, value);
@@ -100,18 +110,21 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
         private string requestID;
         public string IDNo
         {
+            get => idNo;
             set { SetProperty(ref idNo, value); }
         }
 
         private string idNo;
         public string ReportUrl
         {
+            get => reporturl;
             set { SetProperty(ref reporturl, value); }
         }
 
         private bool isArabic;
         public bool IsArabic
         {
+            get => isArabic;
             set { SetProperty(ref isArabic, value); }
         }
 
@@ -134,10 +147,36 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
         private bool isVisible_NewRequest;
         public bool IsVisible_NewRequest
         {
+            get => isVisible_NewRequest;
             set { SetProperty(ref isVisible_NewRequest, value); }
         }
 
+        private FlowDirection flowDirection;
+        /// <summary>
+        /// Right to left for an Arabic certificate.
+        /// </summary>
+        public FlowDirection FlowDirection
+        {
+            get => flowDirection;
+            set { SetProperty(ref flowDirection, value); }
+        }
+
+        private TextAlignment horizontalTextAligment;
+        public TextAlignment HorizontalTextAligment
+        {
+            get => horizontalTextAligment;
+            set { SetProperty(ref horizontalTextAligment, value); }
+        }
+
 		#endregion
+
+        public NewSalaryCertificationPageViewModel()
+        {
+            CmdNewRequest = new DelegateCommand(CmdNewRequestExcute);
+            CmdShowReport = new DelegateCommand(CmdShowReportExcute);
+            SavePdfCommand = new DelegateCommand(SavePdfCommandExcute);
+            ClosePdfCommand = new DelegateCommand(ClosePdfCommandExcute);
+        }
 
 		public void Initialize(INavigationParameters parameters)
 		{
@@ -179,12 +218,10 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
                         Language = SetLanguage(certifcate.Language);
                         IDNo = certifcate.IDNo;
 
-                        // The concatenation binds tighter than the conditional, so only the
-                        // English URL gets "EmpID=" plus the user name; the Arabic URL is used
-                        // exactly as stored.
-                        ReportUrl = certifcate.Language == "1"
+                        // Both report addresses get "EmpID=" plus the user name.
+                        ReportUrl = (certifcate.Language == "1"
                         ? InternalMobileMAUI.Constants.staticText.ReportServerSalaryCertificationAR
-                        : InternalMobileMAUI.Constants.staticText.ReportServerSalaryCertificationEN + "EmpID=" + staticValue.UserName;
+                        : InternalMobileMAUI.Constants.staticText.ReportServerSalaryCertificationEN) + "EmpID=" + staticValue.UserName;
 
 
                         // Language "1" means Arabic. Every other value, including null, gives
@@ -226,7 +263,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
                     Language = certifcate.Language,
                 };
 
-                var result = await salaryCertificationService.SaveCertificationData(SalaryIdentificationCertification);
+                var result = await salaryCertificationService.NewRequest(new ServicesRequestMessage { Data = SalaryIdentificationCertification });
              
 
                 if (result != null && result.Message != null)
@@ -281,8 +318,13 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
 							};
 
 
-							pdfUrl = "https://docs.google.com/gview?embedded=true&url=" + pdfUrl;
-							view.Source = new UrlWebViewSource { Url = pdfUrl };
+							// Android's WebView cannot show a PDF: there it goes through an online
+							// viewer, while iOS shows the file itself.
+							if (OperatingSystem.IsAndroid())
+							{
+								pdfUrl = "https://docs.google.com/gview?embedded=true&url=" + pdfUrl;
+								view.Source = new UrlWebViewSource { Url = pdfUrl };
+							}
 
 							Webview = view;
 
@@ -301,9 +343,9 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
                 IsVisible_NewRequest = true;
 
                 NavigationParameters navigationParameters = new NavigationParameters();
-                navigationParameters.Add("From", "AddNew");
+                navigationParameters.Add("ViewModel", "AddNew");
 
-                await Shell.Current.GoToAsync(nameof(Views.ServiceRequests.SalaryCertificate.SalaryCertification), true);
+                await NavigationService.NavigateAsync(nameof(Views.ServiceRequests.SalaryCertificate.SalaryCertification), navigationParameters);
             });
         }
 
@@ -315,8 +357,8 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
 		async void SavePdfCommandExcute()
         {
             // If permission is not granted, nothing is downloaded or saved and no message is
-            // shown.
-            var status = await Permissions.RequestAsync<Permissions.StorageWrite>();
+            // shown. Only Android asks for it.
+            var status = OperatingSystem.IsAndroid() ? await Permissions.RequestAsync<Permissions.StorageWrite>() : PermissionStatus.Granted;
             if (status == PermissionStatus.Granted)
             {
                 // The PDF is downloaded again from the report server, not taken from the copy
@@ -334,7 +376,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
                     await CreateSavePdfFile(PdfData, $"{filename}.pdf");
 
                     // The page navigates back first, and the success alert is shown afterwards.
-                    await Shell.Current.GoToAsync("..", true);
+                    await NavigationService.GoBackAsync();
 
                     AlertSuccessMessage(InternalMobileMAUI.Constants.staticText.msg_SaveFile);
                 });
@@ -344,6 +386,53 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.SalaryCertificate
         void ClosePdfCommandExcute()
         {
             ShowPdf = false;
+        }
+
+        /// <summary>
+        /// The name of a certificate language: "1" Arabic, else English.
+        /// </summary>
+        string SetLanguage(string language) => language == "1" ? "Arabic" : "English";
+
+        /// <summary>
+        /// Shows the certificate request with that number.
+        /// </summary>
+        async Task GetDetails(string requestID)
+        {
+            var result = await salaryCertificationService.GetDetails(requestID);
+            if (result?.IsSuccess != true)
+                return;
+            Certifcate = new SalaryCertificationModel { RequestID = result.Data.RequestID, To = result.Data.To, Language = result.Data.Language, IDNo = result.Data.IDNo };
+            To = certifcate.To;
+            RequestID = certifcate.RequestID;
+            Language = SetLanguage(certifcate.Language);
+            IDNo = certifcate.IDNo;
+        }
+
+        /// <summary>
+        /// The report at that address of the report server (the gateway), as PDF bytes.
+        /// </summary>
+        async Task<byte[]> GetPdfFileFromReportServer(string url) => (await Helpers.RestClient<byte[]>.GetByte(url))?.Data;
+
+        /// <summary>
+        /// Writes the PDF to the cache for showing and returns its address.
+        /// </summary>
+        async Task<string> CreateTempPDFFile(byte[] pdf, string fileName)
+        {
+            var path = Path.Combine(FileSystem.CacheDirectory, fileName);
+            await File.WriteAllBytesAsync(path, pdf);
+            return path;
+        }
+
+        /// <summary>
+        /// Saves the PDF in the device's folder of the app, as "name (2).pdf" and so on when the
+        /// name is taken.
+        /// </summary>
+        async Task CreateSavePdfFile(byte[] pdf, string fileName)
+        {
+            var path = Path.Combine(FileSystem.AppDataDirectory, fileName);
+            for (var i = 2; File.Exists(path); i++)
+                path = Path.Combine(FileSystem.AppDataDirectory, $"{Path.GetFileNameWithoutExtension(fileName)} ({i}).pdf");
+            await File.WriteAllBytesAsync(path, pdf);
         }
 
 		#endregion

@@ -2,14 +2,12 @@ using InternalMobileMAUI.Extensions;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
-using InternalMobileMAUI.Services.PelreNorEservices;
 using Prism.Commands;
 using Prism.Navigation;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using InternalMobileMAUI.Enums;
-using InternalMobileMAUI.Localization;
 using System.Collections.ObjectModel;
 
 namespace InternalMobileMAUI.ViewModels.ServiceRequests.Vacation.CancelVacation
@@ -33,6 +31,14 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.Vacation.CancelVacation
         private Dictionary<DateTime, DateTime> dates;
         private IdValueModel selectedType;
         private List<IdValueModel> types;
+
+        public bool IsName1Visible { get; set; }
+        public bool IsName2Visible { get; set; }
+        public bool IsName3Visible { get; set; }
+        public bool IsName4Visible { get; set; }
+        public bool IsName5Visible { get; set; }
+        public bool IsName6Visible { get; set; }
+        public bool IsName7Visible { get; set; }
 
         #region VacationCanels
         public ObservableCollection<VacationModel> VacationCanels
@@ -140,12 +146,12 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.Vacation.CancelVacation
         {
             // The list is replaced with a new collection rather than filled item by item, so
             // bindings get a single property change. IsBusy brackets only the fetch.
-            await new Action(async () =>
+            await new Func<Task>(async () =>
             {
                 IsBusy = true;
                 VacationCanels = new ObservableCollection<VacationModel>
                 (
-                    await _vacationCancelationService.GetVacationCancels()
+                    (await _vacationCancelationService.GetEmpCancelableVacation(AppData.UserPV))?.Data ?? []
                 );
                 IsBusy = false;
             }).OnUiThread();
@@ -193,14 +199,14 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.Vacation.CancelVacation
             {
                 Content = AppResources.AreYouSureToCancelVacation,
                 AcceptButtonText = AppResources.Yes,
-                CancelButtonText = AppResources.no,
+                CancelButtonText = AppResources.No,
                 Submit = new Action(async () =>
                 {
                     IsBusy = true;
-                    var result = await _vacationCancelationService.SendVacationCancelationRequest(vacation);
+                    var result = await _vacationCancelationService.SendCancelRequest(new ServicesRequestMessage { Vacation = vacation });
                     // When the request succeeds, OK on the result dialog navigates back. On
                     // failure the dialog has no Submit action, so the user stays on this page.
-                    if (result.IsSucceeded)
+                    if (result?.IsSucceeded == true)
                     {
                         var message = new ServicesRequestMessage()
                         {
@@ -214,7 +220,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.Vacation.CancelVacation
                     {
                         var message = new ServicesRequestMessage()
                         {
-                            Content = result.Message,
+                            Content = result?.Message ?? AppResources.OpreationFail,
                             AcceptButtonText = AppResources.Ok,
                         };
                         await CreateServicesRequestMessage(message);

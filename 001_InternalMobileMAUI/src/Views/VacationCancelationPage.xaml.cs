@@ -1,0 +1,9 @@
+namespace InternalMobileMAUI.Views;
+
+public partial class VacationCancelationPage : ContentPage
+{
+    public VacationCancelationPage()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,12 @@
+namespace InternalMobileMAUI.Views;
+
+/// <summary>
+/// Shows the warning of WarningPageViewModel.
+/// </summary>
+public partial class WarningPage : ContentPage
+{
+    public WarningPage()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,49 @@
+using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
+using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Views;
+using Prism.Ioc;
+
+namespace InternalMobileMAUI.Tests;
+
+public class LeaveTests
+{
+    [Fact]
+    public void AnEmployeeFilesALeaveOfTwoHoursAndSeesTheManagersApprovalAndNote()
+    {
+        var host = Session.SignIn("1004");
+        Session.Open(host, "RequestLeavePage", ("Request", new ServiceRequest { RequestId = "0" }));
+        host.Execute("tap leaveType");
+        host.Execute("pick picker 0");
+        host.Execute($"type dateFrom {DateTime.Today:yyyy-MM-dd}");
+        host.Execute("type timeFrom 12:30");
+        host.Execute("tap submit");
+        Session.Until(host, () => host.CurrentPage is ErrorResultPage);
+        Assert.Contains("for 2 h was sent", host.Screen());
+        var number = Session.Wait(host, ContainerLocator.Container.Resolve<IUserRequestService>().GetMyRequests(1, 5)).First().RequestId;
+
+        var manager = Session.SignIn("1002");
+        var guid = Session.Wait(manager, ContainerLocator.Container.Resolve<IUserRequestService>().GetRequest(number)).wfInstanceId;
+        Session.Open(manager, "ManagerLeavePage", ("Task", new ServiceRequest { RequestId = number, wfInstanceId = guid }), ("Guid", guid));
+        manager.Execute("type managerNotes get well soon");
+        manager.Execute("tap approve");
+        Session.Until(manager, () => manager.CurrentPage is ErrorResultPage);
+
+        var employee = Session.SignIn("1004");
+        Session.Open(employee, "RequestLeavePage", ("Request", new ServiceRequest { RequestId = number }));
+        Session.Until(employee, () => employee.Screen().Contains("get well soon"));
+        Assert.Contains("Approved by Huda Nasser: get well soon", employee.Screen());
+    }
+
+    [Fact]
+    public void ALeaveEndingBeforeItStartsOrPastTheMonthsHoursIsRefused()
+    {
+        var host = Session.SignIn("1001");
+        var leaves = ContainerLocator.Container.Resolve<ILeaveService>();
+        Leave From(int hour) => new() { Kind = "1", DateFrom = DateTime.Today, TimeFrom = new TimeSpan(hour, 0, 0) };
+
+        Assert.Null(Session.Wait(host, leaves.AddLeave(From(15))));
+        Assert.Null(Session.Wait(host, leaves.AddLeave(From(10))));
+        Assert.True(Session.Wait(host, leaves.AddLeave(From(13))).IsSucceed);
+    }
+}

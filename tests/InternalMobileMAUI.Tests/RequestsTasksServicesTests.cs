@@ -1,0 +1,118 @@
+using Gateway.Routes;
+using InternalMobileMAUI.Constants;
+using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Services;
+using InternalMobileMAUI.ViewModels;
+using InternalMobileMAUI.Views;
+using InternalMobileMAUI.Views.Common;
+using Newtonsoft.Json.Linq;
+using Prism.Ioc;
+
+namespace InternalMobileMAUI.Tests;
+
+/// <summary>
+/// My requests (issue 15), the tasks inbox (16) and the services catalogue (17).
+/// </summary>
+public class RequestsTasksServicesTests
+{
+    /// <summary>A request of the employee, filed in the gateway's store as the request jobs file theirs.</summary>
+    private static JObject FileRequest(string code, string kind)
+    {
+        var state = GatewayHost.State;
+        lock (state)
+        {
+            var request = WorkflowRequests.Add(state, state.Find(code), kind, kind, WorkflowRequests.Pending);
+            request["CurrentStatus"] = "1";
+            return request;
+        }
+    }
+
+    [Fact]
+    public void AnEmployeeSeesTheirRequestsFiltersThemAndOpensTheStagesAndGuideOfOne()
+    {
+        var manager = Session.SignIn("1002");
+        var filed = FileRequest("1001", "Leave");
+        var (leave, vacation) = ((string)filed["RequestId"], (string)FileRequest("1001", "Vacation")["RequestId"]);
+        Session.Wait(manager, ContainerLocator.Container.Resolve<ILeaveService>().DoApprovalAction(new() { WfId = Guid.Parse((string)filed["wfInstanceId"]), WfState = "approve" }));
+
+        var host = Session.SignIn("1001");
+        Session.Open(host, Screens.RequestsPage);
+        Session.Until(host, () => host.Screen().Contains($"#{leave}"));
+        Assert.Contains($"#{vacation}", host.Screen());
+        host.Execute("tap filter");
+        var status = (Picker)host.CurrentPage.FindByName("status");
+        Session.Until(host, () => status.Items.Contains("Approved"));
+        host.Execute($"pick status {status.Items.IndexOf("Approved")}");
+        host.Execute("tap apply");
+        Session.Until(host, () => !host.Screen().Contains($"#{vacation}"));
+        Assert.Contains($"#{leave}", host.Screen());
+
+        host.Execute($"tap #{leave}");
+        Session.Until(host, () => host.CurrentPage is RequestInfoPage);
+        host.Execute("tap Stages");
+        Session.Until(host, () => host.Screen().Contains("Huda Nasser"));
+        Assert.Matches("Requester\\s+Label: Filed\\s+Label: Omar Saleh", host.Screen());
+        Assert.Matches("Direct manager\\s+Label: Approved\\s+Label: Huda Nasser", host.Screen());
+        host.Execute("tap Guide");
+        host.Execute("tap open");
+        Assert.Contains("opened https://eservices.example/guides/leave", host.Screen());
+    }
+
+    [Fact]
+    public void AnEmployeeWithNoRequestsSeesTheEmptyState()
+    {
+        var host = Session.SignIn("1003");
+        Session.Open(host, Screens.RequestsPage);
+        Session.Until(host, () => ((RequestsPageViewModel)host.CurrentPage.BindingContext).IsEmptyRequests);
+        Assert.Contains("You have no requests.", host.Screen());
+    }
+
+    [Fact]
+    public void AManagerOpensAWaitingVacationFromTasksApprovesItAndItLeavesTheInbox()
+    {
+        var host = Session.SignIn("1002");
+        var (leave, vacation) = ((string)FileRequest("1004", "Leave")["RequestId"], (string)FileRequest("1004", "Vacation")["RequestId"]);
+        Session.Open(host, Screens.TasksPage);
+        Session.Until(host, () => host.Screen().Contains($"#{vacation}"));
+        Assert.Contains($"#{leave}", host.Screen());
+
+        host.Execute($"tap #{vacation}");
+        Session.Until(host, () => host.CurrentPage is ManagerVacationPage);
+        Assert.Equal(vacation, ((ManagerVacationPageViewModel)host.CurrentPage.BindingContext).Task.RequestId);
+        host.Execute("tap approve");
+        Session.Until(host, () => (int)WorkflowRequests.Find(GatewayHost.State, vacation)["ApproverId"] != 1002);
+        Session.Open(host, Screens.TasksPage);
+        Session.Until(host, () => host.Screen().Contains($"#{leave}"));
+        Assert.DoesNotContain($"#{vacation}", host.Screen());
+    }
+
+    [Fact]
+    public void AnEmployeeWithNothingWaitingSeesAnEmptyInbox()
+    {
+        var host = Session.SignIn("1004");
+        Session.Open(host, Screens.TasksPage);
+        Session.Until(host, () => ((TasksPageViewModel)host.CurrentPage.BindingContext).IsEmpty);
+        Assert.Contains("Nothing is waiting for you.", host.Screen());
+    }
+
+    [Fact]
+    public void EveryServiceOfTheCatalogueAndTheNewRequestPageOpensARegisteredPageAndBackReturns()
+    {
+        var host = Session.SignIn("1001");
+        Session.Open(host, Screens.ServiceRequestPage);
+        var buttons = ((Layout)host.CurrentPage.FindByName("services")).Children.Cast<Button>().Select(b => b.CommandParameter).ToList();
+        Session.Open(host, Screens.ServicesPage);
+        var tiles = ((Layout)host.CurrentPage.FindByName("services")).Children.Cast<ServiceItem>().ToList();
+        Assert.Equal(tiles.Select(t => t.CommandParameter), buttons);
+
+        foreach (var tile in tiles)
+        {
+            host.Execute($"tap {tile.Title}");
+            Session.Until(host, () => host.CurrentPage is not ServicesPage);
+            Assert.False(host.CurrentPage is ServicesPage, $"{tile.CommandParameter} did not open");
+            for (var i = 0; i < 3 && host.CurrentPage is not ServicesPage; i++)
+                host.Execute("back");
+            Assert.IsType<ServicesPage>(host.CurrentPage);
+        }
+    }
+}

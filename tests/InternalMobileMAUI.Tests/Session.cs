@@ -1,0 +1,47 @@
+using InternalMobileMAUI.Services;
+using Microsoft.Maui.Host;
+using Prism.Ioc;
+using Prism.Navigation;
+
+namespace InternalMobileMAUI.Tests;
+
+/// <summary>
+/// Starts the app signed in as a seeded employee and opens pages the way the app does, waiting on
+/// the host's one UI thread for the app's work.
+/// </summary>
+internal static class Session
+{
+    public static HostApp SignIn(string user)
+    {
+        GatewayHost.Start().GetAwaiter().GetResult();
+        var host = AppHost.Start();
+        Wait(host, ContainerLocator.Container.Resolve<IAuthenticationService>().Token(user, "Pass@" + user));
+        return host;
+    }
+
+    public static void Open(HostApp host, string page, params (string Key, object Value)[] parameters)
+    {
+        var navigation = new NavigationParameters();
+        foreach (var (key, value) in parameters)
+            navigation.Add(key, value);
+        Wait(host, ContainerLocator.Container.Resolve<INavigationService>().NavigateAsync(page, navigation));
+        host.Dispatcher.Pump(500);
+    }
+
+    /// <summary>
+    /// Lets the app work until the condition holds (at most ten seconds).
+    /// </summary>
+    public static void Until(HostApp host, Func<bool> condition)
+    {
+        var end = DateTime.Now.AddSeconds(10);
+        while (!condition() && DateTime.Now < end)
+            host.Dispatcher.Pump(20);
+    }
+
+    public static T Wait<T>(HostApp host, Task<T> task)
+    {
+        while (!task.IsCompleted)
+            host.Dispatcher.Pump(20);
+        return task.GetAwaiter().GetResult();
+    }
+}
