@@ -75,6 +75,10 @@ public partial class App : Application
     /// </summary>
     public static bool CurrentCultureIsArabic => LanguageManager.Instance.CurrentLanguageCode == "ar";
     /// <summary>
+    /// The page the app shows.
+    /// </summary>
+    public static Page CurrentPage => Current.Windows[0].Page;
+    /// <summary>
     /// The signed-in employee, as the sender of workflow actions.
     /// </summary>
     public static string SenderId => Settings.Setting.UserPV;

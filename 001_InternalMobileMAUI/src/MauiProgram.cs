@@ -35,7 +35,7 @@ public static class MauiProgram
                 .CreateWindow(async (container, navigationService) =>
                 {
                     App.Container = container;
-                    var signedIn = Preferences.Default.Get(nameof(SettingFilesNames.UserDetails), default(string)) is not null;
+                    var signedIn = Preferences.Default.Get(nameof(SettingFilesNames.UserDetails), default(string)) is not null && !string.IsNullOrEmpty(SettingFilesNames.Token);
                     vCntrl = container.Resolve<IVersionControlService>();
                     await navigationService.NavigateAsync(signedIn ? Screens.HomePage : Screens.LoginPage);
                     await Configuration.CheckForUpdate();
@@ -73,6 +73,7 @@ public static class MauiProgram
         containerRegistry.RegisterSingleton<IVacationService, VacationService>();
         containerRegistry.RegisterSingleton<IVacationCancelationService, VacationCancelationService>();
         containerRegistry.RegisterForNavigation<LoginPage>(Screens.LoginPage);
+        containerRegistry.RegisterForNavigation<AttendanceDeparturePage>(Screens.AttendanceDeparturePage);
         containerRegistry.RegisterForNavigation<FingerPrintPage>();
         containerRegistry.RegisterForNavigation<ManagerFingerPrintPage>(Screens.ManagerFingerPrintPage);
         containerRegistry.RegisterForNavigation<RequestLeavePage>();
@@ -94,6 +95,9 @@ public static class MauiProgram
         containerRegistry.RegisterForNavigation<EmployeeCardPage>();
         containerRegistry.RegisterForNavigation<T3amimPage>();
         containerRegistry.RegisterForNavigation<T3amimDetailsPage>(Screens.T3amimDetails);
+        containerRegistry.RegisterDialog<InternalMobileMAUI.Views.Popups.ImageViewPopup, InternalMobileMAUI.ViewModels.Popups.AlertDialogViewModel>("ImageSource");
+        containerRegistry.RegisterForNavigation<NotificationPage>(Screens.NotificationPage);
+        DependencyService.Register<Helpers.ICustomMethod, Helpers.CustomMethod>();
         containerRegistry.RegisterForNavigation<PrivacyPolicyPage>(Screens.PrivacyPolicyPage);
         containerRegistry.RegisterForNavigation<MessagePage>(Screens.Message);
         containerRegistry.RegisterForNavigation<VerificationCodePage>(Screens.VerificationCode);
@@ -106,13 +110,19 @@ public static class MauiProgram
         containerRegistry.RegisterForNavigation<WarningPage, WarningPageViewModel>(Screens.WarningPage);
         containerRegistry.RegisterSingleton<IUserRequestService, UserRequestService>();
         containerRegistry.RegisterForNavigation<RequestsPage>(Screens.RequestsPage);
+        containerRegistry.RegisterForNavigation<RequestsPage>("ReqListPage");
         containerRegistry.RegisterForNavigation<RequestDetailsPage>(Screens.RequestDetailsPage);
         containerRegistry.RegisterForNavigation<FilterRequestPage>();
         containerRegistry.RegisterForNavigation<TasksPage>(Screens.TasksPage);
+        containerRegistry.RegisterForNavigation<TasksPage>("InboxPage");
         containerRegistry.RegisterForNavigation<ServicesPage>(Screens.ServicesPage);
         containerRegistry.RegisterForNavigation<ServiceRequestPage>(Screens.ServiceRequestPage);
         containerRegistry.RegisterForNavigation<InternalMobileMAUI.Views.ServiceRequests.FacilitiesMaintainance.FacilitiesMaintainancePage>();
         DependencyService.Register<IMessageBoxService, MessageBoxService>();
+        containerRegistry.RegisterForNavigation<TechnicalSupportPage>();
+        containerRegistry.RegisterForNavigation<InternalMobileMAUI.Views.ServiceRequests.GeneralPages.NewTechnicalSupportTeamBranchPage>();
+        containerRegistry.RegisterForNavigation<InternalMobileMAUI.Views.ServiceRequests.Taskrequest.NewTaskRequestPage>(Screens.TaskRequest);
+        containerRegistry.RegisterForNavigation<InternalMobileMAUI.Views.ServiceRequests.Taskrequest.AddEmployeePage>();
         containerRegistry.RegisterForNavigation<ZentelinTreatmentDetailsPage>(Screens.Zentelin);
         containerRegistry.RegisterForNavigation<ZentelinExplainPage>();
         containerRegistry.RegisterForNavigation<ZentelinAttachementPage>();

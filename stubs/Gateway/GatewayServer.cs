@@ -58,6 +58,8 @@ namespace Gateway
             FacilitiesRoutes.Map(api, state);
             SalaryRoutes.Map(api, state);
             ZentelinRoutes.Map(api, state);
+            TaskRoutes.Map(api, state);
+            SupportRoutes.Map(api, state);
             VacationRoutes.Map(api, state);
             return app;
         }

@@ -8,7 +8,7 @@ namespace InternalMobileMAUI.Tests;
 
 public class FingerPrintTests
 {
-    private static readonly ServiceRequest Service = new() { ServiceCode = "FingerPrint", Title = "Fingerprint-collection appointment", WorkflowId = "FP" };
+    private static ServiceRequest Service => new() { ServiceCode = "FingerPrint", Title = "Fingerprint-collection appointment", WorkflowId = "FP" };
 
     /// <summary>
     /// Books and sends an appointment on the first allowed date; gives its request number.

@@ -14,6 +14,7 @@ public static class GatewayHost
         State = app.Services.GetRequiredService<GatewayState>();
         var address = await GatewayServer.StartAsync(app) + GatewayServer.BasePath;
         Environment.SetEnvironmentVariable("API_BASE_ADDRESS", address);
+        Environment.SetEnvironmentVariable("FIREBASE_URL", address[..^GatewayServer.BasePath.Length] + "/firebase");
         return address;
     });
 

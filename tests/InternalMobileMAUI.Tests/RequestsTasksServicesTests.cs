@@ -1,6 +1,7 @@
 using Gateway.Routes;
 using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
 using InternalMobileMAUI.ViewModels;
 using InternalMobileMAUI.Views;
@@ -21,9 +22,7 @@ public class RequestsTasksServicesTests
         var state = GatewayHost.State;
         lock (state)
         {
-            var request = WorkflowRequests.Add(state, state.Find(code), kind, kind, WorkflowRequests.Pending);
-            request["CurrentStatus"] = "1";
-            return request;
+            return WorkflowRequests.Add(state, state.Find(code), kind, kind, WorkflowRequests.Pending);
         }
     }
 
@@ -70,8 +69,15 @@ public class RequestsTasksServicesTests
     [Fact]
     public void AManagerOpensAWaitingVacationFromTasksApprovesItAndItLeavesTheInbox()
     {
+        var employee = Session.SignIn("1004");
+        var vacation = Session.Wait(employee, ContainerLocator.Container.Resolve<IVacationService>().Add(new ServicesRequestMessage
+        {
+            Vacation = new VacationModel { VactionType = 1, StartDate = DateTime.Today.AddDays(7).ToString("yyyy-MM-dd"), NoOfDays = 2 },
+            RequestInfo = new IdValueModel("1001", "Omar Saleh")
+        })).Data.VacationNO;
+        var leave = (string)FileRequest("1004", "Leave")["RequestId"];
         var host = Session.SignIn("1002");
-        var (leave, vacation) = ((string)FileRequest("1004", "Leave")["RequestId"], (string)FileRequest("1004", "Vacation")["RequestId"]);
+        Session.Wait(host, ContainerLocator.Container.Resolve<IAuthenticationService>().UpdateUserInfo().ContinueWith(t => 0));
         Session.Open(host, Screens.TasksPage);
         Session.Until(host, () => host.Screen().Contains($"#{vacation}"));
         Assert.Contains($"#{leave}", host.Screen());
@@ -79,6 +85,7 @@ public class RequestsTasksServicesTests
         host.Execute($"tap #{vacation}");
         Session.Until(host, () => host.CurrentPage is ManagerVacationPage);
         Assert.Equal(vacation, ((ManagerVacationPageViewModel)host.CurrentPage.BindingContext).Task.RequestId);
+        Session.Until(host, () => host.Screen().Contains("#approve"));
         host.Execute("tap approve");
         Session.Until(host, () => (int)WorkflowRequests.Find(GatewayHost.State, vacation)["ApproverId"] != 1002);
         Session.Open(host, Screens.TasksPage);

@@ -19,6 +19,9 @@ public class pickerPopupPage : Popup
         ["Test2"] = ("Types", "SelectedType", "Value"),
         ["Test3"] = ("LeaveTypes", "SelectedLeaveType", "LeaveTypeDescription"),
         ["Test4"] = ("AllowedLateList", "SelectedAllowedLateList", "Value"),
+        ["MainServ"] = ("MainServices", "SelectedMainServices", "Value"),
+        ["SubServ"] = ("SubServices", "SelectedSubServices", "Value"),
+        ["ServType"] = ("SupportServiceTypes", "SelectedServiceType", "Value"),
     };
 
     private readonly PickerView picker;

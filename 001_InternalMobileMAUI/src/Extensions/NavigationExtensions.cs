@@ -64,4 +64,68 @@ public static class NavigationExtensions
     /// </summary>
     public static Task HandleExceptionAsync(this INavigationService navigationService, Exception exception)
         => ContainerLocator.Container.Resolve<IPageDialogService>().DisplayAlertAsync("Error", exception.Message, AppResources.Ok);
+
+    /// <summary>
+    /// A command that opens the banner's result page with the result it is executed with (its
+    /// Banner tells the page the outcome).
+    /// </summary>
+    public static DelegateCommand<object> CreateNavigationCMD(this INavigationService navigationService, InternalMobileMAUI.Models.Banner page)
+        => new(async result => await navigationService.NavigateAsync(page.Page, new NavigationParameters
+        {
+            { "result", result?.GetType().GetProperty(nameof(InternalMobileMAUI.Models.Banner))?.GetValue(result) is InternalMobileMAUI.Models.Banner banner
+                ? new InternalMobileMAUI.Models.ResultMessage<string> { Message = banner.Message, IsSuccess = banner.IsSuccess } : result },
+        }));
+
+    /// <summary>
+    /// Shows or hides the busy state of the page on top.
+    /// </summary>
+    public static Task GlobalLoader(this IPageDialogService dialogService, bool show)
+    {
+        Application.Current.Windows[0].Page.IsBusy = show;
+        return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// Tells the message, titled as a failure or a success.
+    /// </summary>
+    public static Task DisplayAlertPopup(this IPageDialogService dialogService, bool failed, string title, string message)
+        => dialogService.DisplayAlertAsync(failed ? $"{AppResources.ErrorMessageTitle}: {title}" : title, message, AppResources.Ok);
+
+    /// <summary>
+    /// The page shows that it is busy, or no longer.
+    /// </summary>
+    public static Task TurnOnBusyMode(this Page page)
+    {
+        page.IsBusy = true;
+        return Task.CompletedTask;
+    }
+
+    public static Task TurnOffBusyMode(this Page page)
+    {
+        page.IsBusy = false;
+        return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// Shows the banner's message over the page.
+    /// </summary>
+    public static Task ShowBanner(this Page page, InternalMobileMAUI.Models.Banner banner, bool topShape = true)
+        => CommunityToolkit.Maui.Alerts.Toast.Make(banner.Message).Show();
+
+    /// <summary>
+    /// The banner telling whether the request succeeded.
+    /// </summary>
+    public static Task<InternalMobileMAUI.Models.Banner> MapMessage(this bool succeeded, InternalMobileMAUI.Models.PostModel request, InternalMobileMAUI.Models.SuccessResult result)
+        => Task.FromResult(new InternalMobileMAUI.Models.Banner
+        {
+            Page = InternalMobileMAUI.Models.Banner.SuccessSentResultDuplicateRoot.Page,
+            IsSuccess = succeeded,
+            Message = succeeded ? AppResources.SuccessMessageTitle : AppResources.OpreationFail,
+        });
+
+    /// <summary>
+    /// The image a base64 text with that extension holds.
+    /// </summary>
+    public static ImageSource ToImageSource(this string base64, string extension)
+        => base64 == null ? null : ImageSource.FromStream(() => new MemoryStream(Convert.FromBase64String(base64)));
 }

@@ -323,6 +323,10 @@ namespace InternalMobileMAUI.Helpers
             /// with a capital first letter.
             /// </summary>
             public const string GetUserNotifications = "UserInfo/GetUserNotifications?userId={0}&readStatus={1}";
+            /// <summary>
+            /// Read one notification (its id encrypted), with the request it tells of.
+            /// </summary>
+            public const string GetNotification = "UserInfo/GetNotification?id={0}";
 
         }
 

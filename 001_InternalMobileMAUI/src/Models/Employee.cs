@@ -7,7 +7,7 @@ namespace InternalMobileMAUI.Models
         bool _status;
         public bool status { set => _status = value; }
         IEnumerable<EmpRecord> _data;
-        public IEnumerable<EmpRecord> data { set => _data = value; }
+        public IEnumerable<EmpRecord> data { get => _data; set => _data = value; }
 
         /// <summary>
         /// The employee's number, Arabic name and directory account.
@@ -23,8 +23,8 @@ namespace InternalMobileMAUI.Models
         string fullName;
         string code;
 
-        public int UserID { set => userID = value; }
-        public string FullName { set => fullName = value; }
-        public string Code { set => code = value; }
+        public int UserID { get => userID; set => userID = value; }
+        public string FullName { get => fullName; set => fullName = value; }
+        public string Code { get => code; set => code = value; }
     }
 }

@@ -27,6 +27,17 @@ namespace InternalMobileMAUI.Models
         public string Name { get => Value; set => Value = value; }
 
         /// <summary>
+        /// The items under this one (a category's sub-categories), once loaded.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public List<IdValueModel> SubCategories { get; set; }
+
+        /// <summary>
+        /// A copy of the pair, as a list shows it.
+        /// </summary>
+        public IdValueModel ToIdValueObject() => new(Id, Value);
+
+        /// <summary>
         /// The value, as lists show the item.
         /// </summary>
         public override string ToString() => Value;

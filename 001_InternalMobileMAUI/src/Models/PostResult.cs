@@ -22,4 +22,8 @@ public class PostResult
     public string RequestCode { get; set; }
     public string ApprovalDate { get; set; }
     public string FingerPrintCount { get; set; }
+    /// <summary>
+    /// The serial of the record the request made.
+    /// </summary>
+    public string Result { get; set; }
 }

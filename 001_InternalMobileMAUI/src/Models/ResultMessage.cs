@@ -40,5 +40,9 @@ public class ResultMessage<T>
     /// ErrorMessage, as the error callers read.
     /// </summary>
     public PelreNorEservicesModels.Error Error => new() { Message = ErrorMessage };
+    /// <summary>
+    /// A result reads as true where it succeeded; a missing result as false.
+    /// </summary>
+    public static implicit operator bool(ResultMessage<T> result) => result?.IsSucceed == true;
     #endregion
 }

@@ -23,6 +23,18 @@ public class ServiceRequest : UserRequestModel
     public string Title { get; set; }
     public string GuidUrl { get; set; }
 
+    /// <summary>
+    /// ID, RequestId, ServiceType and ServiceTypeId, under the names the notification page uses.
+    /// </summary>
+    [JsonIgnore]
+    public string ReqId { get => ID; set => ID = value; }
+    [JsonIgnore]
+    public string RequestNo { get => RequestId; set => RequestId = value; }
+    [JsonIgnore]
+    public string ServiceName { get => ServiceType; set => ServiceType = value; }
+    [JsonIgnore]
+    public string ReqType { get => ServiceTypeId; set => ServiceTypeId = value; }
+
     #region Task
     /// <summary>
     /// The workflow task of the request: its id, statuses, notes and who acts on it.
@@ -65,8 +77,8 @@ public class ServiceRequest : UserRequestModel
     public int StatusCode { get => StatusId; set => StatusId = value; }
     public string ReqSubject { get; set; }
     public string ReqDescription { get; set; }
-    public DateTime? ReqStartDate { get; set; }
-    public DateTime? ReqEndDate { get; set; }
+    public string ReqStartDate { get; set; }
+    public string ReqEndDate { get; set; }
     public string UserNotes { get; set; }
     public string StatusTitle { get; set; }
     public string TypeNo { get; set; }

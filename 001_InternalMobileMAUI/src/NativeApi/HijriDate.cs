@@ -1,14 +1,5 @@
-using InternalMobileMAUI.Helpers_Style;
-using InternalMobileMAUI.Services;
-using CommunityToolkit.Maui.Behaviors;
-using Mopups.Extensions;
-using Mopups.Services;
-using Mopups.Interfaces;
-using Syncfusion.Maui.Popup;
 using System;
 using System.Linq;
-using InternalMobileMAUI.ServicesRENDATRA;
-using CoreGraphics;
 
 namespace InternalMobileMAUI.NativeApi
 {

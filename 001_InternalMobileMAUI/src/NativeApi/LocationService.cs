@@ -1,11 +1,8 @@
 using CoreLocation;
-using Foundation;
-using Plugin.Fingerprint;
 using System;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
-using UIKit;
 
 namespace InternalMobileMAUI.NativeApi
 {
@@ -36,7 +33,7 @@ namespace InternalMobileMAUI.NativeApi
             var json = Newtonsoft.Json.JsonConvert.SerializeObject(loc);
 
             APIHelper.ManageActivityInidicator(false);
-            return true;
+            return Geolocation.Default.IsEnabled;
         }
     }
 }

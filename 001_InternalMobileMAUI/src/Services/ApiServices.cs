@@ -9,13 +9,35 @@ namespace InternalMobileMAUI.Services
     public static class ApiServices
     {
         /// <summary>
-        /// The user's punches on the day ("yyyy-MM-dd") from the fingerprint transactions, by employee
-        /// number or department code; none when the server does not answer.
+        /// The signed-in user's punches on the day ("yyyy-MM-dd"), by employee number or department
+        /// code, from the day's fingerprint transactions (check-in and check-out); the gateway keeps
+        /// today's only, so another day, no check-in or no answer gives none.
         /// </summary>
         public static async Task<List<PunchInOut>> GetTodaysPunchInOutAsync(string code, string date, bool byEmpNo)
         {
-            var result = await RestClient<List<PunchInOut>>.Get(ApiRoutes.AttendanceAndLeave.Get);
-            return result?.Data?.Where(p => p.AttnDt.ToString("yyyy-MM-dd") == date && (byEmpNo ? p.UidEmpno : p.StrDpCode) == code).ToList() ?? new List<PunchInOut>();
+            var result = await RestClient<AttendanceAndLeaveFP>.Get(ApiRoutes.AttendanceAndLeave.Get);
+            var day = result?.Data?.attendAndLeave;
+            if (day == null || day.Allowed || date != DateTime.Today.ToString("yyyy-MM-dd"))
+                return new List<PunchInOut>();
+            return new List<PunchInOut>
+            {
+                new()
+                {
+                    UidEmpno = byEmpNo ? code : null,
+                    StrDpCode = byEmpNo ? null : code,
+                    AttnDt = DateTime.Today,
+                    PunchInTime = Time(day.DailtyStartDate),
+                    PunchOutTime = day.DailtyEndDate == "0" ? "" : Time(day.DailtyEndDate),
+                }
+            };
+        }
+
+        /// <summary>
+        /// A transaction time (HHmm) as the punches hold it ("hh:mm:ss tt").
+        /// </summary>
+        private static string Time(string hhmm)
+        {
+            return DateTime.Today.Add(TimeSpan.ParseExact(hhmm, "hhmm", null)).ToString("hh:mm:ss tt", global::System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

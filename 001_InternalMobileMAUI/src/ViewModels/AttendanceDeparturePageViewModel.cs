@@ -328,7 +328,7 @@ namespace InternalMobileMAUI.ViewModels
 
         /// <summary>
         /// Order: connectivity, location, permission check, message, then the attendance refresh.
-        /// When offline, nothing is shown here, unlike Set, which raises an alert.
+        /// When offline, CheckAllNetwork tells the user and nothing else happens.
         /// </summary>
         async void AttendCmdExcute()
         {

@@ -46,6 +46,7 @@ namespace InternalMobileMAUI.ViewModels
         private readonly IZentelinService _zentelinService;
         private readonly IT3amimService _t3AmimService;
         private readonly IMoeenService _moeenService;
+        private readonly INotificationService _notificationService;
         #region  Bindable Properties
         bool contentVisibility;
         public bool ContentVisibility
@@ -273,6 +274,15 @@ namespace InternalMobileMAUI.ViewModels
             get { return isPlaceHolderVisible; }
             set { isPlaceHolderVisible = value; RaisePropertyChanged(); }
         }
+        int unreadNotificationsCount;
+        /// <summary>
+        /// The signed-in employee's unread notifications.
+        /// </summary>
+        public int UnreadNotificationsCount
+        {
+            get { return unreadNotificationsCount; }
+            set { unreadNotificationsCount = value; RaisePropertyChanged(); }
+        }
         bool isCsViewVisible;
         public bool IsCsViewVisible
         {
@@ -392,6 +402,7 @@ namespace InternalMobileMAUI.ViewModels
                 _ = Device.InvokeOnMainThreadAsync(async () =>
                {
                    await GetRequests();
+                   UnreadNotificationsCount = (await _notificationService.GetUserNotifications(AppData.UserPV, false)).Count;
                    await GetTasks();
                    await CheckIfHasPresenceAndLeave();
                    await GetZentelin();
@@ -562,7 +573,7 @@ namespace InternalMobileMAUI.ViewModels
         private async void CmdTa3amimTappedExcute(object ID)
         {
             var parameters = new NavigationParameters();
-            parameters.Add("NotificationID", ID);
+            parameters.Add(nameof(TamimNavigationParams.TamimId), ID?.ToString());
             await NavigationService.NavigateAsync(Screens.T3amimDetails, parameters);
         }
         private async void RequestsCommandExcute(string type)

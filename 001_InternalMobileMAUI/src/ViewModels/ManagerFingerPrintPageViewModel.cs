@@ -137,10 +137,7 @@ public class ManagerFingerPrintPageViewModel : ViewModelBase, IInitialize
 
         if (k.Length > 0)
         {
-            if (k.Length > 0)
-            {
-                n = k[0];
-            }
+            n = k[0];
         }
         #endregion
 

@@ -1,12 +1,11 @@
+using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Extensions;
 using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
-using InternalMobileMAUI.Views;
 using Prism.Navigation;
 using System.Collections.ObjectModel;
-using System.Security.Cryptography;
 using System.Windows.Input;
 
 namespace InternalMobileMAUI.ViewModels
@@ -43,6 +42,25 @@ namespace InternalMobileMAUI.ViewModels
         public bool HaveNotifications { get=>haveNotifications; set=>SetProperty(ref haveNotifications, value); }
         public bool ShowActions { get=>showActions; set=>SetProperty(ref showActions, value); }
         #endregion
+
+        public NotificationPageViewModel()
+        {
+            RefreshCommand = new DelegateCommand(RefreshNotifications);
+            SelectNotificationCommand = new DelegateCommand<UserNotification>(SelectNotificationExceute);
+            MarkAllAsReadCommand = new DelegateCommand(MarkAllAsReadCommandExcute);
+            DeleteNotificationCommand = new DelegateCommand<UserNotification>(DeleteNotificationCommandExcute);
+            DeleteAllNotificationCommand = new DelegateCommand(DeleteAllNotificationCommandExcute);
+            ShowActionsCommand = new DelegateCommand(ShowActionsCommandExcute);
+        }
+
+        /// <summary>
+        /// Loads the signed-in user's notifications, read and unread.
+        /// </summary>
+        private async Task ApplyResponse()
+        {
+            Notifications = await _notificationService.GetUserNotifications(AppData.UserPV);
+            HaveNotifications = Notifications.Count > 0;
+        }
 
         /// <summary>
         /// async void, so Prism does not wait for the list to load. The page can appear before
@@ -89,9 +107,9 @@ namespace InternalMobileMAUI.ViewModels
                 if (response && !string.IsNullOrEmpty(response.Data?.RequestNo))
                 {
                     var parameters = new NavigationParameters();
-                    parameters.Add("item", new Requests() { ReqId = response.Data.ReqId, RequestNo = response.Data.RequestNo, ServiceName = response.Data.ServiceName, ReqType = response.Data.ReqType });
+                    parameters.Add("Request", new ServiceRequest() { ReqId = response.Data.ReqId, RequestNo = response.Data.RequestNo, ServiceName = response.Data.ServiceName, ReqType = response.Data.ReqType });
 
-                    _ = await NavigationService.NavigateAsync(nameof(RequestDetailPage), parameters, useModalNavigation: true);
+                    _ = await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters, useModalNavigation: true);
                     // Set locally only after navigation returns, so the row shows as read without
                     // a reload.
                     notificationModel.NtfIsRead = true;
@@ -99,8 +117,8 @@ namespace InternalMobileMAUI.ViewModels
                 else if (response && string.IsNullOrEmpty(response.Data?.RequestNo))
                 {
                     var param = new NavigationParameters();
-                    param.Add("noti", response.Data);
-                    _ = await NavigationService.NavigateAsync(nameof(NotificationDetailPage), param, useModalNavigation: true);
+                    param.Add("msg", notificationModel.Subject);
+                    _ = await NavigationService.NavigateAsync(Screens.Message, param, useModalNavigation: true);
                     notificationModel.NtfIsRead = true;
                 }
             }
@@ -112,7 +130,7 @@ namespace InternalMobileMAUI.ViewModels
 
         private async void DeleteNotificationCommandExcute(UserNotification obj)
         {
-            var result = await _notificationService._dialogService.ShowConfirmAsync(AppResources.AreYouSure, AppResources.MarkThisNotificationAsRead, AppResources.Yes, AppResources.No);
+            var result = await _notificationService._dialogService.ShowConfirmAsync(AppResources.AreYouSure, AppResources.DeleteThisNotification, AppResources.Yes, AppResources.No);
             // Declining leaves the item untouched and never shows the busy state.
             if (!result) return;
 
@@ -130,7 +148,7 @@ namespace InternalMobileMAUI.ViewModels
                     // The reload is not awaited, so the alert can show while the list is still
                     // refreshing.
                     _ = ApplyResponse();
-                    await _notificationService._dialogService.ShowAlertAsync("", AppResources.MarkAsReadSuccessfully, AppResources.Ok);
+                    await _notificationService._dialogService.ShowAlertAsync("", AppResources.DeletedSuccessfully, AppResources.Ok);
                 }
             }
             else
@@ -152,9 +170,9 @@ namespace InternalMobileMAUI.ViewModels
                 var response = await _notificationService.DeleteNotifications(_pv);
                 if (response)
                 {
-                    // As with the single delete, the reload is not awaited before the alert.
-                    ApplyResponse();
-                    await _notificationService._dialogService.ShowAlertAsync("", AppResources.MarkAsReadSuccessfully, AppResources.Ok);
+                    // Unlike the single delete, the list is current when the alert appears.
+                    await ApplyResponse();
+                    await _notificationService._dialogService.ShowAlertAsync("", AppResources.DeletedSuccessfully, AppResources.Ok);
                 }
             }
             else

@@ -350,7 +350,7 @@ public class RequestLeavePageViewModel : ViewModelBase, IInitialize
 
     public bool IsSubmitEnabled
     {   
-        // Computed on each read, and nothing here raises change notification for it. When times
+        // Computed on each read; the setters it depends on notify it. When times
         // are shown, both must be set.
         get => isSubmitVisible && selectedLeaveType != null && (timeIsVisible ? timeFrom != null : true) && (timeIsVisible ? timeTo != null : true);
     }

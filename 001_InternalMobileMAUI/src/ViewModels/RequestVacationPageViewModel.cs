@@ -308,7 +308,7 @@ namespace InternalMobileMAUI.ViewModels
 
         }
         /// <summary>
-        /// Files the request; a filed one is shown on the vacation page, a refused one tells why.
+        /// Files the request; a filed one is shown on the vacation page, a refused one as failed.
         /// </summary>
         private async void SubmitRequest()
         {

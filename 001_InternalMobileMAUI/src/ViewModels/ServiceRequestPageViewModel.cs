@@ -79,10 +79,12 @@ public class ServiceRequestPageViewModel : ViewModelBase, IInitialize
     }
 
     /// <summary>
-    /// Opens the form of the kind of request: the type argument names its page.
+    /// Opens the form of the kind of request: the type argument names its page; the form gets a new
+    /// request under the keys the forms read it from ("Request", "data").
     /// </summary>
     private async void ServiceCommandExcute(string type)
     {
-        await NavigationService.NavigateAsync(type);
+        var request = new ServiceRequest { RequestId = "0" };
+        await NavigationService.NavigateAsync(type, new NavigationParameters { { "Request", request }, { "data", request } });
     }
 }

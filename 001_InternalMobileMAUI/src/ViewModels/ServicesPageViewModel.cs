@@ -1,3 +1,4 @@
+using InternalMobileMAUI.Models;
 using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;
@@ -23,10 +24,12 @@ public class ServicesPageViewModel : ViewModelBase, IInitialize
 
     /// <summary>
     /// The command parameter is used as the navigation path as it stands. Each button's parameter
-    /// must name a page registered for navigation.
+    /// must name a page registered for navigation. The form gets a new request under the keys the
+    /// forms read it from ("Request", "data").
     /// </summary>
     private async void ServiceCommandExcute(string service)
     {
-        await NavigationService.NavigateAsync(service);
+        var request = new ServiceRequest { RequestId = "0" };
+        await NavigationService.NavigateAsync(service, new NavigationParameters { { "Request", request }, { "data", request } });
     }
 }

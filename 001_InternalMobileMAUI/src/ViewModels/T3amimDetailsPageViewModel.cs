@@ -58,7 +58,6 @@ namespace InternalMobileMAUI.ViewModels
             // not reach the page.
             Images = new ObservableCollection<string>(tam.ImageUrl);
         }
-        }
         public string TitleDesc
         {
             get => titleDesc;

@@ -172,7 +172,7 @@ namespace InternalMobileMAUI.ViewModels
             var requests = await this.workflowService.GetPkgList(this._pageCount ,TaskPackageType.Mine);
             return requests == null ? null : new ObservableCollection<Models.UserRequestModel>(requests.Where(Matches));
         }
-    
+
         #region Task pages and filter
         /// <summary>
         /// The page that acts on a task of each kind (ServiceCode), and the parameter it reads the task from.

@@ -2,17 +2,16 @@ using InternalMobileMAUI.Enums;
 using InternalMobileMAUI.Extensions;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
-using InternalMobileMAUI.Models.Results;
 using InternalMobileMAUI.Resources.Strings;
 using InternalMobileMAUI.Services;
-using InternalMobileMAUI.Views.Settings.UserServices;
+using InternalMobileMAUI.Constants;
+using InternalMobileMAUI.Controls;
 using Prism.Commands;
 using Prism.Navigation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static InternalMobileMAUI.Extensions.EnumsExtension;
 using Microsoft.Maui.Controls;
 
 namespace InternalMobileMAUI.ViewModels
@@ -58,6 +57,8 @@ namespace InternalMobileMAUI.ViewModels
         private DelegateCommand continueCommand;
         private DelegateCommand addNoteCommand;
         private DelegateCommand cancelCommand;
+        private bool activityIsRunning;
+        private bool notificationDismissDuration;
         /// <summary>
         /// Prism calls this on navigation. The ServiceRequestCode parameter must be a string
         /// holding an integer: the cast throws on a non-string, and int.Parse throws on a
@@ -72,11 +73,10 @@ namespace InternalMobileMAUI.ViewModels
             if (serviceRequestCode == ServiceRequestCode.ManagementSupport)
             {
                 SupportServiceTypes = null;
-                // Management mode has no separate type picker. The category list fills both the
-                // main and sub collections.
-                SubServices = await this.GetManagementSupportSubMenu();
-                // Both collections point to the same list instance.
-                MainServices = SubServices;
+                // Management mode has no separate type picker: the main category picks the sub
+                // services.
+                MainServices = await this.GetManagementSupportSubMenu();
+                SubServices = null;
                 IsManagement = true;
             }
             else
@@ -129,10 +129,10 @@ namespace InternalMobileMAUI.ViewModels
         public IEnumerable<IdValueModel> SubServices { get => subServices; set => SetProperty(ref subServices, value); }
         public IdValueModel SelectedServiceType {
             get => selectedServiceType;
-            set => SetProperty(ref selectedServiceType, value);
+            set { if (SetProperty(ref selectedServiceType, value) && value != null && !IsManagement) LoadSubServices(value); }
         }
       
-        public IdValueModel SelectedMainServices { get => selectedMainServices; set => SetProperty(ref selectedMainServices, value); }
+        public IdValueModel SelectedMainServices { get => selectedMainServices; set { if (SetProperty(ref selectedMainServices, value) && value != null && IsManagement) LoadSubServices(value); } }
         public IdValueModel SelectedSubServices { get => selectedSubServices; set => SetProperty(ref selectedSubServices, value); }
         public ServiceRequest Request { get => request; set => SetProperty(ref request, value); }
         public int TicketId { get => ticketId; set => SetProperty(ref ticketId, value); }
@@ -155,6 +155,11 @@ namespace InternalMobileMAUI.ViewModels
         public bool IsPiriorityVisivle { get => isPiriorityVisivle; set => SetProperty(ref isPiriorityVisivle, value); }
         public bool IsManagement { get => isManagement; set => SetProperty(ref isManagement, value); }
         public bool IsTechnical => !IsManagement;
+        /// <summary>
+        /// True while a call runs; whether the status message goes away by itself.
+        /// </summary>
+        public bool ActivityIsRunning { get => activityIsRunning; set => SetProperty(ref activityIsRunning, value); }
+        public bool NotificationDismissDuration { get => notificationDismissDuration; set => SetProperty(ref notificationDismissDuration, value); }
         /// <summary>
         /// This is derived on every read. For example, Submit is enabled only while the form is
         /// open and the submit button is visible, so after a successful submission both flags are
@@ -182,7 +187,7 @@ namespace InternalMobileMAUI.ViewModels
         /// </summary>
         private async Task<IEnumerable<IdValueModel>> GetSupportServiceTypes()
         {
-            var supportServices = await technicalSupportService.GetSupportServicesAsync();
+            var supportServices = await ((ITechnical)technicalSupportService).GetMainCategories();
 
             var result = new List<IdValueModel>();
             foreach(var item in supportServices)
@@ -195,7 +200,7 @@ namespace InternalMobileMAUI.ViewModels
 
         private async Task<IEnumerable<IdValueModel>> GetManagementSupportSubMenu()
         {
-            var serviceCategories = await technicalSupportService.GetManagementSupportMainCategoryLookupView();
+            var serviceCategories = await ((IManagement)technicalSupportService).GetMainCategories();
 
             var result = new List<IdValueModel>(); 
             // Both names must be non-null even though only one is shown. The name for the current
@@ -242,24 +247,23 @@ namespace InternalMobileMAUI.ViewModels
                 serviceType = SelectedServiceType;
             }
 
-            // With Type "Type", SelectedService "Service", SMSDetailsBody "Details", type
-            // "Network" and body "No signal", this gives "(Type)Network-Service#(Details)No
-            // signal!". The middle label is a resource string, not the selected service's name.
-            string description = $"({AppResources.Type}){serviceType.Value}-{AppResources.SelectedService}#({AppResources.SMSDetailsBody}){detailsBody}!";
+            // With Type "Type", SMSDetailsBody "Details", type "Network", service "Router" and
+            // body "No signal", this gives "(Type)Network-Router#(Details)No signal!".
+            string description = $"({AppResources.Type}){serviceType.Value}-{selectedServices?.Value}#({AppResources.SMSDetailsBody}){detailsBody}!";
 
 
             ResultMessage<PostResult> apiResult;
-            var newRequest = new ServicesRequestMessage(selectedServices.Id, subServiceName, subServiceId, description, serviceType.Id);
+            var newRequest = new ServicesRequestMessage(IsManagement ? selectedServices.Id : serviceType.Id, subServiceName, subServiceId, description, serviceType.Id);
 
             // Disposing the dialog closes it when the call completes or throws.
             using (StatusDialog embeddedIn = StatusDialog.Display(AppResources.SubmitServiceWaitingMessage, App.CurrentPage))
             {
-                apiResult = await userRequestService.ServicesRequest(newRequest);
+                apiResult = await Send(newRequest);
             }
 
             // Success needs all three: transport success, a non-null payload and the server's
             // isSuccess flag.
-            if (apiResult.Success && apiResult.Data != null && apiResult.Data.isSuccess)
+            if (apiResult?.Success == true && apiResult.Data != null && apiResult.Data.isSuccess)
             {
                 // Asks whether to add notes. The status fields are set only after the user
                 // answers. A yes shows the notes entry and turns off file selection.
@@ -291,7 +295,7 @@ namespace InternalMobileMAUI.ViewModels
                 IsNotificationVisible = true;
                 // Runs after the failure status is shown, so the user sees the result before this
                 // call finishes.
-                await technicalSupportService.NotifyOfFailReg();
+                await NotifyOfFailReg();
             }
 
             ActivityIsRunning = false;
@@ -308,8 +312,8 @@ namespace InternalMobileMAUI.ViewModels
         {
             ActivityIsRunning = true;
 
-            // Sends the main service's Value, not its Id, or "--" when none is picked.
-            string selectedServices = SelectedMainServices != null ? SelectedMainServices.Value : "--";
+            // Sends the main service's Id (the service type in technical mode), or "--" when none is picked.
+            string selectedServices = (IsManagement ? SelectedMainServices : SelectedServiceType)?.Id ?? "--";
             string subServiceName = SelectedSubServices != null ? SelectedSubServices.Value : "--";
             string subServiceId = SelectedSubServices != null ? SelectedSubServices.Id : "--";
             string detailsBody = TechSupport_DetailsBody ?? "--";
@@ -323,7 +327,7 @@ namespace InternalMobileMAUI.ViewModels
                 serviceType = new IdValueModel { Id = Convert.ToString((int)ServiceType.ManagementSupport), Value = AppResources.ManagementSupport };
             }
 
-            string description = $"({AppResources.Type}){serviceType.Value}-{AppResources.SelectedService}#({AppResources.SMSDetailsBody}){detailsBody}!";
+            string description = $"({AppResources.Type}){serviceType.Value}-{(IsManagement ? SelectedMainServices : SelectedSubServices)?.Value}#({AppResources.SMSDetailsBody}){detailsBody}!";
 
 
             ResultMessage<PostResult> apiResult;
@@ -331,10 +335,10 @@ namespace InternalMobileMAUI.ViewModels
 
             using (StatusDialog embeddedIn = StatusDialog.Display(AppResources.SubmitServiceWaitingMessage))
             {
-                apiResult = await userRequestService.ServicesRequest(newRequest);
+                apiResult = await Send(newRequest);
             }
 
-            if (apiResult.Success && apiResult.Data != null && apiResult.Data.isSuccess)
+            if (apiResult?.Success == true && apiResult.Data != null && apiResult.Data.isSuccess)
             {
                 var result = await Application.Current.MainPage.DisplayAlert(AppResources.UserTechinicalSupport, AppResources.NotificationAddNotes, AppResources.KRSubmit, AppResources.CancelOption);
                 NotificationDismissDuration = true;
@@ -360,7 +364,7 @@ namespace InternalMobileMAUI.ViewModels
                 StatusTitle = AppResources.OpreationFail;
                 IsIconVisible = true;
                 IsNotificationVisible = true;
-                await technicalSupportService.NotifyOfFailReg();
+                await NotifyOfFailReg();
             }
 
             ActivityIsRunning = false;
@@ -369,6 +373,32 @@ namespace InternalMobileMAUI.ViewModels
             AddNoteCommand.RaiseCanExecuteChanged();
             CancelCommand.RaiseCanExecuteChanged();
         }
+        /// <summary>
+        /// Sends the ticket to the support of its kind.
+        /// </summary>
+        private Task<ResultMessage<PostResult>> Send(ServicesRequestMessage request)
+            => IsManagement ? ((IManagement)technicalSupportService).Add(request) : ((ITechnical)technicalSupportService).Add(request);
+
+        /// <summary>
+        /// The sub services of the chosen service type or main category.
+        /// </summary>
+        private async void LoadSubServices(IdValueModel service)
+        {
+            SelectedSubServices = null;
+            SubServices = IsManagement
+                ? (await ((IManagement)technicalSupportService).GetSubCategories(service.ID))?.Select(s => new IdValueModel(s.SubCategoryId.ToString(), s.SubCategoryName)).ToList()
+                : (await ((ITechnical)technicalSupportService).GetSubCategories(service.ID))?.Select(s => new IdValueModel(s.SubCategoryId.ToString(), s.SubCategoryName)).ToList();
+        }
+
+        /// <summary>
+        /// Tells the admin that a request failed, as the app's error log does.
+        /// </summary>
+        private Task NotifyOfFailReg()
+        {
+            Configuration.InsertLog(new Log { Controller = GetType().Name, Action = "ServicesRequest", Message = StatusTitle, LogTypeId = 3 });
+            return Task.CompletedTask;
+        }
+
         /// <summary>
         /// Cancels whatever TicketId currently holds.
         /// </summary>
@@ -379,9 +409,10 @@ namespace InternalMobileMAUI.ViewModels
         /// </summary>
         private async Task<bool> AddNotesForTechnicalRequest(int recId)
         {
-            var notesResult = await archiveService.PostNotesEservice(recId, Notes);
+            var notesResult = await (IsManagement ? ((IManagement)technicalSupportService).AddComment(new ServicesRequestMessage { RequestID = recId.ToString(), Notes = Notes })
+                : ((ITechnical)technicalSupportService).AddComment(new ServicesRequestMessage { RequestID = recId.ToString(), Notes = Notes }));
 
-            if (notesResult.Success && notesResult.Data != null && notesResult.Data.isSuccess)
+            if (notesResult?.Success == true && notesResult.Data != null && notesResult.Data.isSuccess)
             {
                 NotificationDismissDuration = true;
                 IsAddNotesVisible = false;
@@ -401,7 +432,7 @@ namespace InternalMobileMAUI.ViewModels
                 StatusTitle = AppResources.OpreationFail;
                 IsIconVisible = true;
                 IsNotificationVisible = true;
-                await archiveService.NotifyOfFailReg();
+                await NotifyOfFailReg();
                 return false;
             }
         }
@@ -422,10 +453,11 @@ namespace InternalMobileMAUI.ViewModels
 
             using (StatusDialog embeddedIn = StatusDialog.Display(AppResources.SubmitServiceWaitingMessage, App.CurrentPage))
             {
-                apiResult = await userRequestService.CancelRequest(id);
+                var cancel = new ServicesRequestMessage { RequestID = id.ToString() };
+                apiResult = await (IsManagement ? ((IManagement)technicalSupportService).CancelRequest(cancel) : ((ITechnical)technicalSupportService).CancelRequest(cancel));
             }
 
-            if (apiResult.Success && apiResult.Data != null && apiResult.Data.isSuccess)
+            if (apiResult?.Success == true && apiResult.Data != null && apiResult.Data.isSuccess)
             {
                 NotificationDismissDuration = true;
                 // A cancelled ticket locks the form and hides submit, resend and notes.
@@ -451,7 +483,7 @@ namespace InternalMobileMAUI.ViewModels
                 StatusTitle = AppResources.OpreationFail;
                 IsIconVisible = true;
                 IsNotificationVisible = true;
-                await userRequestService.NotifyOfFailReg();
+                await NotifyOfFailReg();
                 return false;
             }
         }

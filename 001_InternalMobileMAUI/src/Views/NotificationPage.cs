@@ -8,6 +8,8 @@ namespace InternalMobileMAUI.Views;
 [XamlFilePath("Views/NotificationPage.xaml")]
 public partial class NotificationPage : ContentPage
 {
+	private Syncfusion.Maui.ListView.SfListView notificationList;
+
 #pragma warning disable CS9274 // Runtime provider is unused
 	public NotificationPage()
 	{

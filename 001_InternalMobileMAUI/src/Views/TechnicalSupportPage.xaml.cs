@@ -1,7 +1,6 @@
 using CommunityToolkit.Maui.Extensions;
 using InternalMobileMAUI.Controls;
 using InternalMobileMAUI.ViewModels;
-using InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport;
 using Prism.Navigation;
 using System;
 
@@ -25,30 +24,30 @@ public partial class TechnicalSupportPage : ContentPage, IDestructible
 
     private void BtnMainServ_Clicked(object? sender, EventArgs e)
     {
-        // All three pickers receive this page's TechnicalSupportViewModel, so they share one view
+        // All three pickers receive this page's TechnicalSupportPageViewModel, so they share one view
         // model instance.
-        this.ShowPopup(new pickerPageMainServ((TechnicalSupportViewModel)BindingContext)
+        this.ShowPopup(new pickerPopupPage(AppResources.SelectedService, (TechnicalSupportPageViewModel)BindingContext)
         {
-            Id = "Test1",
-            ResourceId = "Test1",
+            Id = "MainServ",
+            ResourceId = "MainServ",
         });
     }
 
     private void btnSubServ_Clicked(object? sender, EventArgs e)
     {
-        this.ShowPopup(new pickerPageSubServ((TechnicalSupportViewModel)BindingContext)
+        this.ShowPopup(new pickerPopupPage(AppResources.SelectedService, (TechnicalSupportPageViewModel)BindingContext)
         {
-            Id = "Test2",
-            ResourceId = "Test2",
+            Id = "SubServ",
+            ResourceId = "SubServ",
 
         });
     }
     private void BtnServType_Clicked(object? sender, EventArgs e)
     {
-        this.ShowPopup(new pickerPage((TechnicalSupportViewModel)BindingContext)
+        this.ShowPopup(new pickerPopupPage(AppResources.Type, (TechnicalSupportPageViewModel)BindingContext)
         {
-            Id = "Test3",
-            ResourceId = "Test3",
+            Id = "ServType",
+            ResourceId = "ServType",
         });
     }
 

@@ -8,7 +8,8 @@ namespace Gateway.Routes
     /// <summary>
     /// An employee saves an appointment (a draft), sends it to the direct manager or cancels it; the
     /// manager approves or rejects it. The form travels in ServicesRequestMessage.Texts as
-    /// "Key:Value" lines (SelectedType, FingerprintDateAndTime "date time", Notes, Count); the date
+    /// "Key:Value" lines (SelectedType: the app's label, "office" in it for the office (1), else home
+    /// service (2); FingerprintDateAndTime "date time"; Notes; Count); the date
     /// must lie in one of the allowed ranges: working days (Sunday to Thursday) from tomorrow on, for
     /// three weeks.
     /// </summary>
@@ -139,10 +140,11 @@ namespace Gateway.Routes
             var form = ((string)body?["Texts"] ?? "").Split('\n')
                 .Select(line => line.Split(':', 2)).Where(kv => kv.Length == 2)
                 .ToDictionary(kv => kv[0].Trim(), kv => kv[1].Trim());
-            var when = form.GetValueOrDefault("FingerprintDateAndTime", "").Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            // "date time", or after a save "date time time" (the saved date-time, then the time).
+            var when = form.GetValueOrDefault("FingerprintDateAndTime", "").Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (string.IsNullOrEmpty(form.GetValueOrDefault("SelectedType")))
                 return "Choose where the fingerprints are collected.";
-            if (when.Length < 2 || !DateTime.TryParse(when[0], out var date) || !TimeSpan.TryParse(when[1], out var time))
+            if (when.Length < 2 || !DateTime.TryParse(when[0], out var date) || !TimeSpan.TryParse(when[^1], out var time))
                 return "Choose the appointment's date and time.";
             if (!AllowedRanges().Any(r => date.Date >= r.From && date.Date <= r.To))
                 return $"{date:yyyy-MM-dd} is not an allowed date for fingerprint collection.";

@@ -6,7 +6,8 @@ namespace Gateway.Routes
 {
     /// <summary>
     /// A notification is a UserNotification (logId, title, message, isReaded, submittedOn) of the
-    /// employee UserPV, with the RequestId and ServiceCode of the request it tells of. The mark and
+    /// employee UserPV, with the RequestId and ServiceCode of the request it tells of; reading one
+    /// marks it read and answers that request (null when it tells of none). The mark and
     /// delete routes take {logId, userPv}; logId is the id, as a number or as the text the app's
     /// ICustomMethod.Encrypt makes of it (Base64), "All" or null for every notification of the caller.
     /// </summary>
@@ -25,6 +26,19 @@ namespace Gateway.Routes
                         ["status"] = true,
                         ["data"] = new JArray(Of(state, user).Where(n => read == null || (bool)n["isReaded"] == read).Reverse()),
                     });
+            });
+
+            group.MapGet("UserInfo/GetNotification", (HttpContext context, string id) =>
+            {
+                var logId = Decrypt(id);
+                lock (state)
+                {
+                    var notification = Of(state, context.Caller()).FirstOrDefault(n => (string)n["logId"] == logId);
+                    if (notification == null)
+                        return GatewayServer.Reply(null, 404, $"No notification {logId}.");
+                    notification["isReaded"] = true;
+                    return GatewayServer.Reply(WorkflowRequests.Find(state, (string)notification["RequestId"]));
+                }
             });
 
             group.MapPost("UserInfo/MarkAsRead", async (HttpContext context) =>

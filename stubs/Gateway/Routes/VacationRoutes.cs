@@ -107,7 +107,7 @@ namespace Gateway.Routes
                         : GatewayServer.Reply(null, 404, $"No vacation request {requestNumber}.");
             });
 
-            group.MapPost("Vacations/Approved", async (HttpContext context) => await Act(context, state, types, (user, request, body) =>
+            group.MapPost("Vacations/Approved", Task<IResult> (HttpContext context) => Act(context, state, types, (user, request, body) =>
             {
                 var requester = state.Find((string)request["RequestedByPvID"]);
                 request["ManagerNotes"] = (string)body["Notes"] ?? (string)body["taskNote"];
@@ -130,7 +130,7 @@ namespace Gateway.Routes
                 return "The vacation request was approved.";
             }));
 
-            group.MapPost("Vacations/Rejected", async (HttpContext context) => await Act(context, state, types, (user, request, body) =>
+            group.MapPost("Vacations/Rejected", Task<IResult> (HttpContext context) => Act(context, state, types, (user, request, body) =>
             {
                 var postponement = (string)request["CurrentStatus"] == "8";
                 SetStatus(state, request, postponement ? Approved : Rejected);
@@ -140,7 +140,7 @@ namespace Gateway.Routes
                 return "The vacation request was rejected.";
             }));
 
-            group.MapPost("Vacations/CancelVacation", async (HttpContext context) => await Own(context, state, types, (user, request, body) =>
+            group.MapPost("Vacations/CancelVacation", Task<IResult> (HttpContext context) => Own(context, state, types, (user, request, body) =>
             {
                 if ((string)request["CurrentStatus"] is not ("1" or "3"))
                     return null;
@@ -149,7 +149,7 @@ namespace Gateway.Routes
                 return "Your vacation request was cancelled.";
             }, "Only a vacation request waiting for your direct manager or rejected can be withdrawn; an approved one is cancelled through a cancellation request."));
 
-            group.MapPost("Vacations/ResendRequest", async (HttpContext context) => await Own(context, state, types, (user, request, body) =>
+            group.MapPost("Vacations/ResendRequest", Task<IResult> (HttpContext context) => Own(context, state, types, (user, request, body) =>
             {
                 if ((string)request["CurrentStatus"] != "3")
                     return null;
@@ -160,7 +160,7 @@ namespace Gateway.Routes
                 return "Your vacation request was sent again to your manager.";
             }, "Only a rejected vacation request within your balance can be sent again."));
 
-            group.MapPost("Vacations/PostPoneVacation", async (HttpContext context) => await Own(context, state, types, (user, request, body) =>
+            group.MapPost("Vacations/PostPoneVacation", Task<IResult> (HttpContext context) => Own(context, state, types, (user, request, body) =>
             {
                 if ((string)request["CurrentStatus"] != "15" || !DateTime.TryParse((string)body["Notes"], out var to) || to.Date <= DateTime.Parse((string)request["StartDate"]))
                     return null;
@@ -215,8 +215,8 @@ namespace Gateway.Routes
                 }
             });
 
-            group.MapPost("Vacations/ApproveCanceldVacation", async (HttpContext context) => await Decide(context, state, true));
-            group.MapPost("Vacations/RejectCancelationByDirectManager", async (HttpContext context) => await Decide(context, state, false));
+            group.MapPost("Vacations/ApproveCanceldVacation", Task<IResult> (HttpContext context) => Decide(context, state, true));
+            group.MapPost("Vacations/RejectCancelationByDirectManager", Task<IResult> (HttpContext context) => Decide(context, state, false));
         }
 
         private static string Day(DateTime date) => date.ToString("yyyy-MM-dd");

@@ -34,7 +34,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public bool ReassignedByTechnical { get; set; }
         public UserRequestModel UserRequestModel { get; set; }
         public int DepartmentCode { get; set; }
-        public int DepartmentOwner { get; set; }
+        public int? DepartmentOwner { get; set; }
         public string Reason { get; set; }
         public int ManagementTypeId { get; set; }
         public string ReassignedTo { get; set; }

@@ -37,7 +37,7 @@ public class TaskView
     /// handle null lists.
     /// </summary>
     public virtual List<TaskView> Task1 { private get; set; }
-    public virtual List<Attachment> Attachments { private get; set; }
+    public virtual List<Attachment> Attachments { get; set; }
 
     /// <summary>
     /// TaskStartDate and TaskEndDate are StartDate and DueDate.

@@ -29,6 +29,14 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public string MainCategoryName { get; set; }
         public bool IsEnabled { get; set; }
         public string SideCode { get; set; }
+
+        /// <summary>
+        /// Servicecode and Name are the category's id and name, as the support page lists them.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string Servicecode => MainCategoryId.ToString();
+        [Newtonsoft.Json.JsonIgnore]
+        public string Name => MainCategoryName;
     }
 
     [Serializable]

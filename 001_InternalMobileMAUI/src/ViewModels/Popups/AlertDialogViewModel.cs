@@ -84,6 +84,9 @@ public class AlertDialogViewModel : BindableBase, IDialogAware
         var base64 = parameters.GetValue<string>("ImageBase64");
         if (base64 != null)
             Image = ImageSource.FromStream(() => new MemoryStream(Convert.FromBase64String(base64[(base64.IndexOf(',') + 1)..])));
+        // The image a "SelectedImage" address brings (the "ImageSource" popup).
+        if (parameters.GetValue<string>("SelectedImage") is { } address)
+            Image = ImageSource.FromUri(new Uri(address));
     }
     public void OnDialogClosed()
     {

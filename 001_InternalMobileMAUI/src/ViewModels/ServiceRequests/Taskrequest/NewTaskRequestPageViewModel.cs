@@ -2,12 +2,12 @@ using Microsoft.Maui.Devices;
 
 namespace InternalMobileMAUI.ViewModels.ServiceRequests.Taskrequest;
 
-using InternalMobileMAUI.BusinessProfileModuleServiceReference;
 using InternalMobileMAUI.Enums;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
-using InternalMobileMAUI.Views.SearchModule.PelmeliaSearchModule;
+using InternalMobileMAUI.Settings;
+using InternalMobileMAUI.Views.ServiceRequests.Taskrequest;
 using Prism.Commands;
 using Prism.Common;
 using Prism.Navigation;
@@ -59,6 +59,18 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     private bool isEmpVisible;
     private bool isMangVisible;
     #endregion
+
+    public NewTaskRequestPageViewModel()
+    {
+        showEmplyee = new DelegateCommand(OnShowEmplyee);
+        sendCmd = new DelegateCommand<string>(OnSend);
+        approvalActionCmd = new DelegateCommand<string>(OnApprovalCmd);
+    }
+
+    /// <summary>
+    /// The page the view model shows, on which its alerts and busy state appear.
+    /// </summary>
+    private Page Page => Current;
     /// <summary>
     /// Runs once per navigation. A "Request" or "Task" parameter only fills the page the first
     /// time, while the matching field is still null, so returning to the page keeps the loaded
@@ -82,12 +94,13 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
             Task<TaskView> taskTask = null;
             Task<ObservableCollection<AttRecord>> attachementsTask = null;
             bool isFirstInit = false;
-            if (parameters.ContainsKey("Request"))
+            // The services page opens a new task with request number "0".
+            if (parameters.ContainsKey("Request") && parameters.GetValue<ServiceRequest>("Request")?.ReqNo is not (null or "0"))
             {
                 if (reqq is null)
                 {
                     Request = (ServiceRequest)parameters["Request"];
-                    taskTask = taskServices.GetTaskRequestByRequestNum(reqq.ReqNo);
+                    taskTask = taskServices.GetTask(reqq.ReqNo, Setting.UserPV);
                     if (IsBusy)
                         IsBusy = false;
                     isFirstInit = true;
@@ -100,13 +113,29 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
                 if (taskk is null)
                 {
                     Task_ = (ServiceRequest)parameters["Task"];
-                    taskTask = taskServices.GetTaskRequestByRequestNum(taskk.ReqNo);
+                    taskTask = taskServices.GetTask(taskk.ReqNo, Setting.UserPV);
                     if (IsBusy)
                         IsBusy = false;
                     isFirstInit = true;
                     IsIconVisible = true;
                     IsEmptyAttachment = false;
                 }
+            }
+            else
+            {
+                // A new task: the manager fills the form and chooses the employee.
+                GetMainCategories();
+                IsFormEnabled = true;
+                IsSendVisible = true;
+                BtnSendText = "Assign";
+            }
+            if ((reqq ?? taskk) is { } opened)
+            {
+                // The employee the task waits for sends its progress; its manager decides on the closing.
+                var mine = opened.RequestedByPvID == Setting.UserPV;
+                IsMangVisible = mine && opened.IsMeTheApprover();
+                IsSendVisible = IsAddNotesVisible = !mine && opened.IsMeTheApprover();
+                BtnSendText = "Send progress";
             }
             // Attachments passed in by the caller replace the server fetch. A null response or
             // null Data gives an empty list, not null.
@@ -132,7 +161,7 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
             }
             else if (isFirstInit)
             {
-                attachementsTask = Services.GetApprovalAttachs(reqq.TypeNo, reqq.ReqNo);
+                attachementsTask = GetApprovalAttachs((reqq ?? taskk).TypeNo, (reqq ?? taskk).ReqNo);
             }
             if (parameters.ContainsKey("BusyMode"))
             {
@@ -155,6 +184,9 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
                 // culture. Any other shape throws FormatException, which ends in the catch.
                 DateTime taskStartDate = DateTime.ParseExact(task.TaskStartDate, "dd-MM-yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 DateTime taskEndDate = DateTime.ParseExact(task.TaskEndDate, "dd-MM-yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                // Without allowed dates, the task's own start and end are the one allowed range.
+                allowedDates ??= new() { [taskStartDate] = taskEndDate };
+                TaskDuration = (taskEndDate - taskStartDate).Days + 1;
                 // Rebuilds Dates as a new dictionary. The entry whose key equals the task start
                 // takes the task end as its value. Every other pair is copied unchanged.
                 Dates = allowedDates.ToDictionary(k => k.Key, v => v.Key == taskStartDate ? taskEndDate : v.Value);
@@ -250,46 +282,57 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
 
     public int TaskDuration
     {
+        get => taskDuration;
         set { SetProperty(ref taskDuration, value); }
     }
     public string RequestNum
     {
+        get => requestNum;
         set { SetProperty(ref requestNum, value); }
     }
     public string TaskTitle
     {
+        get => taskTitle;
         set { SetProperty(ref taskTitle, value); }
     }
     public string TaskDetails
     {
+        get => taskDetails;
         set { SetProperty(ref taskDetails, value); }
     }
     public string StartDate
     {
+        get => startDate;
         set { SetProperty(ref startDate, value); }
     }
     public string EndDate
     {
+        get => endDate;
         set { SetProperty(ref endDate, value); }
     }
     public string UserNotes
     {
+        get => userNotes;
         set { SetProperty(ref userNotes, value); }
     }
     public string StatusIcon
     {
+        get => statusIcon;
         set { SetProperty(ref statusIcon, value); }
     }
     public string StatusColor
     {
+        get => statusColor;
         set { SetProperty(ref statusColor, value); }
     }
     public string StatusTitle
     {
+        get => statusTitle;
         set { SetProperty(ref statusTitle, value); }
     }
     public string BtnSendText
     {
+        get => btnSendText;
         set { SetProperty(ref btnSendText, value); }
     }
     public string BtnSendParam
@@ -300,29 +343,35 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
 
     public Dictionary<DateTime, DateTime> Dates
     {
+        get => allowedDates;
         set { SetProperty(ref allowedDates, value); }
     }
 
     public KeyValuePair<string, string> ToggleValue
     {
+        get => toggleValue;
         set { SetProperty(ref toggleValue, value); }
     }
     public Dictionary<string, string> ToggleItems
     {
+        get => toggleItems;
         set { SetProperty(ref toggleItems, value); }
     }
 
     #region Drop down Fields
     public List<IdValueModel> MainCategories
     {
+        get => mainCategories;
         set { SetProperty(ref mainCategories, value); }
     }
     public List<IdValueModel> SubCategories
     {
+        get => subCategories;
         set { SetProperty(ref subCategories, value); }
     }
     public IdValueModel SelectedMainCategory
     {
+        get => selectedMainCategory;
         set
         {
             // Sub-categories reload only when the selection actually changes. value.ID is read, so
@@ -335,6 +384,7 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     }
     public IdValueModel SelectedSubCategory
     {
+        get => selectedSubCategory;
         set
         {
             SetProperty(ref selectedSubCategory, value);
@@ -342,12 +392,14 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     }
     public IdValueModel SelectedEmployee
     {
+        get => selectedEmployee;
         set { SetProperty(ref selectedEmployee, value); }
     }
     #endregion
 
     public bool IsNotificationVisible
     {
+        get => isNotificationVisible;
         // The change is marshalled to the main thread, so callers on background threads can set
         // it.
         set { Device.BeginInvokeOnMainThread(() => SetProperty(ref isNotificationVisible, value)); }
@@ -355,30 +407,36 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
 
     public bool IsFormEnabled
     {
+        get => isFormEnabled;
         set { SetProperty(ref isFormEnabled, value); }
     }
 
     public bool IsSelectEmpVisible
     {
+        get => isSelectEmpVisible;
         set { SetProperty(ref isSelectEmpVisible, value); OnPropertyChanged(nameof(IsSendEnable)); }
     }
 
     public bool IsIconVisible
     {
+        get => isIconVisible;
         set { SetProperty(ref isIconVisible, value); }
     }
     public bool IsEmptyAttachment
     {
+        get => isEmptyAttachment;
         set { SetProperty(ref isEmptyAttachment, value); }
     }
     
     public bool IsSendVisible
     {
+        get => isSendVisible;
         set { SetProperty(ref isSendVisible, value); }
     }
 
     public bool IsAddNotesVisible
     {
+        get => isAddNotesVisible;
         set 
         { 
             SetProperty(ref isAddNotesVisible , value);
@@ -386,11 +444,13 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     }
     public bool IsEmpVisible
     {
+        get => isEmpVisible;
         set { SetProperty(ref isEmpVisible, value); }
     }
 
     public bool IsMangVisible
     {
+        get => isMangVisible;
         set 
         { 
             SetProperty(ref isMangVisible,value);
@@ -404,9 +464,27 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     /// </summary>
     public bool IsSendEnable => (isSelectEmpVisible && selectedEmployee is not null && selectedEmployee.ID >= 0) || (!isSelectEmpVisible && !string.IsNullOrEmpty(btnSendParam) && btnSendParam == ApprovalActions.ClosingReject.ToString());
 
+    /// <summary>
+    /// The category lists and choices, under the names the page's pickers use.
+    /// </summary>
+    public IdValueModel MainCategory { get => selectedMainCategory; set => SelectedMainCategory = value; }
+    public IdValueModel SubCategory { get => selectedSubCategory; set => SelectedSubCategory = value; }
+
+    /// <summary>
+    /// The task's attachments.
+    /// </summary>
+    public ObservableCollection<AttRecord> Attachment { get => attachment; set => SetProperty(ref attachment, value); }
+    private ObservableCollection<AttRecord> attachment;
+
+    /// <summary>
+    /// The progress the employee sends.
+    /// </summary>
+    public string Progress { get; set; }
+
     LayoutOptions closeHorizontalOption;
     public LayoutOptions CloseHorizontalOption
     {
+        get => closeHorizontalOption;
         set { SetProperty(ref closeHorizontalOption, value); }
     }
     #endregion
@@ -425,12 +503,12 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     /// </summary>
     private async void GetMainCategories()
     {
-        var result = await Services.GetMainCatTask(3061);
+        var result = await taskServices.GetCategories();
         MainCategories = result.ToList();
     }
     private async void GetSubCategories(int mainCategoryID)
     {
-        var result = await Services.GetSubCatTask(mainCategoryID);
+        var result = await taskServices.GetSubCategories(mainCategoryID);
         SubCategories = result.ToList();
     }
 
@@ -441,23 +519,46 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     }
 
     /// <summary>
-    /// Shows only the type name of an ActionSheetResult, then waits 2 seconds. Any exception is
-    /// swallowed.
+    /// Assigns the new task to the chosen employee, or sends the employee's progress on the open
+    /// task, and shows the answer; back on success. Any exception is swallowed.
     /// </summary>
     private async void OnSend(object item)
     {
         try
         {
-            if (item is ActionSheetResult result)
-            {
-                await Page.DisplayAlert("رسالة", result.GetType().Name, "موافق");
-            }
-
-            await Task.Delay(2000);
+            var opened = reqq ?? taskk;
+            var result = opened is null
+                ? await taskServices.AddTask(new ServicesRequestMessage
+                {
+                    Data = new { TaskTitle = taskTitle, TaskDesc = taskDetails, StartDate = startDate, DueDate = endDate, CategoryID = selectedMainCategory?.ID, SubCategoryID = selectedSubCategory?.ID, AssignedTo = selectedEmployee?.Id },
+                    Attachments = Attachments,
+                })
+                : await taskServices.UpdateTask(new ServicesRequestMessage { RequestID = opened.ReqNo, Notes = Progress });
+            await Page.DisplayAlert(result?.IsSuccess == true ? AppResources.SuccessMessageTitle : AppResources.ErrorMessageTitle, result?.Data?.Message ?? AppResources.OpreationFail, AppResources.Ok);
+            if (result?.IsSuccess == true)
+                await NavigationService.GoBackAsync();
         }
         catch
         {
         }
+    }
+
+    /// <summary>
+    /// The task's attachments, as the gateway keeps them with it.
+    /// </summary>
+    private async Task<ObservableCollection<AttRecord>> GetApprovalAttachs(string typeNo, string reqNo)
+    {
+        var task = await taskServices.GetTask(reqNo, Setting.UserPV);
+        return new(task?.Attachments?.Select(a => new AttRecord { AttRecName = a.FileName, Base64 = a.ImgName?[(a.ImgName.IndexOf(',') + 1)..], Extension = a.FileType }) ?? []);
+    }
+
+    /// <summary>
+    /// Back from the employee page with the employee chosen.
+    /// </summary>
+    public override void OnNavigatedTo(INavigationParameters parameters)
+    {
+        if (parameters.ContainsKey("Employee"))
+            SelectedEmployee = parameters.GetValue<IdValueModel>("Employee");
     }
 
     /// <summary>
@@ -469,21 +570,21 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
         {
             bool resultMessage;
             Banner banner;
-            if (await Page.DisplayAlert(title: "تأكيد الرفض", message: "من فضلك تأكيد عمليه رفض الاغلاق ثم ادخال الملاحظات", accept: "تأكيد", cancel: "الغاء"))
+            if (await Page.DisplayAlert(title: "Reject the closing", message: "Please confirm rejecting the closing, then write the notes.", accept: "Confirm", cancel: "Cancel"))
             {
                 UserNotesPage notes = new();
                 notes.IsBusy = true;
                 // The popup's timer task starts before the popup opens. It is awaited only after
                 // the note is returned.
                 Task opertion = notes.TimerOff();
-                await PopUpNavigationService.NavigateAsync(notes, new NavigationParameters { { "Title", "الملاحظات" } }, new PageOption { IsShellNavigation = false });
+                await PopUpNavigationService.NavigateAsync(notes, new NavigationParameters { { "Title", "Notes" } }, new PageOption { IsShellNavigation = false });
                 string userNotes = await notes.GetNote();
                 await opertion;
                 // An empty or cancelled note sends nothing and shows no banner.
                 if (!string.IsNullOrEmpty(userNotes))
                 {
                     await Page.TurnOnBusyMode();
-                    PostResult? res = await Services.RejectFinishTask(reqq.ReqNo, userNotes);
+                    PostResult? res = (await taskServices.DoApprovalAction(new WFBaseData { ServiceRequestID = reqq.ReqNo, UserAction = (int)ApprovalActions.ClosingReject, UserActionNotes = userNotes }))?.Data;
                     await Page.TurnOffBusyMode();
                     // Success means the service returned any non-null result.
                     resultMessage = res is not null;

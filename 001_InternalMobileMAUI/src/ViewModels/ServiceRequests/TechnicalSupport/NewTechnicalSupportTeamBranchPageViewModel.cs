@@ -1,12 +1,13 @@
 using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;
-using IntentsMaui.Models.Entities;
 using InternalMobileMAUI.Enums;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
-using InternalMobileMAUI.ViewModels.ServiceRequests.General;
-using InternalMobileMAUI.Views.ServiceRequests.GeneralPages;
+using InternalMobileMAUI.Constants;
+using InternalMobileMAUI.Helpers;
+using InternalMobileMAUI.Interfaces;
+using InternalMobileMAUI.Settings;
 using Newtonsoft.Json;
 using Prism.Commands;
 using Prism.Navigation;
@@ -58,6 +59,8 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
         private DelegateCommand cancelCommand;
         private DelegateCommand empListCommand;
         private DelegateCommand managemetnEmployees;
+        private readonly ToastService toastService = new();
+        private IEnumerable<IdValueModel> employeeList;
 
         /// <summary>
         /// Only acts when the "TicketView" key is present, and then submits at once with the
@@ -66,9 +69,20 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
         /// </summary>
         public async void Initialize(INavigationParameters parameters)
         {
+            // The ticket opened from Tasks: the one it waits for acts on it, by default as the
+            // employee who does it, in its own category.
+            Task = parameters.GetValue<UserRequestModel>("Task");
+            TicketId = userTask.Id.ToInt();
+            NextApproverID = "0";
+            Piriority = userTask.IsTechnicalSupport ? 1 : 0;
+            SelectedServiceType = SelectedMainServices = new IdValueModel(userTask.ServiceTypeId, userTask.ServiceType);
+            SelectedSubServices = new IdValueModel(userTask.EntityId, userTask.ServiceType);
+            SelectedEmployee = new IdValueModel(Setting.UserPV, Setting.UserInfo?.FullName);
+            IsFormEnabled = IsReAssignVisible = IsDoneVisible = IsReturnVisible = IsCancelVisible = true;
+            RaisePropertyChanged(string.Empty);
+            GetEmployeeList();
             if (parameters.ContainsKey("TicketView"))
             {
-                Submit((string)parameters["ServiceTyp"]);
 
                 if (ticketId > 0)
                 {
@@ -81,34 +95,38 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
             }
         }
 
-        public UserRequestModel Task { set => userTask = value; }
-        public string ApprovalStatus { set => approvalStatus = value; }
-        public int TicketId { set => ticketId = value; }
-        public EmployeeModel employees { set => employee = value; }
-        public IEnumerable<IdValueModel> MainServices { set => mainServices = value; }
-        public IEnumerable<IdValueModel> SubServices { set => subServices = value; }
-        public IdValueModel SelectedServiceType { set => selectedServiceType = value; }
-        public IdValueModel SelectedMainServices { set => selectedMainServices = value; }
-        public IdValueModel SelectedSubServices { set => selectedSubServices = value; }
-        public IdValueModel SelectedEmployee { set => selectedEmployee = value; }
-        public string Notes { set => notes = value; }
-        public string UserNotes { set => userNotes = value; }
-        public string DoneBtnTxt { set => doneBtnTxt = value; }
-        public string ReturnBtnTxt { set => returnBtnTxt = value; }
-        public string ReassignBtnTxt { set => reassignBtnTxt = value; }
-        public string CancelBtnTxt { set => cancelBtnTxt = value; }
-        public bool IsFormEnabled { set => isFormEnabled = value; }
-        public bool IsDoneVisible { set => isDoneVisible = value; }
-        public bool IsReAssignVisible { set => isReAssignVisible = value; }
-        public bool IsReturnVisible { set => isReturnVisible = value; }
-        public bool IsCancelVisible { set => isCancelVisible = value; }
-        public bool IsNotificationVisible { set => isNotificationVisible = value; }
-        public int Piriority { set => piriority = value; }
-        public bool IsPiriorityVisivle { set => isPiriorityVisivle = value; }
-        public bool IsManagementReassign { set => isManagementReassign = value; }
-        public bool IsTechnicalReassign { set => isTechnicalReassign = value; }
-        public int ManagementTypeReassign { set => managementTypeReassign = value; }
-        public string NextApproverID { set => nextApproverID = value; }
+        public UserRequestModel Task { get => userTask; set => userTask = value; }
+        public string ApprovalStatus { get => approvalStatus; set => approvalStatus = value; }
+        public int TicketId { get => ticketId; set => ticketId = value; }
+        public EmployeeModel employees { get => employee; set => employee = value; }
+        public IEnumerable<IdValueModel> MainServices { get => mainServices; set => mainServices = value; }
+        public IEnumerable<IdValueModel> SubServices { get => subServices; set => subServices = value; }
+        public IdValueModel SelectedServiceType { get => selectedServiceType; set => selectedServiceType = value; }
+        public IdValueModel SelectedMainServices { get => selectedMainServices; set => selectedMainServices = value; }
+        public IdValueModel SelectedSubServices { get => selectedSubServices; set => selectedSubServices = value; }
+        public IdValueModel SelectedEmployee { get => selectedEmployee; set => selectedEmployee = value; }
+        public string Notes { get => notes; set => notes = value; }
+        public string UserNotes { get => userNotes; set => userNotes = value; }
+        public string DoneBtnTxt { get => doneBtnTxt; set => doneBtnTxt = value; }
+        public string ReturnBtnTxt { get => returnBtnTxt; set => returnBtnTxt = value; }
+        public string ReassignBtnTxt { get => reassignBtnTxt; set => reassignBtnTxt = value; }
+        public string CancelBtnTxt { get => cancelBtnTxt; set => cancelBtnTxt = value; }
+        public bool IsFormEnabled { get => isFormEnabled; set => isFormEnabled = value; }
+        public bool IsDoneVisible { get => isDoneVisible; set => isDoneVisible = value; }
+        public bool IsReAssignVisible { get => isReAssignVisible; set => isReAssignVisible = value; }
+        public bool IsReturnVisible { get => isReturnVisible; set => isReturnVisible = value; }
+        public bool IsCancelVisible { get => isCancelVisible; set => isCancelVisible = value; }
+        public bool IsNotificationVisible { get => isNotificationVisible; set => isNotificationVisible = value; }
+        public int Piriority { get => piriority; set => piriority = value; }
+        public bool IsPiriorityVisivle { get => isPiriorityVisivle; set => isPiriorityVisivle = value; }
+        public bool IsManagementReassign { get => isManagementReassign; set => isManagementReassign = value; }
+        public bool IsTechnicalReassign { get => isTechnicalReassign; set => isTechnicalReassign = value; }
+        public int ManagementTypeReassign { get => managementTypeReassign; set => managementTypeReassign = value; }
+        public string NextApproverID { get => nextApproverID; set => nextApproverID = value; }
+        /// <summary>
+        /// The employees the ticket can be reassigned to.
+        /// </summary>
+        public IEnumerable<IdValueModel> EmployeeList { get => employeeList; set => SetProperty(ref employeeList, value); }
 
         /// <summary>
         /// All three clauses must hold. int.Parse throws unless nextApproverID holds an integer
@@ -123,7 +141,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
 
         public DelegateCommand EmpListCommand => empListCommand ?? (empListCommand = new DelegateCommand(GetEmployeeList));
 
-        public DelegateCommand ManagementEmployess => managemetnEmployees ?? (managemetnEmployees = new DelegateCommand(() => SelectEmployee("emp")));
+        public DelegateCommand ManagementEmployess => managemetnEmployees ?? (managemetnEmployees = new DelegateCommand(() => SelectEmployee(employee)));
 
         #region commands
         /// <summary>
@@ -186,9 +204,9 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
                     LocalTxrStatus = LocalTxrStatus == "1" ? "-1" : LocalTxrStatus,
                     ExternalTxrStatus = "0",
                     ApprovalNotes = notes,
-                    ServiceTypeId = (!this.isTechnicalReassign ? this.selectedServiceType.Id : 1),
-                    TypeId = (!this.isTechnicalReassign ? this.selectedMainServices.Id : this.selectedSubServices.Id),
-                    SubId = (!this.isTechnicalReassign ? this.selectedSubServices.Id : 0),
+                    ServiceTypeId = (!this.isTechnicalReassign ? this.selectedServiceType.ID : 1),
+                    TypeId = (!this.isTechnicalReassign ? this.selectedMainServices.ID : this.selectedSubServices.ID),
+                    SubId = (!this.isTechnicalReassign ? this.selectedSubServices.ID : 0),
                     ReassignedByTechnical = this.isTechnicalReassign,
                     EmployeeId = (!this.isTechnicalReassign ? this.selectedEmployee.Id.ToString() : "")
                 };
@@ -201,7 +219,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
                     // Sub-service 24 maps to detail id 27. Every other sub-service maps to 26.
                     int IdTask()
                     {
-                        if (selectedSubServices.Id == 24)
+                        if (selectedSubServices.ID == 24)
                         {
                             return 27;
                         }
@@ -376,13 +394,14 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
             };
 
 
-            ResultMessage<PostResult> asyncResult = await this.technicalSupportService.ManageBranchManagmentRequest(technicalData);
+            var message = new ServicesRequestMessage { RequestID = ticketId.ToString(), Data = technicalData };
+            ResultMessage<PostResult> asyncResult = await (isTechnical ? ((ITechnical)technicalSupportService).ReAssign(message) : ((IManagement)technicalSupportService).ReAssign(message));
             IsBusy = false;
             // Only a successful update shows the toast and closes the screen with refresh true. On
             // failure the screen stays open with no message.
-            if (asyncResult.IsSuccess)
+            if (asyncResult?.IsSuccess == true)
             {
-                await toastService.ShowSuccessToastAsync("تم تحديث الطلب بنجاح");
+                await toastService.ShowSuccessToastAsync("The request was updated.");
                 INavigationResult result = await NavigationService.GoBackAsync(new NavigationParameters { { "refresh", true } });
 
             }
@@ -405,6 +424,9 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
         private async void GetEmployeeList()
         {
             IsBusy = true;
+            employees = await ((ITechnical)technicalSupportService).GetEmployeesForManager(Setting.UserPV);
+            EmployeeList = employee?.data?.Select(e => new IdValueModel(e.Code, e.FullName)).ToList();
+            IsBusy = false;
         }
 
         /// <summary>
@@ -443,6 +465,20 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
                 toastService.ShowToast(ex.Message, ToastDuration.Long, 12.0);
             }
             IsBusy = false;
+        }
+
+        /// <summary>
+        /// The main services and the sub services of the chosen main service.
+        /// </summary>
+        private async void LoadMainServices()
+        {
+            MainServices = (await ((ITechnical)technicalSupportService).GetMainCategories())?.Select(c => new IdValueModel(c.Servicecode, c.Name)).ToList();
+        }
+
+        private async void LoadSubServices()
+        {
+            SubServices = selectedMainServices == null ? null
+                : (await ((ITechnical)technicalSupportService).GetSubCategories(selectedMainServices.ID))?.Select(c => new IdValueModel(c.SubCategoryId.ToString(), c.SubCategoryName)).ToList();
         }
 
         private async void SelectMainService(object item)

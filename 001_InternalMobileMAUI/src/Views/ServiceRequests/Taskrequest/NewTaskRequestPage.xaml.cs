@@ -2,56 +2,54 @@ using Prism.Services;
 using InternalMobileMAUI.Enums;
 using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
-using InternalMobileMAUI.ViewModels.ServiceRequests.Lookups.CommunicationTypeLookup;
 using InternalMobileMAUI.ViewModels.ServiceRequests.Taskrequest;
-using InternalMobileMAUI.Views.Popups;
-using IxtaBex.Common;
+using InternalMobileMAUI.Services;
+using Prism.Ioc;
 
 namespace InternalMobileMAUI.Views.ServiceRequests.Taskrequest;
 
 public partial class NewTaskRequestPage : ContentPage
 {
+	public NewTaskRequestPage()
+	{
+		InitializeComponent();
+	}
+
 	private void ShowMainCategoriesPopup()
 	{
-		IPageDialogService PageDialogService = Prism.PrismApplicationBase.Current.Container.Resolve<IPageDialogService>();
-		NewTaskRequestViewModel view_model = (BindingContext as NewTaskRequestViewModel)!;
+		IPageDialogService PageDialogService = ContainerLocator.Container.Resolve<IPageDialogService>();
+		NewTaskRequestPageViewModel view_model = (BindingContext as NewTaskRequestPageViewModel)!;
 		// Captured by the command, so subcategories are cleared only on the first selection made
 		// in this popup instance.
 		bool subCategoryReset = false;
-		ServiceManager<TaskRequestCategoryLookup> TaskRequestCategoryLookupManager = new();
 		ListViewPage popup = new(view_model.MainCategories.Select(x => x.ToIdValueObject()));
-		popup.SelectedCommand = new Command(action: async (e) =>
+		popup.SelectedCommand = new Command(execute: async (e) =>
 		{
 			if (e != null)
 			{
 				// Compared before MainCategory is reassigned, so this records whether the pick
 				// differs from the previous main category.
 				bool condition = (e as IdValueModel)!.Id != view_model.MainCategory?.Id;
-				view_model.MainCategory = (e as IdValueModel)!.Id != 0 ? view_model.MainCategories.FirstOrDefault(x => x.Id == (e as IdValueModel)!.Id) : null;
+				view_model.MainCategory = (e as IdValueModel)!.ID != 0 ? view_model.MainCategories.FirstOrDefault(x => x.Id == (e as IdValueModel)!.Id) : null;
 				if (!subCategoryReset)
 				{
 					view_model.SubCategory = null;
 					view_model.SubCategories = [];
 					subCategoryReset = true;
 				}
-				if (condition && (e as IdValueModel)!.Id != 0)
+				if (condition && (e as IdValueModel)!.ID != 0)
 				{
 					await PageDialogService.GlobalLoader(true);
 					// Overwrites condition with whether the cached list has items; when the list
 					// is null, condition keeps the id comparison result.
 					if (view_model.MainCategory!.SubCategories == null || !(condition = view_model.MainCategory!.SubCategories.Count > 0))
 					{
-						var (IsAuthenticated, processStatus) = await Methods.TryRequestMethodAsync(async () => await TaskRequestCategoryLookupManager.CallServiceRequest(ApiCatalog.RequestType.POST, ApiCatalog.GetSubTaskRequestCategories, view_model.MainCategory));
-						if (IsAuthenticated && processStatus.IsSucceeded)
-						{
-							// Cached on the main category model, so later picks of it skip the
-							// request; on failure the list stays unchanged.
-							view_model.MainCategory!.SubCategories = processStatus.GetData<List<TaskCategoryModel>>();
-						}
+						// Cached on the main category model, so later picks of it skip the request.
+						view_model.MainCategory!.SubCategories = (await ContainerLocator.Container.Resolve<ITaskRequestService>().GetSubCategories(view_model.MainCategory.ID)).ToList();
 					}
 					view_model.SubCategories = condition && view_model.MainCategory!.SubCategories != null ? [.. view_model.MainCategory!.SubCategories] : [];
 				}
-				else if ((e as IdValueModel)!.Id == 0)
+				else if ((e as IdValueModel)!.ID == 0)
 				{
 					view_model.SubCategory = null;
 				}
@@ -65,12 +63,12 @@ public partial class NewTaskRequestPage : ContentPage
 
 	private void ShowSubCategoriesPopup()
 	{
-		IPageDialogService PageDialogService = Prism.PrismApplicationBase.Current.Container.Resolve<IPageDialogService>();
-		NewTaskRequestViewModel view_model = (BindingContext as NewTaskRequestViewModel)!;
+		IPageDialogService PageDialogService = ContainerLocator.Container.Resolve<IPageDialogService>();
+		NewTaskRequestPageViewModel view_model = (BindingContext as NewTaskRequestPageViewModel)!;
 		if (view_model.SubCategories.Count > 0)
 		{
 			ListViewPage popup = new(view_model.SubCategories.Select(x => x.ToIdValueObject()));
-			popup.SelectedCommand = new Command(action: (e) => view_model.SubCategory = (e as IdValueModel)!.Id != 0 ? view_model.SubCategories.FirstOrDefault(x => x.Id == (e as IdValueModel)!.Id) : null);
+			popup.SelectedCommand = new Command(execute: (e) => view_model.SubCategory = (e as IdValueModel)!.ID != 0 ? view_model.SubCategories.FirstOrDefault(x => x.Id == (e as IdValueModel)!.Id) : null);
 			popup.Title = "Task Sub Category";
 			Mopups.Services.MopupService.Instance.PushAsync(popup);
 		}

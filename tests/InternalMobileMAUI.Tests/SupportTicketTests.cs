@@ -1,0 +1,72 @@
+using InternalMobileMAUI.Services;
+using Prism.Ioc;
+
+namespace InternalMobileMAUI.Tests;
+
+public class SupportTicketTests
+{
+    /// <summary>
+    /// Opens the technical support form as the services page does and picks the service type
+    /// (Hardware) and, when given, the sub service (Printer).
+    /// </summary>
+    private static Microsoft.Maui.Host.HostApp File(string user, bool withSubService)
+    {
+        var host = FacilitiesMaintenanceTests.SignIn(user);
+        Session.Open(host, "TechnicalSupportPage?ServiceRequestCode=157");
+        host.Execute("tap servType");
+        host.Execute("pick picker 0");
+        if (withSubService)
+        {
+            host.Execute("tap subServ");
+            FacilitiesMaintenanceTests.Until(host, "Printer");
+            host.Execute("pick picker 1");
+        }
+        host.Execute("type details The printer on floor 2 does not print");
+        host.Execute("tap submit");
+        return host;
+    }
+
+    [Fact]
+    public void AnEmployeeFilesATicketWithNotesTheSupportReassignsItTheOtherEmployeeCompletesItAndTheRequesterIsNotified()
+    {
+        var requester = File("1004", withSubService: false);
+        Assert.Contains("The operation failed.", FacilitiesMaintenanceTests.Until(requester, "failed"));
+        requester = File("1004", withSubService: true);
+        FacilitiesMaintenanceTests.Until(requester, "[alert]");
+        requester.Execute("tap Submit");
+        requester.Execute("type notes It shows error E05");
+        requester.Execute("tap addNote");
+
+        foreach (var (user, action) in new[] { ("1006", "reassign"), ("1007", "done") })
+        {
+            var support = FacilitiesMaintenanceTests.SignIn(user);
+            Session.Open(support, "TasksPage");
+            support.Execute("tap Technical support");
+            FacilitiesMaintenanceTests.Until(support, action == "reassign" ? "Tariq Hamdan" : "#done");
+            if (action == "reassign")
+                support.Execute("pick employee 0");
+            support.Execute($"tap {action}");
+            Assert.Contains("The request was updated.", FacilitiesMaintenanceTests.Until(support, "[toast]"));
+        }
+
+        requester = FacilitiesMaintenanceTests.SignIn("1004");
+        var ticket = Session.Wait(requester, ContainerLocator.Container.Resolve<IUserRequestService>().GetMyRequests(1, 1, "Technical support")).Single();
+        Assert.Equal("Completed", ticket.Status);
+        var notifications = Session.Wait(requester, ContainerLocator.Container.Resolve<INotificationService>().GetUserNotifications("1004"));
+        Assert.Contains(notifications, n => n.Subject == "Your ticket was completed by Tariq Hamdan.");
+    }
+
+    [Fact]
+    public void CancellingAsksForConfirmationAndCancels()
+    {
+        var requester = File("1001", withSubService: true);
+        FacilitiesMaintenanceTests.Until(requester, "[alert]");
+        requester.Execute("tap Cancel");
+        requester.Execute("tap cancel");
+        Assert.Contains("Do you want to cancel this request?", FacilitiesMaintenanceTests.Until(requester, "[alert]"));
+        requester.Execute("tap Submit");
+        FacilitiesMaintenanceTests.Until(requester, "#status: Cancel");
+        var ticket = Session.Wait(requester, ContainerLocator.Container.Resolve<IUserRequestService>().GetMyRequests(1, 1, "Technical support")).Single();
+        Assert.Equal("Cancelled", ticket.Status);
+    }
+}

@@ -1,0 +1,119 @@
+using InternalMobileMAUI.Constants;
+using InternalMobileMAUI.Controls;
+using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Services;
+using InternalMobileMAUI.ViewModels;
+using InternalMobileMAUI.Views;
+using Microsoft.Maui.Host;
+using Prism.Ioc;
+
+namespace InternalMobileMAUI.Tests;
+
+public class VacationTests
+{
+    [Fact]
+    public void AVacationApprovedByBothManagersReducesTheBalance()
+    {
+        var host = SignIn("1001");
+        var balance = Wait(host, ContainerLocator.Container.Resolve<IVacationService>().GetDefaultDetails(1)).empVacationBalance[0].Balance.ToInt();
+        var number = Request(host, 5, "Huda Nasser");
+
+        As(host, "1002");
+        Session.Open(host, Screens.ManagerVacationPage, ("Task", new ServiceRequest { RequestId = number }));
+        Do(host, "tap approve", () => host.CurrentPage is not ManagerVacationPage);
+        As(host, "1003");
+        Session.Open(host, Screens.ManagerVacationPage, ("Task", new ServiceRequest { RequestId = number }));
+        Do(host, "tap approveMain", () => host.CurrentPage is not ManagerVacationPage);
+
+        As(host, "1001");
+        Session.Open(host, Screens.VacationView, ("RequestId", number));
+        Session.Until(host, () => host.Screen().Contains("Balance"));
+        var screen = host.Screen();
+        Assert.Contains("Label #status: Approved", screen);
+        Assert.Contains($"Balance: {balance - 5} day(s)", screen);
+    }
+
+    [Fact]
+    public void AVacationOverTheBalanceIsRefused()
+    {
+        var host = SignIn("1004");
+
+        Request(host, 13, "Omar Saleh");
+
+        Assert.IsType<RequestVacationPage>(host.CurrentPage);
+        Assert.Contains("[alert] Error", host.Screen());
+    }
+
+    [Fact]
+    public void ARejectedVacationShowsAsRejectedAndCanBeResent()
+    {
+        var host = SignIn("1004");
+        var number = Request(host, 2, "Omar Saleh");
+        As(host, "1002");
+        Session.Open(host, Screens.ManagerVacationPage, ("Task", new ServiceRequest { RequestId = number }));
+        Session.Until(host, () => host.Screen().Contains("#reject"));
+        host.Execute("type notes not this week");
+        Do(host, "tap reject", () => host.CurrentPage is not ManagerVacationPage);
+
+        As(host, "1004");
+        Session.Open(host, Screens.VacationView, ("RequestId", number));
+        Session.Until(host, () => host.Screen().Contains("#resend"));
+        Assert.Contains("Label #status: Rejected", host.Screen());
+        Do(host, "tap resend", () => host.CurrentPage is MessagePage);
+
+        Assert.Contains("sent again", host.Screen());
+        Assert.Equal("1", ((ServiceRequest)Wait(host, ContainerLocator.Container.Resolve<IUserRequestService>().GetRequest(number))).CurrentStatus);
+    }
+
+    /// <summary>
+    /// Files a vacation of that many days from three weeks on, with that substitute, on the
+    /// request page; the number of the request filed, shown on the vacation page.
+    /// </summary>
+    private static string Request(HostApp host, int days, string substitute)
+    {
+        Session.Open(host, "RequestVacationPage");
+        Session.Until(host, () => host.Screen().Contains("Balance: "));
+        host.Execute("tap btnVacationType");
+        host.Execute("pick picker 0");
+        host.Execute($"pick period {days - 1}");
+        ((HijriDatePicker)host.CurrentPage.FindByName("startDate")).SelectedDate = DateTime.Today.AddDays(21).ToString("yyyy-MM-dd");
+        host.Execute("tap btnSubstitute");
+        host.Execute($"tap {substitute}");
+        Do(host, "tap submit", () => host.Screen().Contains("[alert]"));
+        if (host.Screen().Contains("[alert] Error"))
+            return null;
+        Do(host, "tap OK", () => host.CurrentPage.BindingContext is VacationViewPageViewModel { VacationNO: not null });
+        return ((VacationViewPageViewModel)host.CurrentPage.BindingContext).VacationNO;
+    }
+
+    /// <summary>
+    /// Starts the app signed in as the employee, with the employee's info stored.
+    /// </summary>
+    internal static HostApp SignIn(string user)
+    {
+        var host = Session.SignIn(user);
+        As(host, user);
+        return host;
+    }
+
+    /// <summary>
+    /// Signs the app in as another employee, as the sign-in page does.
+    /// </summary>
+    internal static void As(HostApp host, string user)
+    {
+        var auth = ContainerLocator.Container.Resolve<IAuthenticationService>();
+        Wait(host, auth.Token(user, "Pass@" + user));
+        Wait(host, auth.UpdateUserInfo().ContinueWith(task => task.Exception));
+    }
+
+    /// <summary>
+    /// Runs the command, then lets the app work until the condition holds.
+    /// </summary>
+    internal static void Do(HostApp host, string command, Func<bool> done)
+    {
+        host.Execute(command);
+        Session.Until(host, done);
+    }
+
+    internal static T Wait<T>(HostApp host, Task<T> task) => Session.Wait(host, task);
+}
