@@ -15,6 +15,16 @@ namespace Plugin.Firebase.CloudMessaging
         event EventHandler<FCMTokenChangedEventArgs> TokenChanged;
 
         /// <summary>
+        /// Raised when a push message arrives.
+        /// </summary>
+        event EventHandler<FCMNotificationReceivedEventArgs> NotificationReceived;
+
+        /// <summary>
+        /// Hands a push message that arrived to the app (the device calls it).
+        /// </summary>
+        void OnNotificationReceived(FCMNotification fcmNotification);
+
+        /// <summary>
         /// The device's token, which the app's server sends messages to.
         /// </summary>
         Task<string> GetTokenAsync();
@@ -65,6 +75,11 @@ namespace Plugin.Firebase.CloudMessaging
         private readonly HashSet<string> _topics = new();
 
         public event EventHandler<FCMTokenChangedEventArgs> TokenChanged;
+
+        public event EventHandler<FCMNotificationReceivedEventArgs> NotificationReceived;
+
+        public void OnNotificationReceived(FCMNotification fcmNotification) =>
+            NotificationReceived?.Invoke(this, new FCMNotificationReceivedEventArgs(fcmNotification));
 
         public async Task<string> GetTokenAsync()
         {

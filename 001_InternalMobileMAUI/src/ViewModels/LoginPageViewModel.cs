@@ -48,6 +48,7 @@ namespace InternalMobileMAUI.ViewModels
             ResetPwdCmd = new DelegateCommand(ResetPwdCmdClicked);
             ClearLoginInfoCmd = new DelegateCommand(ClearLoginInfoClicked);
             IsPwd = true;
+            CrossFirebaseCloudMessaging.Current.NotificationReceived += OnNotificationRecieved;
         }
         #endregion
 

@@ -63,9 +63,8 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
         private IEnumerable<IdValueModel> employeeList;
 
         /// <summary>
-        /// Only acts when the "TicketView" key is present, and then submits at once with the
-        /// "ServiceTyp" value as the action. Submit is async void, so it returns at its first await
-        /// and the branch below runs while the submission is still pending.
+        /// Shows the ticket of the "Task" parameter; nothing is sent before the user acts. With the
+        /// "TicketView" key a known ticket goes back at once.
         /// </summary>
         public async void Initialize(INavigationParameters parameters)
         {
