@@ -36,6 +36,8 @@ public static class MauiProgram
                 {
                     App.Container = container;
                     var signedIn = Preferences.Default.Get(nameof(SettingFilesNames.UserDetails), default(string)) is not null && !string.IsNullOrEmpty(SettingFilesNames.Token);
+                    // With fingerprint sign-in on, the stored sign-in opens Home only for the owner's fingerprint.
+                    signedIn = signedIn && (!SettingFilesNames.IsFingerPrintActive || await NativeApi.DeviceSecurity.CheckDeviceSecurity() == "");
                     vCntrl = container.Resolve<IVersionControlService>();
                     await navigationService.NavigateAsync(signedIn ? Screens.HomePage : Screens.LoginPage);
                     await Configuration.CheckForUpdate();

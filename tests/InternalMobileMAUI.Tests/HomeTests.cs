@@ -1,5 +1,5 @@
+using Gateway.Routes;
 using InternalMobileMAUI.Constants;
-using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
 using InternalMobileMAUI.Settings;
 using InternalMobileMAUI.ViewModels;
@@ -26,12 +26,27 @@ public class HomeTests
         return (host, home);
     }
 
+    /// <summary>
+    /// Files a vacation request of the employee on the gateway, waiting for (and told to) the
+    /// direct manager; returns its number.
+    /// </summary>
+    internal static string FileRequest(string code)
+    {
+        GatewayHost.Start().GetAwaiter().GetResult();
+        var state = GatewayHost.State;
+        lock (state)
+        {
+            var employee = state.Find(code);
+            var request = WorkflowRequests.Add(state, employee, "Vacation", "Vacation", WorkflowRequests.Pending);
+            WorkflowRequests.Notify(state, employee.Director1ID, request, $"{employee.FullName} asks for a vacation.");
+            return (string)request["RequestId"];
+        }
+    }
+
     [Fact]
     public void TheEmployeesRequestIsAManagersTaskAndTheManagerDecidesAttendanceApprovalsOnHome()
     {
-        var employee = Session.SignIn("1001");
-        var filed = Session.Wait(employee, ContainerLocator.Container.Resolve<ILeaveService>().AddLeave(new Leave { Kind = "1", LeaveStartDate = DateTime.Today, TimeFrom = TimeSpan.FromHours(8), TimeTo = TimeSpan.FromHours(9) }));
-        var number = filed.Data.RequestId;
+        var number = FileRequest("1001");
         var (_, mine) = OpenHome("1001");
         Assert.Contains(mine.Requests, r => r.RequestId == number);
 

@@ -5,7 +5,7 @@ public class SalaryCertificateTests
     [Fact]
     public void AnEmployeeGetsTheCertificateInArabicAndInEnglishAndSavesEachOnTheDevice()
     {
-        var host = FacilitiesMaintenanceTests.SignIn("1004");
+        var host = FacilitiesMaintenanceTests.SignIn("1005");
         Session.Open(host, "NewSalaryCertificationPage");
         host.Execute("tap newRequest");
         host.Execute("tap arabic");
@@ -29,8 +29,8 @@ public class SalaryCertificateTests
         var texts = Directory.GetFiles(Microsoft.Maui.Storage.FileSystem.AppDataDirectory, "*.pdf").OrderBy(file => file.Length)
             .Select(file => string.Concat(UglyToad.PdfPig.PdfDocument.Open(file).GetPages().Select(page => page.Text))).ToList();
         Assert.Equal(2, texts.Count);
-        Assert.All(texts, text => Assert.Contains("Sara Ali", text));
-        Assert.All(texts, text => Assert.Contains("9,000.00", text));
+        Assert.All(texts, text => Assert.Contains("Faisal Omar", text));
+        Assert.All(texts, text => Assert.Contains("8,500.00", text));
         Assert.Contains("Arab National Bank", texts[0]);
         Assert.Contains("ةداهش", texts[0]);
         Assert.Contains("Embassy of Canada", texts[1]);

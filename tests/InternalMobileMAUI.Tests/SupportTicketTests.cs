@@ -29,9 +29,9 @@ public class SupportTicketTests
     [Fact]
     public void AnEmployeeFilesATicketWithNotesTheSupportReassignsItTheOtherEmployeeCompletesItAndTheRequesterIsNotified()
     {
-        var requester = File("1004", withSubService: false);
+        var requester = File("1005", withSubService: false);
         Assert.Contains("The operation failed.", FacilitiesMaintenanceTests.Until(requester, "failed"));
-        requester = File("1004", withSubService: true);
+        requester = File("1005", withSubService: true);
         FacilitiesMaintenanceTests.Until(requester, "[alert]");
         requester.Execute("tap Submit");
         requester.Execute("type notes It shows error E05");
@@ -49,17 +49,17 @@ public class SupportTicketTests
             Assert.Contains("The request was updated.", FacilitiesMaintenanceTests.Until(support, "[toast]"));
         }
 
-        requester = FacilitiesMaintenanceTests.SignIn("1004");
+        requester = FacilitiesMaintenanceTests.SignIn("1005");
         var ticket = Session.Wait(requester, ContainerLocator.Container.Resolve<IUserRequestService>().GetMyRequests(1, 1, "Technical support")).Single();
         Assert.Equal("Completed", ticket.Status);
-        var notifications = Session.Wait(requester, ContainerLocator.Container.Resolve<INotificationService>().GetUserNotifications("1004"));
+        var notifications = Session.Wait(requester, ContainerLocator.Container.Resolve<INotificationService>().GetUserNotifications("1005"));
         Assert.Contains(notifications, n => n.Subject == "Your ticket was completed by Tariq Hamdan.");
     }
 
     [Fact]
     public void CancellingAsksForConfirmationAndCancels()
     {
-        var requester = File("1001", withSubService: true);
+        var requester = File("1005", withSubService: true);
         FacilitiesMaintenanceTests.Until(requester, "[alert]");
         requester.Execute("tap Cancel");
         requester.Execute("tap cancel");

@@ -5,23 +5,23 @@ public class TaskRequestTests
     [Fact]
     public void AManagerAssignsATaskTheEmployeeSendsItsProgressAndSeesTheRejectedClosingWithTheNote()
     {
-        var manager = FacilitiesMaintenanceTests.SignIn("1002");
+        var manager = FacilitiesMaintenanceTests.SignIn("1006");
         Session.Open(manager, "TaskRequestPage", ("Request", new Models.ServiceRequest { RequestId = "0" }));
         manager.Execute("type title Prepare the quarterly report");
         manager.Execute("type startDate 2026-12-20");
         manager.Execute("type endDate 2026-12-10");
         manager.Execute("pick mainCategory 0");
         manager.Execute("tap chooseEmployee");
-        manager.Execute("type employeeNumber 1001");
+        manager.Execute("type employeeNumber 1007");
         manager.Execute("tap addEmployee");
         manager.Execute("tap send");
         Assert.Contains("[alert] Error", FacilitiesMaintenanceTests.Until(manager, "[alert]"));
         manager.Execute("tap OK");
         manager.Execute("type endDate 2026-12-30");
         manager.Execute("tap send");
-        Assert.Contains("was assigned to Omar Saleh", FacilitiesMaintenanceTests.Until(manager, "[alert]"));
+        Assert.Contains("was assigned to Tariq Hamdan", FacilitiesMaintenanceTests.Until(manager, "[alert]"));
 
-        var employee = FacilitiesMaintenanceTests.SignIn("1001");
+        var employee = FacilitiesMaintenanceTests.SignIn("1007");
         Session.Open(employee, "TasksPage");
         employee.Execute("tap Task request");
         FacilitiesMaintenanceTests.Until(employee, "#progress");
@@ -29,7 +29,7 @@ public class TaskRequestTests
         employee.Execute("tap send");
         Assert.Contains("The progress was sent to your manager.", FacilitiesMaintenanceTests.Until(employee, "[alert]"));
 
-        manager = FacilitiesMaintenanceTests.SignIn("1002");
+        manager = FacilitiesMaintenanceTests.SignIn("1006");
         Session.Open(manager, "TasksPage");
         manager.Execute("tap Task request");
         Assert.Contains("Notes: The report is ready.", FacilitiesMaintenanceTests.Until(manager, "#rejectClosing"));
@@ -39,7 +39,7 @@ public class TaskRequestTests
         manager.Execute("tap saveNotes");
         FacilitiesMaintenanceTests.Until(manager, "ErrorResultPage");
 
-        employee = FacilitiesMaintenanceTests.SignIn("1001");
+        employee = FacilitiesMaintenanceTests.SignIn("1007");
         Session.Open(employee, "TasksPage");
         employee.Execute("tap Task request");
         var screen = FacilitiesMaintenanceTests.Until(employee, "Closing rejected");

@@ -20,9 +20,11 @@ public class VacationTests
 
         As(host, "1002");
         Session.Open(host, Screens.ManagerVacationPage, ("Task", new ServiceRequest { RequestId = number }));
+        Session.Until(host, () => host.Screen().Contains("#approve:"));
         Do(host, "tap approve", () => host.CurrentPage is not ManagerVacationPage);
         As(host, "1003");
         Session.Open(host, Screens.ManagerVacationPage, ("Task", new ServiceRequest { RequestId = number }));
+        Session.Until(host, () => host.Screen().Contains("#approveMain:"));
         Do(host, "tap approveMain", () => host.CurrentPage is not ManagerVacationPage);
 
         As(host, "1001");
@@ -72,7 +74,7 @@ public class VacationTests
     private static string Request(HostApp host, int days, string substitute)
     {
         Session.Open(host, "RequestVacationPage");
-        Session.Until(host, () => host.Screen().Contains("Balance: "));
+        Session.Until(host, () => ((RequestVacationPageViewModel)host.CurrentPage.BindingContext).IsFormEnabled);
         host.Execute("tap btnVacationType");
         host.Execute("pick picker 0");
         host.Execute($"pick period {days - 1}");

@@ -7,16 +7,21 @@ namespace InternalMobileMAUI.NativeApi
 {
     public static class DeviceSecurity
     {
+        /// <summary>
+        /// Asks for the owner's fingerprint or face; "" when recognised, else why not.
+        /// </summary>
         public static async Task<string> CheckDeviceSecurity()
         {
             try
             {
 
                 var r1 = await CrossFingerprint.Current.AuthenticateAsync(new AuthenticationRequestConfiguration("PRO Mobile", "Access requires fingerprint/face authentication"));
+                if (!r1.Authenticated)
+                    return r1.ErrorMessage ?? r1.Status.ToString();
             }
-            catch
+            catch (Exception ex)
             {
-
+                return ex.Message;
             }
 
             return "";

@@ -44,7 +44,7 @@ namespace Gateway.Routes
                         SetStatus(state, request, Pending);
                     Fill(state, request, leave);
                     if (state.Find(user.Director1ID) is { } manager)
-                        Notify(state, manager.Code, request, $"{user.FullName} asks for a leave of {request["Hours"]} h on {request["FromDate"]:yyyy-MM-dd}.");
+                        Notify(state, manager.Code, request, $"{user.FullName} asks for a leave of {request["Hours"]} h on {(DateTime)request["FromDate"]:yyyy-MM-dd}.");
                     return GatewayServer.Reply(new JObject
                     {
                         ["Message"] = $"Your leave request {request["RequestId"]} for {request["Hours"]} h was sent to your manager.",
@@ -167,8 +167,8 @@ namespace Gateway.Routes
                 return $"The leave ends ({end:yyyy-MM-dd HH:mm}) before it starts ({start:yyyy-MM-dd HH:mm}).";
             var limit = (double)state.Lookups["LeaveHoursPerMonth"];
             var taken = state.Requests.Where(r => r != request && (string)r["ServiceCode"] == Code && (string)r["RequestedByPvID"] == user.Code
-                    && (int)r["StatusId"] is Pending or Approved && ((DateTime)r["FromDate"]).Year == start.Year && ((DateTime)r["FromDate"]).Month == start.Month)
-                .Sum(r => (double)r["Hours"]);
+                    && (int)r["StatusId"] is Pending or Approved && (DateTime?)r["FromDate"] is { } from && from.Year == start.Year && from.Month == start.Month)
+                .Sum(r => (double?)r["Hours"] ?? 0);
             if (taken + (end - start).TotalHours > limit)
                 return $"A leave of {(end - start).TotalHours:0.##} h is more than the {limit - taken:0.##} h left of the {limit:0.##} h allowed a month.";
             return null;
