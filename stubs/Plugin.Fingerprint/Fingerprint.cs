@@ -130,7 +130,7 @@ namespace Plugin.Fingerprint
         {
             var root = Application.Current.Windows[0].Page;
             var page = root.Navigation.ModalStack.LastOrDefault() ?? root;
-            return page is NavigationPage { CurrentPage: { } current } ? current : page;
+            return page is NavigationPage navigation ? navigation.CurrentPage : page;
         }
     }
 }

@@ -31,6 +31,10 @@ namespace InternalMobileMAUI.Services
             return result?.Data;
         }
 
+        /// <summary>
+        /// Only the fingerprint pages ask for it, so the procedure comes from the fingerprint
+        /// service's details of the request.
+        /// </summary>
         public async Task<ProcedureAction> GetActionByProcedure(UserRequestModel model)
         {
             var result = await RestClient<ProcedureAction>.Get(string.Format(ApiRoutes.FingerPrint.GetDetails, model.Id, false));
