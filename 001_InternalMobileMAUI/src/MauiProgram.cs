@@ -36,13 +36,8 @@ public static class MauiProgram
                 {
                     App.Container = container;
                     var signedIn = Preferences.Default.Get(nameof(SettingFilesNames.UserDetails), default(string)) is not null && !string.IsNullOrEmpty(SettingFilesNames.Token);
-                    // With fingerprint sign-in on, the stored sign-in opens Home from the Login page
-                    // only for the owner's fingerprint.
-                    var biometric = signedIn && SettingFilesNames.IsFingerPrintActive;
                     vCntrl = container.Resolve<IVersionControlService>();
-                    await navigationService.NavigateAsync(signedIn && !biometric ? Screens.HomePage : Screens.LoginPage);
-                    if (biometric && await NativeApi.DeviceSecurity.CheckDeviceSecurity() == "")
-                        await navigationService.NavigateAsync(Screens.HomePage);
+                    await navigationService.NavigateAsync(signedIn ? Screens.HomePage : Screens.LoginPage);
                     await Configuration.CheckForUpdate();
                 }));
         builder.Services.AddTransient<NavigationPage>();

@@ -64,6 +64,9 @@ public class HomeTests
         Session.Wait(host, ContainerLocator.Container.Resolve<IAuthenticationService>().Token("1001", "Pass@1001"));
         var told = Session.Wait(host, ContainerLocator.Container.Resolve<INotificationService>().GetUserNotifications("1001"));
         Assert.Contains(told, n => n.Subject == "Your check-in of 2026-12-10 07:42 was approved by Huda Nasser.");
+        host.Execute($"pick tasks {home.Tasks.ToList().FindIndex(t => t.RequestId == number)}");
+        Session.Until(host, () => host.CurrentPage is RequestInfoPage);
+        Assert.Contains($"Request #{number}", host.Screen());
     }
 
     [Fact]

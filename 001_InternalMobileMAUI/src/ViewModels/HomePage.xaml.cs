@@ -22,8 +22,9 @@ namespace InternalMobileMAUI.ViewModels
     {
         #region Bindable Commands
         /// <summary>
-        /// These command properties have plain setters and are assigned only in InitCommands. Until
-        /// Initialize reaches its main-thread block, they are null.
+        /// These command properties have plain setters and are assigned only in InitCommands, which
+        /// then announces every property changed. Until Initialize reaches its main-thread block,
+        /// they are null.
         /// </summary>
         public DelegateCommand<string> ServiceCommand { get; set; }
         public DelegateCommand PageRefreshCmd { get; set; }
@@ -444,6 +445,7 @@ namespace InternalMobileMAUI.ViewModels
             PresenceAndLeaveRefuseCmd = new DelegateCommand<object>(async (obj) => PresenceAndLeaveRefuseCmdExcute(obj));
             CmdTa3amimTapped = new DelegateCommand<object>(async (ID) => CmdTa3amimTappedExcute(ID));
             RequestsCommand = new DelegateCommand<string>((type) => RequestsCommandExcute(type));
+            RaisePropertyChanged(string.Empty);
         }
         #region Commands Excutes
         /// <summary>
@@ -479,9 +481,11 @@ namespace InternalMobileMAUI.ViewModels
         private async void TabbedCommandExcute(UserRequestModel item)
         {
             var parameters = new NavigationParameters();
-            // The same item is passed under both keys, "RequestData" and "UserRequestModel".
+            // The same item is passed under the keys "RequestData" and "UserRequestModel", and as
+            // the "Request" the details page reads.
             parameters.Add("RequestData", item);
             parameters.Add("UserRequestModel", item);
+            parameters.Add("Request", new ServiceRequest(item));
             await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters);
         }
         private async void TabbedTasksCommandExcute(UserRequestModel item)
@@ -500,6 +504,7 @@ namespace InternalMobileMAUI.ViewModels
             {
                 parameters.Add("RequestData", item);
                 parameters.Add("UserRequestModel", item);
+                parameters.Add("Request", new ServiceRequest(item));
                 await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters);
             }
             
