@@ -1,7 +1,9 @@
 using InternalMobileMAUI.Helpers;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.ViewModels;
+using InternalMobileMAUI.Views;
 using Prism.Ioc;
 
 namespace InternalMobileMAUI.Tests;
@@ -44,8 +46,8 @@ public class FingerPrintTests
 
         var number = Book(host);
 
-        var request = Session.Wait(host, RestClient<ServiceRequest>.Get(string.Format(ApiRoutes.User.GetRequest, number))).Data;
-        Assert.Equal("Pending Approval", request.Status);
+        Session.Until(host, () => host.CurrentPage is RequestInfoPage);
+        Assert.Matches($"Request #{number}\\s+Label #type: Fingerprint-collection appointment\\s+Label #status: Pending Approval", host.Screen());
     }
 
     [Fact]
@@ -54,11 +56,14 @@ public class FingerPrintTests
         var number = Book(Session.SignIn("1004"));
 
         var manager = Session.SignIn("1002");
-        var task = Session.Wait(manager, RestClient<ServiceRequest>.Get(string.Format(ApiRoutes.User.GetRequest, number))).Data;
-        Session.Open(manager, "ManagerFingerPrintPage", ("data", task));
+        Session.Open(manager, Screens.MenuPage);
+        manager.Execute("tap inbox");
+        Session.Until(manager, () => manager.Screen().Contains($"#{number}"));
+        manager.Execute($"tap #{number}");
         manager.Execute("type managerNotes see you at 9:30");
         manager.Execute("tap approve");
-        Session.Until(manager, () => Session.Wait(manager, RestClient<ServiceRequest>.Get(string.Format(ApiRoutes.User.GetRequest, number))).Data.Status != "Pending Approval");
+        Session.Until(manager, () => manager.CurrentPage is TasksPage);
+        Assert.DoesNotContain("[alert]", manager.Screen());
 
         var employee = Session.SignIn("1004");
         var mine = Session.Wait(employee, ContainerLocator.Container.Resolve<IUserRequestService>().GetRequest(number));

@@ -35,7 +35,8 @@ public class RequestsTasksServicesTests
         Session.Wait(manager, ContainerLocator.Container.Resolve<ILeaveService>().DoApprovalAction(new() { WfId = Guid.Parse((string)filed["wfInstanceId"]), WfState = "approve" }));
 
         var host = Session.SignIn("1001");
-        Session.Open(host, Screens.RequestsPage);
+        Session.Open(host, Screens.MenuPage);
+        host.Execute("tap requests");
         Session.Until(host, () => host.Screen().Contains($"#{leave}"));
         Assert.Contains($"#{vacation}", host.Screen());
         host.Execute("tap filter");
@@ -78,7 +79,8 @@ public class RequestsTasksServicesTests
         var leave = (string)FileRequest("1004", "Leave")["RequestId"];
         var host = Session.SignIn("1002");
         Session.Wait(host, ContainerLocator.Container.Resolve<IAuthenticationService>().UpdateUserInfo().ContinueWith(t => 0));
-        Session.Open(host, Screens.TasksPage);
+        Session.Open(host, Screens.MenuPage);
+        host.Execute("tap inbox");
         Session.Until(host, () => host.Screen().Contains($"#{vacation}"));
         Assert.Contains($"#{leave}", host.Screen());
 

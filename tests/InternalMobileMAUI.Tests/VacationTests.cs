@@ -33,6 +33,11 @@ public class VacationTests
         var screen = host.Screen();
         Assert.Contains("Label #status: Approved", screen);
         Assert.Contains($"Balance: {balance - 5} day(s)", screen);
+        Session.Open(host, Screens.MenuPage);
+        host.Execute("tap requests");
+        Do(host, $"tap #{number}", () => host.CurrentPage is RequestInfoPage);
+        Do(host, "tap Stages", () => host.Screen().Contains("Khalid Fahad"));
+        Assert.Matches("Direct manager\\s+Label: Approved\\s+Label: Huda Nasser(.|\\n)+Main manager\\s+Label: Approved\\s+Label: Khalid Fahad", host.Screen());
     }
 
     [Fact]

@@ -144,10 +144,11 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
 
             if (r.Result == "OK")
             {
-                // Goes home first, so the sent page opens from there. If Data is null, requestId
-                // is passed empty.
+                // Goes home first, so the sent request's details open from there.
+                var sent = new NavigationParameters { { "RequestInfo", new RequestInfoModel { UserInfo = AppData.UserInfo } } };
+                await RequestsPageViewModel.AddDetails(sent, r.Data?.Id);
                 await ShellGoToAsync(AppRoutes.HOME, new GoToOptions { CloseSwipe = true });
-                await ShellGoToAsync($"{AppRoutes.REQUEST_SENT}?requestId={r.Data?.Id}");
+                await NavigationService.NavigateAsync(AppRoutes.REQUEST_SENT, sent);
             }
             else
             {

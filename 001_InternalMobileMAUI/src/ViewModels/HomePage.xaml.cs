@@ -481,11 +481,11 @@ namespace InternalMobileMAUI.ViewModels
         private async void TabbedCommandExcute(UserRequestModel item)
         {
             var parameters = new NavigationParameters();
-            // The same item is passed under the keys "RequestData" and "UserRequestModel", and as
-            // the "Request" the details page reads.
+            // The same item is passed under both keys, "RequestData" and "UserRequestModel".
             parameters.Add("RequestData", item);
             parameters.Add("UserRequestModel", item);
-            parameters.Add("Request", new ServiceRequest(item));
+            parameters.Add("RequestInfo", new RequestInfoModel { UserInfo = AppData.UserInfo });
+            await RequestsPageViewModel.AddDetails(parameters, item.RequestId, new ServiceRequest(item));
             await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters);
         }
         private async void TabbedTasksCommandExcute(UserRequestModel item)
@@ -504,7 +504,7 @@ namespace InternalMobileMAUI.ViewModels
             {
                 parameters.Add("RequestData", item);
                 parameters.Add("UserRequestModel", item);
-                parameters.Add("Request", new ServiceRequest(item));
+                await RequestsPageViewModel.AddDetails(parameters, item.RequestId, new ServiceRequest(item));
                 await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters);
             }
             

@@ -107,7 +107,7 @@ namespace InternalMobileMAUI.ViewModels
                 if (response && !string.IsNullOrEmpty(response.Data?.RequestNo))
                 {
                     var parameters = new NavigationParameters();
-                    parameters.Add("Request", new ServiceRequest() { ReqId = response.Data.ReqId, RequestNo = response.Data.RequestNo, ServiceName = response.Data.ServiceName, ReqType = response.Data.ReqType });
+                    await RequestsPageViewModel.AddDetails(parameters, response.Data.RequestNo, new ServiceRequest() { ReqId = response.Data.ReqId, RequestNo = response.Data.RequestNo, ServiceName = response.Data.ServiceName, ReqType = response.Data.ReqType });
 
                     _ = await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters, useModalNavigation: true);
                     // Set locally only after navigation returns, so the row shows as read without

@@ -5,6 +5,7 @@ using InternalMobileMAUI.Services;
 using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Views;
 using Prism.Commands;
+using Prism.Ioc;
 using Prism.Navigation;
 using Prism.Services;
 
@@ -112,12 +113,21 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
     {
         if (item == null)
             return;
-        var request = await userRequestService.GetRequest(item.RequestId) as ServiceRequest ?? new ServiceRequest(item);
-        await NavigationService.NavigateAsync(Screens.RequestDetailsPage, new NavigationParameters
-        {
-            { "Request", request }, { "ble", request }, { "Guid", request.GuidUrl },
-            { "RequestInfo", new RequestInfoModel { UserInfo = Settings.Setting.UserInfo } }
-        });
+        var parameters = new NavigationParameters { { "RequestInfo", new RequestInfoModel { UserInfo = Settings.Setting.UserInfo } } };
+        await AddDetails(parameters, item.RequestId, new ServiceRequest(item));
+        await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters);
+    }
+
+    /// <summary>
+    /// Adds what the request details page's tabs read of the request, as the gateway has it (else
+    /// as known): its information ("Request"), its stages ("ble") and its guide link ("Guid").
+    /// </summary>
+    internal static async Task AddDetails(INavigationParameters parameters, string requestId, ServiceRequest known = null)
+    {
+        var request = await ContainerLocator.Container.Resolve<IUserRequestService>().GetRequest(requestId) as ServiceRequest ?? known;
+        parameters.Add("Request", request);
+        parameters.Add("ble", request);
+        parameters.Add("Guid", request?.GuidUrl);
     }
 
     private async void RefreshCommandExcute()

@@ -74,8 +74,8 @@ namespace Gateway.Routes
                 }
             });
 
-            group.MapPost("FingerPrint/DoAction", async (HttpContext context) => await Decide(context, state, false));
-            group.MapPost("FingerPrint/DoActionMainManager", async (HttpContext context) => await Decide(context, state, true));
+            group.MapPost("FingerPrint/DoAction", Task<IResult> (HttpContext context) => Decide(context, state, false));
+            group.MapPost("FingerPrint/DoActionMainManager", Task<IResult> (HttpContext context) => Decide(context, state, true));
 
             group.MapGet("FingerPrint/GetRequestDetails", (HttpContext context, string requestNumber) =>
             {

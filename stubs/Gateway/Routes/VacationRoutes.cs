@@ -119,6 +119,7 @@ namespace Gateway.Routes
                 }
                 else if ((string)request["CurrentStatus"] == "1" && requester.MainMgrID != null && requester.MainMgrID != user.Code)
                 {
+                    RequestRoutes.Track(state, request, Pending);
                     Step(state, request, "2", "15", requester.MainMgrID);
                     return "The vacation request was sent to the main manager.";
                 }
