@@ -17,11 +17,16 @@ public class AttendanceTests
     public void AnEmployeeAtTheOfficeChecksInAndOutAndSeesBothTimes()
     {
         At("24.7137", "46.6754");
-        var host = Session.SignIn("1004");
-        Session.Open(host, Screens.AttendanceDeparturePage);
+        var (host, _) = HomeTests.OpenHome("1004");
+        host.Execute("tap attendance");
 
         host.Execute("tap attend");
         Session.Until(host, () => host.Screen().Contains("Checked in at"));
+        host.Execute("back");
+        host.Execute("tap attendance");
+        Assert.Contains("Do you want to punch out?", host.Screen());
+        host.Execute("tap ok");
+        Session.Until(host, () => host.Screen().Contains("#leave"));
         host.Execute("tap leave");
         Session.Until(host, () => host.Screen().Contains("Checked out at"));
 

@@ -1,3 +1,4 @@
+using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
@@ -23,7 +24,8 @@ public class VacationCancelationTests
         As(host, "1002");
         Assert.Equal(balance - 3, Balance(host));
 
-        Session.Open(host, "NewVacationCancelationPage");
+        Session.Open(host, Screens.ServicesPage);
+        host.Execute("tap Vacation cancellation");
         Session.Until(host, () => host.Screen().Contains($"Cancel {number}"));
         host.Execute($"type note{number} plans changed");
         host.Execute($"tap Cancel {number}");

@@ -11,7 +11,7 @@ public static class ApiKeys
     /// SecureStorage key of the saved sign-in details.
     /// </summary>
     public const string LoginInfoKey = "LoginInfo";
-    public const string RemarksPage = "RemarksPage";
+    public const string RemarksPage = Screens.AttendanceDeparturePage;
     public const string AttDepaturePage = Screens.AttendanceDeparturePage;
     public const string GeoLocMessage = "Your location will be saved with this punch. Do you want to continue?";
 }
