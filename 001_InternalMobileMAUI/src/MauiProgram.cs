@@ -86,7 +86,8 @@ public static class MauiProgram
         containerRegistry.RegisterForNavigation<InternalMobileMAUI.Views.ServiceRequests.Vacation.CancelVacation.NewVacationCancelationPage>();
         containerRegistry.RegisterForNavigation<VacationCancelationDetailsPage>();
         containerRegistry.RegisterForNavigation<ErrorResultPage>();
-        containerRegistry.RegisterForNavigation<MainPage>();
+        // The app's main page is the menu, under the section opened from it.
+        containerRegistry.RegisterForNavigation<MenuPage>(nameof(MainPage));
         containerRegistry.RegisterForNavigation<HomePage>();
         containerRegistry.RegisterForNavigation<MenuPage>(Screens.MenuPage);
         containerRegistry.RegisterForNavigation<SettingsPage>(Screens.Settings);
