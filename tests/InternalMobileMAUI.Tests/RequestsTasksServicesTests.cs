@@ -89,8 +89,8 @@ public class RequestsTasksServicesTests
         Assert.Equal(vacation, ((ManagerVacationPageViewModel)host.CurrentPage.BindingContext).Task.RequestId);
         Session.Until(host, () => host.Screen().Contains("#approve"));
         host.Execute("tap approve");
-        Session.Until(host, () => (int)WorkflowRequests.Find(GatewayHost.State, vacation)["ApproverId"] != 1002);
-        Session.Open(host, Screens.TasksPage);
+        Session.Until(host, () => host.CurrentPage is TasksPage);
+        host.Execute("tap refresh");
         Session.Until(host, () => host.Screen().Contains($"#{leave}"));
         Assert.DoesNotContain($"#{vacation}", host.Screen());
     }
