@@ -23,8 +23,11 @@ public class LeaveTests
         var number = Session.Wait(host, ContainerLocator.Container.Resolve<IUserRequestService>().GetMyRequests(1, 5)).First().RequestId;
 
         var manager = Session.SignIn("1002");
-        var guid = Session.Wait(manager, ContainerLocator.Container.Resolve<IUserRequestService>().GetRequest(number)).wfInstanceId;
-        Session.Open(manager, "ManagerLeavePage", ("Task", new ServiceRequest { RequestId = number, wfInstanceId = guid }), ("Guid", guid));
+        Session.Open(manager, "MenuPage");
+        manager.Execute("tap inbox");
+        Session.Until(manager, () => manager.Screen().Contains($"#{number}"));
+        manager.Execute($"tap #{number}");
+        Session.Until(manager, () => manager.Screen().Contains("#managerNotes"));
         manager.Execute("type managerNotes get well soon");
         manager.Execute("tap approve");
         Session.Until(manager, () => manager.CurrentPage is ErrorResultPage);

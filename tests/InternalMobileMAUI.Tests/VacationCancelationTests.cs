@@ -36,8 +36,11 @@ public class VacationCancelationTests
         Do(host, "tap OK", () => host.CurrentPage is not Views.Popups.AlertPopup);
 
         As(host, "1003");
-        var cancelation = new ServiceRequest { RequestId = Wait(host, ContainerLocator.Container.Resolve<IWorkflowService>().GetMyTasks(1, 50)).Last(task => task.ServiceCode == "VacationCancelation").RequestId };
-        Session.Open(host, "VacationCancelationDetailsPage", ("Tasks", cancelation), ("Request", cancelation));
+        var cancelation = Wait(host, ContainerLocator.Container.Resolve<IWorkflowService>().GetMyTasks(1, 50)).Last(task => task.ServiceCode == "VacationCancelation").RequestId;
+        Session.Open(host, Screens.MenuPage);
+        host.Execute("tap inbox");
+        Session.Until(host, () => host.Screen().Contains($"#{cancelation}"));
+        host.Execute($"tap #{cancelation}");
         Session.Until(host, () => host.Screen().Contains("#approve"));
         Assert.Contains("plans changed", host.Screen());
         Do(host, "tap approve", () => host.Screen().Contains("[alert]"));
