@@ -14,6 +14,7 @@ public class SupportTicketTests
         var host = FacilitiesMaintenanceTests.SignIn(user);
         Session.Open(host, "TechnicalSupportPage?ServiceRequestCode=157");
         host.Execute("tap servType");
+        FacilitiesMaintenanceTests.Until(host, "Hardware");
         host.Execute("pick picker 0");
         if (withSubService)
         {

@@ -59,6 +59,7 @@ public class ViewModelBaseTests
         var (host, vm) = OpenWarningPage();
 
         Pick(host, vm, CreateFile("leave.pdf", 1000), CreateFile("scan.png", 8 * 1048576 + 524288));
+        Session.Until(host, () => host.Screen().Contains("exceded"));
         Assert.Contains("scan.png exceded 8MB", host.Screen());
         host.Execute("tap OK");
         var pdf = Assert.Single(vm.AttachmentsList);
@@ -78,6 +79,7 @@ public class ViewModelBaseTests
 
         Pick(host, vm, Enumerable.Range(1, 6).Select(i => CreateFile($"note{i}.txt", 10 * i)).ToArray());
 
+        Session.Until(host, () => host.Screen().Contains("Only 5"));
         Assert.Contains("Only 5 No of File can be attached", host.Screen());
         Assert.Equal(5, vm.Attachments.Count);
     }
