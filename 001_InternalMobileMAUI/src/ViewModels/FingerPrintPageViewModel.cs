@@ -226,14 +226,7 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
             else
             {
                 // On failure the form stays editable so the user can resubmit.
-                IsIconVisible = true;
-                IsFormEnabled = true;
-                IsSubmitVisible = true;
-                IsContinueVisible = false;
-                IsCancelVisible = false;
-                StatusIcon = "no";
-                StatusTitle = App.Labels["Rejection"];
-                StatusColor = AppColors.RejectedColor;
+                ReopenForm(App.Labels["Rejection"]);
 
                 await Current.DisplayAlert(App.Labels["Sorry"], r.Result, App.Labels["Close"]);
             }
@@ -242,6 +235,21 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
         {
             await Current.DisplayAlert(App.Labels["Sorry"], ex.Message, App.Labels["Close"]);
         }
+    }
+
+    /// <summary>
+    /// The form opens again for a new request, under a rejection status with that title.
+    /// </summary>
+    void ReopenForm(string statusTitle)
+    {
+        IsIconVisible = true;
+        IsFormEnabled = true;
+        IsSubmitVisible = true;
+        IsContinueVisible = false;
+        IsCancelVisible = false;
+        StatusIcon = "no";
+        StatusTitle = statusTitle;
+        StatusColor = AppColors.RejectedColor;
     }
 
     /// <summary>
@@ -254,14 +262,7 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
             var r = await fingerPrintService.CancelLeave(new ServicesRequestMessage { RequestId = Request.Id, Notes = CancelNotes });
             if (r.Result == "OK")
             {
-                IsIconVisible = true;
-                IsFormEnabled = true;
-                IsSubmitVisible = true;
-                IsContinueVisible = false;
-                IsCancelVisible = false;
-                StatusIcon = "no";
-                StatusTitle = r.Message;
-                StatusColor = AppColors.RejectedColor;
+                ReopenForm(r.Message);
                 Request.Id = null;
             }
             else

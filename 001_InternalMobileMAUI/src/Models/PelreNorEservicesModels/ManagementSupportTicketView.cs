@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 
 namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 {
-    public partial class ManagementSupportTicketView : ServiceBase
+    public partial class ManagementSupportTicketView : SupportTicketAction
     {
         public int TicketId { internal get; set; }
         public string TicketDescription { internal get; set; }
@@ -21,18 +21,11 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 
         #region Action
         /// <summary>
-        /// Id is TicketId. The rest is what an action on the ticket sends: its priority, next
-        /// approver, notes, statuses, reassignment and the request log.
+        /// Id is TicketId. The rest is what an action on this kind of ticket sends besides
+        /// SupportTicketAction's.
         /// </summary>
         [JsonIgnore]
         public int Id { get => TicketId; set => TicketId = value; }
-        public int PriorityId { get; set; }
-        public int? NextApprovalId { get; set; }
-        public string ApprovalNotes { get; set; }
-        public string LocalTxrStatus { get; set; }
-        public string ExternalTxrStatus { get; set; }
-        public bool ReassignedByTechnical { get; set; }
-        public UserRequestModel UserRequestModel { get; set; }
         public int DepartmentCode { get; set; }
         public int? DepartmentOwner { get; set; }
         public string Reason { get; set; }

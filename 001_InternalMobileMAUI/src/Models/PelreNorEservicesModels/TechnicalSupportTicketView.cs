@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 {
-    public class TechnicalSupportTicketView : ServiceBase
+    public class TechnicalSupportTicketView : SupportTicketAction
     {
 
         public int TicketId { get; set; }
@@ -26,18 +26,11 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 
         #region Action
         /// <summary>
-        /// Id is TicketId. The rest is what an action on the ticket sends: its priority, next
-        /// approver, notes, statuses, service type, reassignment and the request log.
+        /// Id is TicketId. The rest is what an action on this kind of ticket sends besides
+        /// SupportTicketAction's.
         /// </summary>
         [JsonIgnore]
         public int Id { get => TicketId; set => TicketId = value; }
-        public int PriorityId { get; set; }
-        public int? NextApprovalId { get; set; }
-        public string ApprovalNotes { get; set; }
-        public string LocalTxrStatus { get; set; }
-        public string ExternalTxrStatus { get; set; }
-        public bool ReassignedByTechnical { get; set; }
-        public UserRequestModel UserRequestModel { get; set; }
         public int ServiceTypeId { get; set; }
         public int TypeId { get; set; }
         public int SubId { get; set; }
