@@ -13,8 +13,8 @@ public class SupportTicketTests
     {
         var host = FacilitiesMaintenanceTests.SignIn(user);
         Session.Open(host, "TechnicalSupportPage?ServiceRequestCode=157");
+        Session.Until(host, () => host.CurrentPage.BindingContext is ViewModels.TechnicalSupportPageViewModel { IsFormEnabled: true });
         host.Execute("tap servType");
-        FacilitiesMaintenanceTests.Until(host, "Hardware");
         host.Execute("pick picker 0");
         if (withSubService)
         {
@@ -42,6 +42,7 @@ public class SupportTicketTests
         {
             var support = FacilitiesMaintenanceTests.SignIn(user);
             Session.Open(support, "TasksPage");
+            FacilitiesMaintenanceTests.Until(support, "Technical support");
             support.Execute("tap Technical support");
             FacilitiesMaintenanceTests.Until(support, action == "reassign" ? "Tariq Hamdan" : "#done");
             if (action == "reassign")
