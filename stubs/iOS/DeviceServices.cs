@@ -339,12 +339,17 @@ namespace Microsoft.Maui.Host
         public IDispatcherTimer CreateTimer() => new HostTimer(this);
 
         /// <summary>
-        /// Runs the queued work until nothing has arrived for the idle time.
+        /// Runs the queued work until nothing has arrived for the idle time; true when some work ran.
         /// </summary>
-        public void Pump(int idleMilliseconds = 300)
+        public bool Pump(int idleMilliseconds = 300)
         {
+            var ran = false;
             while (_queue.TryTake(out var action, idleMilliseconds))
+            {
                 action();
+                ran = true;
+            }
+            return ran;
         }
 
         private sealed class HostSynchronizationContext : SynchronizationContext

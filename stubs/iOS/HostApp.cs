@@ -1,5 +1,6 @@
 // Part of the iOS host stand-in: opens the app's window and plays the phone's screen and touch as text.
-// After each action it prints the page on top, then reads one command:
+// After each action it prints the page on top, then reads one command; while it waits it runs the
+// app's work and prints the page again when the app changes it:
 // type NAME TEXT | tap NAME|TEXT | pick NAME N | back | sleep | resume | quit
 using System.Collections;
 using System.Reflection;
@@ -75,24 +76,45 @@ namespace Microsoft.Maui.Host
         /// </summary>
         public void Toast(string message) => _toasts.Add(message);
 
+        /// <summary>
+        /// Plays the phone on the console until `quit` or the input's end: runs each command read, and
+        /// while it waits for one runs the app's work, printing the screen and the prompt again when
+        /// the app changes it.
+        /// </summary>
         public void Run(TextReader input, TextWriter output)
         {
+            var next = Task.Run(input.ReadLine);
+            string shown = null;
             while (true)
             {
-                output.Write(Screen());
-                output.Write("> ");
-                output.Flush();
-                var line = input.ReadLine();
-                if (line == null || line.Trim() == "quit")
-                    break;
+                string line = null;
+                if (next.IsCompleted && shown != null)
+                {
+                    line = next.GetAwaiter().GetResult();
+                    if (line == null || line.Trim() == "quit")
+                        break;
+                    next = Task.Run(input.ReadLine);
+                    shown = null;
+                }
                 try
                 {
-                    Execute(line);
+                    if (line != null)
+                        Execute(line);
+                    else if (!Settle(100) && shown != null)
+                        continue;
                 }
                 catch (Exception ex)
                 {
                     output.WriteLine($"! {ex.Message}");
+                    shown = null;
                 }
+                var screen = Screen();
+                if (screen == shown)
+                    continue;
+                shown = screen;
+                output.Write(screen);
+                output.Write("> ");
+                output.Flush();
             }
         }
 
@@ -138,16 +160,17 @@ namespace Microsoft.Maui.Host
         }
 
         /// <summary>
-        /// Runs the app's work until it rests, showing each new page as the phone's screen would, so
-        /// that its alerts come through.
+        /// Runs the app's work until it rests for the idle time, showing each new page as the phone's
+        /// screen would, so that its alerts come through; true when some work ran.
         /// </summary>
-        private void Settle()
+        private bool Settle(int idleMilliseconds = 300)
         {
+            var worked = false;
             var enabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             bool changed;
             do
             {
-                Dispatcher.Pump();
+                worked |= Dispatcher.Pump(idleMilliseconds);
                 // The window drops its alert subscription when its page is replaced: take it again.
                 SubscribeAlerts();
                 changed = false;
@@ -167,6 +190,7 @@ namespace Microsoft.Maui.Host
                 }
             }
             while (changed);
+            return worked;
         }
 
         private void Tap(string target)

@@ -12,6 +12,11 @@ public static class GatewayHost
     {
         var app = GatewayServer.Build(["--urls", "http://127.0.0.1:0"]);
         State = app.Services.GetRequiredService<GatewayState>();
+        app.Use(next => async context =>
+        {
+            await Task.Delay(Delay);
+            await next(context);
+        });
         var address = await GatewayServer.StartAsync(app) + GatewayServer.BasePath;
         Environment.SetEnvironmentVariable("API_BASE_ADDRESS", address);
         Environment.SetEnvironmentVariable("FIREBASE_URL", address[..^GatewayServer.BasePath.Length] + "/firebase");
@@ -22,6 +27,11 @@ public static class GatewayHost
     /// The gateway's state, for arranging what a test starts from.
     /// </summary>
     public static GatewayState State { get; private set; }
+
+    /// <summary>
+    /// How long the gateway waits before it answers each request, for a test of a slow network.
+    /// </summary>
+    public static TimeSpan Delay { get; set; }
 
     public static Task<string> Start() => started.Value;
 }

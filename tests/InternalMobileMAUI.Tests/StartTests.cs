@@ -1,3 +1,4 @@
+using System.IO.Pipes;
 using InternalMobileMAUI.Views;
 
 namespace InternalMobileMAUI.Tests;
@@ -14,6 +15,36 @@ public class StartTests
         Assert.IsType<LoginPage>(host.CurrentPage);
         host.Execute("type userName 1001");
         Assert.Contains("'1001'", host.Screen());
+    }
+
+    [Fact]
+    public void ALateGatewayAnswerIsShownWhileTheConsoleWaitsForACommand()
+    {
+        var host = AppHost.Start();
+        host.Execute("tap accept");
+        host.Execute("type userName 1001");
+        host.Execute("type password Pass@1001");
+        var text = new StringWriter();
+        var output = TextWriter.Synchronized(text);
+        using var keys = new AnonymousPipeServerStream(PipeDirection.Out);
+        using var input = new StreamReader(new AnonymousPipeClientStream(PipeDirection.In, keys.ClientSafePipeHandle));
+        _ = Task.Run(() =>
+        {
+            using var typing = new StreamWriter(keys) { AutoFlush = true };
+            typing.WriteLine("tap login");
+            SpinWait.SpinUntil(() => { lock (output) return text.ToString().Contains("The verification code has been sent."); }, 10000);
+        });
+        GatewayHost.Delay = TimeSpan.FromMilliseconds(500);
+        try
+        {
+            host.Run(input, output);
+        }
+        finally
+        {
+            GatewayHost.Delay = TimeSpan.Zero;
+        }
+
+        Assert.Matches(@"\[VerificationCodePage\] ====\n[^=]*\[alert\] [^\n]*The verification code has been sent\.", text.ToString());
     }
 
     [Fact]
