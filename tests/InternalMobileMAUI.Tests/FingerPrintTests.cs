@@ -51,6 +51,19 @@ public class FingerPrintTests
     }
 
     [Fact]
+    public void SaveStaysOffUntilAPlaceIsChosen()
+    {
+        var (host, _) = HomeTests.OpenHome("1001");
+        host.Execute("tap services");
+        host.Execute("tap Fingerprint");
+        Session.Until(host, () => host.Screen().Contains("#submit"));
+        Assert.Contains("Button #submit: Save (disabled)", host.Screen());
+
+        host.Execute("pick type 2");
+        Assert.Contains("Button #submit: Save" + Environment.NewLine, host.Screen());
+    }
+
+    [Fact]
     public void TheManagerApprovesAnAppointmentAndTheEmployeeSeesItApproved()
     {
         var number = Book(Session.SignIn("1004"));

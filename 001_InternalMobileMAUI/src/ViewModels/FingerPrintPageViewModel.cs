@@ -34,7 +34,7 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
 
     #region Properties
     public ServiceRequest Request { get => request; set { request = value; RaisePropertyChanged(); } }
-    public int SelectedType { get => selectedType; set { selectedType = value; RaisePropertyChanged(); } }
+    public int SelectedType { get => selectedType; set { selectedType = value; RaisePropertyChanged(); RaisePropertyChanged(nameof(IsSubmitEnabled)); } }
     public string Notes { get => notes; set { notes = value; RaisePropertyChanged(); } }
     public string CancelNotes { get => cancelNotes; set { cancelNotes = value; RaisePropertyChanged(); } }
     public string FingerPrintCount { get => fingerPrintCount; set { fingerPrintCount = value; RaisePropertyChanged(); } }
@@ -43,7 +43,7 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
     public string StatusColor { get => statusColor; set { statusColor = value; RaisePropertyChanged(); } }
     public string StatusTitle { get => statusTitle; set { statusTitle = value; RaisePropertyChanged(); } }
     public string Msg { get => msg; set { msg = value; RaisePropertyChanged(); } }
-    public TimeSpan? FingerPrintTime { get => fingerPrintTime; set { fingerPrintTime = value; RaisePropertyChanged(); } }
+    public TimeSpan? FingerPrintTime { get => fingerPrintTime; set { fingerPrintTime = value; RaisePropertyChanged(); RaisePropertyChanged(nameof(IsSubmitEnabled)); } }
 
     public Dictionary<DateTime, DateTime> Dates { get => allowedDates; set { allowedDates = value; RaisePropertyChanged(); } }
     public bool IsIconVisible { get => isIconVisible; set { isIconVisible = value; RaisePropertyChanged(); } }
@@ -307,7 +307,7 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
             var r = await userRequestService.GetActionByProcedure(model);
 
             // The form is editable only when the procedure's action is "save".
-            IsFormEnabled = r.Action == "save";
+            IsSubmitVisible = IsFormEnabled = r.Action == "save";
             StatusColor = "";
             StatusIcon = "";
             StatusTitle = "";
