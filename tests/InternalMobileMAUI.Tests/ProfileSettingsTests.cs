@@ -24,6 +24,20 @@ public class ProfileSettingsTests
     }
 
     [Fact]
+    public void ANewMenuShowsEveryButtonAndHighlightsThePageItWasOpenedFor()
+    {
+        var (host, _) = HomeTests.OpenHome("1001");
+        string Opacities() => string.Join(" ", ((Layout)((ContentPage)host.CurrentPage).Content).Children.Cast<Button>().Select(b => FormattableString.Invariant($"{b.StyleId}:{b.Opacity}")));
+
+        host.Execute("tap menu");
+        Assert.Equal("home:1 requests:0.2 inbox:0.2 t3amim:0.2 services:0.2 profile:0.2 notification:0.2 privacyPolicy:0.2 settings:1 logout:1 close:1", Opacities());
+        host.Execute("tap profile");
+        host.Execute("back");
+        Assert.IsType<MenuPage>(host.CurrentPage);
+        Assert.Equal("home:0.2 requests:0.2 inbox:0.2 t3amim:0.2 services:0.2 profile:1 notification:0.2 privacyPolicy:0.2 settings:1 logout:1 close:1", Opacities());
+    }
+
+    [Fact]
     public void SettingsSwitchTheRoleTurnOnFingerprintSignInAndClearTheSignIn()
     {
         var (host, _) = HomeTests.OpenHome("1002");

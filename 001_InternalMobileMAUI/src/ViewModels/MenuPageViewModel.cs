@@ -60,10 +60,12 @@ namespace InternalMobileMAUI.ViewModels
         }
 
         /// <summary>
-        /// Nothing is highlighted here; highlighting comes only from SetColorOnSelect.
+        /// Highlights the section the menu was opened for: the "page" the menu navigated to, else
+        /// Home, which opens the menu.
         /// </summary>
         public void Initialize(INavigationParameters parameters)
         {
+            SetColorOnSelect(parameters.GetValue<string>("page") ?? "Home");
         }
 
         /// <summary>
@@ -136,7 +138,7 @@ namespace InternalMobileMAUI.ViewModels
             // The name becomes a route. For example, "Home" gives
             // "/MainPage/NavigationPage/HomePage". The leading slash makes the navigation
             // absolute and replaces the stack. A page registered as {page}Page must exist.
-            await NavigationService.NavigateAsync($"/{nameof(MainPage)}/NavigationPage/{page}Page");
+            await NavigationService.NavigateAsync($"/{nameof(MainPage)}/NavigationPage/{page}Page?page={page}");
         }
 
         private async void CloseCommandExecute()
