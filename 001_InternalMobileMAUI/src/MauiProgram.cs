@@ -24,7 +24,7 @@ public static class MauiProgram
 
     /// <summary>
     /// Builds the app: Prism's container with the services and pages, and the first page, which is
-    /// the Login page unless a signed-in user is stored.
+    /// the Login page unless a signed-in user is stored (and, with fingerprint sign-in on, recognised).
     /// </summary>
     public static MauiApp CreateMauiApp()
     {
@@ -37,7 +37,12 @@ public static class MauiProgram
                     App.Container = container;
                     var signedIn = Preferences.Default.Get(nameof(SettingFilesNames.UserDetails), default(string)) is not null && !string.IsNullOrEmpty(SettingFilesNames.Token);
                     vCntrl = container.Resolve<IVersionControlService>();
-                    await navigationService.NavigateAsync(signedIn ? Screens.HomePage : Screens.LoginPage);
+                    // With fingerprint sign-in on, the stored user waits on the Login page for the sensor, and
+                    // goes on to Home only when it recognises the owner.
+                    var askSensor = signedIn && Settings.Setting.IsFingerPrintActive;
+                    await navigationService.NavigateAsync(signedIn && !askSensor ? Screens.HomePage : Screens.LoginPage);
+                    if (askSensor && await NativeApi.DeviceSecurity.CheckDeviceSecurity() == "")
+                        await navigationService.NavigateAsync("/" + Screens.HomePage);
                     await Configuration.CheckForUpdate();
                 }));
         builder.Services.AddTransient<NavigationPage>();

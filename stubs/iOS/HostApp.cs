@@ -144,6 +144,7 @@ namespace Microsoft.Maui.Host
         private void Settle()
         {
             var enabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            var flush = typeof(Page).GetMethod("FlushPendingActions", BindingFlags.Instance | BindingFlags.NonPublic);
             bool changed;
             do
             {
@@ -162,6 +163,8 @@ namespace Microsoft.Maui.Host
                     if (!(bool)enabled.GetValue(pages[i]))
                     {
                         enabled.SetValue(pages[i], true);
+                        // Alerts asked for before the page was shown come through now, as on the phone.
+                        flush.Invoke(pages[i], [null, EventArgs.Empty]);
                         changed = true;
                     }
                 }

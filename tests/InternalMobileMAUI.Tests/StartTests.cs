@@ -1,4 +1,5 @@
 using InternalMobileMAUI.Views;
+using Microsoft.Maui.Host;
 
 namespace InternalMobileMAUI.Tests;
 
@@ -14,6 +15,25 @@ public class StartTests
         Assert.IsType<LoginPage>(host.CurrentPage);
         host.Execute("type userName 1001");
         Assert.Contains("'1001'", host.Screen());
+    }
+
+    [Fact]
+    public void WithFingerprintSignInOnARestartAsksTheSensorAndOnlyARecognisedTouchOpensHome()
+    {
+        var (host, _) = HomeTests.OpenHome("1001");
+        host.Execute("tap menu");
+        host.Execute("tap settings");
+        host.Execute("tap fingerprint");
+        host.Execute("tap accept");
+
+        var again = HostApp.Start(MauiProgram.CreateMauiApp);
+        Assert.Contains("[alert] PRO Mobile: Access requires fingerprint/face authentication [Touch sensor] [Cancel]", again.Screen());
+        again.Execute("tap Cancel");
+        again.Execute("tap accept");
+        Assert.IsType<LoginPage>(again.CurrentPage);
+        again = HostApp.Start(MauiProgram.CreateMauiApp);
+        again.Execute("tap Touch sensor");
+        Assert.IsType<HomePage>(again.CurrentPage);
     }
 
     [Fact]
