@@ -1,5 +1,6 @@
 using System.IO.Pipes;
 using InternalMobileMAUI.Views;
+using Microsoft.Maui.Host;
 
 namespace InternalMobileMAUI.Tests;
 
@@ -45,6 +46,25 @@ public class StartTests
         }
 
         Assert.Matches(@"\[VerificationCodePage\] ====\n[^=]*\[alert\] [^\n]*The verification code has been sent\.", text.ToString());
+    }
+
+    [Fact]
+    public void WithFingerprintSignInOnARestartAsksTheSensorAndOnlyARecognisedTouchOpensHome()
+    {
+        var (host, _) = HomeTests.OpenHome("1001");
+        host.Execute("tap menu");
+        host.Execute("tap settings");
+        host.Execute("tap fingerprint");
+        host.Execute("tap accept");
+
+        var again = HostApp.Start(MauiProgram.CreateMauiApp);
+        Assert.Contains("[alert] PRO Mobile: Access requires fingerprint/face authentication [Touch sensor] [Cancel]", again.Screen());
+        again.Execute("tap Cancel");
+        again.Execute("tap accept");
+        Assert.IsType<LoginPage>(again.CurrentPage);
+        again = HostApp.Start(MauiProgram.CreateMauiApp);
+        again.Execute("tap Touch sensor");
+        Assert.IsType<HomePage>(again.CurrentPage);
     }
 
     [Fact]
