@@ -107,10 +107,12 @@ public class RequestsTasksServicesTests
     [Fact]
     public void EveryServiceOfTheCatalogueAndTheNewRequestPageOpensARegisteredPageAndBackReturns()
     {
-        var host = Session.SignIn("1001");
-        Session.Open(host, Screens.ServiceRequestPage);
+        var (host, _) = HomeTests.OpenHome("1001");
+        host.Execute("tap newRequest");
+        Session.Until(host, () => host.CurrentPage.FindByName("services") is Layout);
         var buttons = ((Layout)host.CurrentPage.FindByName("services")).Children.Cast<Button>().Select(b => b.CommandParameter).ToList();
-        Session.Open(host, Screens.ServicesPage);
+        host.Execute("back");
+        host.Execute("tap services");
         var tiles = ((Layout)host.CurrentPage.FindByName("services")).Children.Cast<ServiceItem>().ToList();
         Assert.Equal(tiles.Select(t => t.CommandParameter), buttons);
 
