@@ -59,6 +59,33 @@ public class SupportTicketTests
     }
 
     [Fact]
+    public void AnEmployeeFilesAManagementTicketFromServicesAndTheSupportTeamCompletesItFromTasks()
+    {
+        var (requester, _) = HomeTests.OpenHome("1001");
+        requester.Execute("tap services");
+        requester.Execute("tap Management support");
+        Session.Until(requester, () => requester.CurrentPage.BindingContext is ViewModels.TechnicalSupportPageViewModel { IsManagement: true });
+        Assert.DoesNotContain("#servType", requester.Screen());
+        requester.Execute("tap mainServ");
+        requester.Execute("pick picker 0");
+        requester.Execute("tap subServ");
+        FacilitiesMaintenanceTests.Until(requester, "Meeting rooms");
+        requester.Execute("pick picker 1");
+        requester.Execute("tap submit");
+        FacilitiesMaintenanceTests.Until(requester, "[alert]");
+        requester.Execute("tap Cancel");
+
+        var support = FacilitiesMaintenanceTests.SignIn("1006");
+        Session.Open(support, "MenuPage");
+        support.Execute("tap inbox");
+        FacilitiesMaintenanceTests.Until(support, "Management support");
+        support.Execute("tap Management support");
+        Assert.Contains("Office services / Meeting rooms", FacilitiesMaintenanceTests.Until(support, "#done"));
+        support.Execute("tap done");
+        Assert.Contains("The request was updated.", FacilitiesMaintenanceTests.Until(support, "[toast]"));
+    }
+
+    [Fact]
     public void CancellingAsksForConfirmationAndCancels()
     {
         var requester = File("1005", withSubService: true);

@@ -153,7 +153,7 @@ namespace InternalMobileMAUI.ViewModels
         public bool EmptyAttachment { get => emptyAttachment; set => SetProperty(ref emptyAttachment, value); }
         public bool IsAddNotesVisible { get => isAddNotesVisible; set => SetProperty(ref isAddNotesVisible, value); }
         public bool IsPiriorityVisivle { get => isPiriorityVisivle; set => SetProperty(ref isPiriorityVisivle, value); }
-        public bool IsManagement { get => isManagement; set => SetProperty(ref isManagement, value); }
+        public bool IsManagement { get => isManagement; set { SetProperty(ref isManagement, value); RaisePropertyChanged(nameof(IsTechnical)); } }
         public bool IsTechnical => !IsManagement;
         /// <summary>
         /// True while a call runs; whether the status message goes away by itself.
