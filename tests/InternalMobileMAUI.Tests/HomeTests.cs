@@ -67,6 +67,7 @@ public class HomeTests
         host.Execute($"pick tasks {home.Tasks.ToList().FindIndex(t => t.RequestId == number)}");
         Session.Until(host, () => host.CurrentPage is RequestInfoPage);
         Assert.Contains($"Request #{number}", host.Screen());
+        Assert.Contains("Requester: Omar Saleh", host.Screen());
     }
 
     [Fact]

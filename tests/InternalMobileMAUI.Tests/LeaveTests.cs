@@ -28,6 +28,7 @@ public class LeaveTests
         Session.Until(manager, () => manager.Screen().Contains($"#{number}"));
         manager.Execute($"tap #{number}");
         Session.Until(manager, () => manager.Screen().Contains("#managerNotes"));
+        Assert.Contains("Label #requester: Sara Ali", manager.Screen());
         manager.Execute("type managerNotes get well soon");
         manager.Execute("tap approve");
         Session.Until(manager, () => manager.CurrentPage is ErrorResultPage);

@@ -504,6 +504,7 @@ namespace InternalMobileMAUI.ViewModels
             {
                 parameters.Add("RequestData", item);
                 parameters.Add("UserRequestModel", item);
+                parameters.Add("RequestInfo", new RequestInfoModel { UserInfo = await _authenticationService.GetUserInfo(item.RequestedByPvID) });
                 await RequestsPageViewModel.AddDetails(parameters, item.RequestId, new ServiceRequest(item));
                 await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters);
             }

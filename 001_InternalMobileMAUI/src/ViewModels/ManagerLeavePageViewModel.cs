@@ -69,6 +69,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
         set
         {
             task = value;
+            OnPropertyChanged();
         }
     }
 
