@@ -86,13 +86,14 @@ namespace Gateway
         public static Employee Caller(this HttpContext context) => (Employee)context.Items[nameof(Caller)];
 
         /// <summary>
-        /// A ResultMessage body (Data, StatusCode, Message, ErrorMessage, Unauthorized) with that
-        /// HTTP status, written with Newtonsoft so the models' JsonProperty names hold.
+        /// A ResultMessage body (Data, StatusCode, Message, ErrorMessage, Unauthorized), written with
+        /// Newtonsoft so the models' JsonProperty names hold. A refusal is answered with HTTP 200, its
+        /// status and reason in the body, as the app reads one; a missing or wrong token stays HTTP 401.
         /// </summary>
         public static IResult Reply(object data, int status = 200, string message = null)
         {
             var body = new { Data = data, StatusCode = status, Message = message, ErrorMessage = status >= 400 ? message : null, Unauthorized = status == 401 };
-            return Results.Content(JsonConvert.SerializeObject(body), "application/json", Encoding.UTF8, status);
+            return Results.Content(JsonConvert.SerializeObject(body), "application/json", Encoding.UTF8, status == 401 ? 401 : 200);
         }
 
         /// <summary>

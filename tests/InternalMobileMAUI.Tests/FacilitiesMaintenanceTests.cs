@@ -74,7 +74,7 @@ public class FacilitiesMaintenanceTests
         Session.Open(employee, "FacilitiesMaintainancePage");
         employee.Execute("type buildSite Building B");
         employee.Execute("tap send");
-        Assert.Contains("[alert] Error: The request could not be sent.", Until(employee, "[alert]"));
+        Assert.Contains("[alert] Error: Choose the fault type.", Until(employee, "[alert]"));
         Assert.Equal(before, MyMaintenanceRequests(employee));
     }
 }

@@ -40,7 +40,7 @@ public class FingerPrintTests
         host.Execute($"type date {DateTime.Today:yyyy-MM-dd}");
         host.Execute("tap submit");
         Session.Until(host, () => host.Screen().Contains("[alert]"));
-        Assert.Contains("[alert] Sorry", host.Screen());
+        Assert.Contains($"[alert] Sorry: {DateTime.Today:yyyy-MM-dd} is not an allowed date", host.Screen());
         Assert.False(viewModel.IsContinueVisible);
         host.Execute("back");
 

@@ -45,8 +45,8 @@ public class LeaveTests
         var leaves = ContainerLocator.Container.Resolve<ILeaveService>();
         Leave From(int hour) => new() { Kind = "1", DateFrom = DateTime.Today, TimeFrom = new TimeSpan(hour, 0, 0) };
 
-        Assert.Null(Session.Wait(host, leaves.AddLeave(From(15))));
-        Assert.Null(Session.Wait(host, leaves.AddLeave(From(10))));
+        Assert.Contains("before it starts", Session.Wait(host, leaves.AddLeave(From(15))).Message);
+        Assert.Contains("is more than the", Session.Wait(host, leaves.AddLeave(From(10))).Message);
         Assert.True(Session.Wait(host, leaves.AddLeave(From(13))).IsSucceed);
     }
 }

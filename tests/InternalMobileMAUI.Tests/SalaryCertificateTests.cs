@@ -10,7 +10,9 @@ public class SalaryCertificateTests
         host.Execute("tap newRequest");
         host.Execute("tap arabic");
         host.Execute("tap show");
+        Assert.Contains("Write whom the certificate is addressed to.", FacilitiesMaintenanceTests.Until(host, "addressed to."));
         Assert.DoesNotContain("#pdf", host.Screen());
+        host.Execute("tap OK");
         host.Execute("back");
 
         foreach (var (language, to) in new[] { ("arabic", "Arab National Bank"), ("english", "Embassy of Canada") })

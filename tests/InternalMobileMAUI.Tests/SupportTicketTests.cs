@@ -31,7 +31,7 @@ public class SupportTicketTests
     public void AnEmployeeFilesATicketWithNotesTheSupportReassignsItTheOtherEmployeeCompletesItAndTheRequesterIsNotified()
     {
         var requester = File("1005", withSubService: false);
-        Assert.Contains("The operation failed.", FacilitiesMaintenanceTests.Until(requester, "failed"));
+        Assert.Contains("Choose the service and the sub service.", FacilitiesMaintenanceTests.Until(requester, "sub service."));
         requester = File("1005", withSubService: true);
         FacilitiesMaintenanceTests.Until(requester, "[alert]");
         requester.Execute("tap Submit");

@@ -15,7 +15,7 @@ public class TaskRequestTests
         manager.Execute("type employeeNumber 1007");
         manager.Execute("tap addEmployee");
         manager.Execute("tap send");
-        Assert.Contains("[alert] Error", FacilitiesMaintenanceTests.Until(manager, "[alert]"));
+        Assert.Contains("[alert] Error: The task must end on or after its start.", FacilitiesMaintenanceTests.Until(manager, "[alert]"));
         manager.Execute("tap OK");
         manager.Execute("type endDate 2026-12-30");
         manager.Execute("tap send");

@@ -58,7 +58,7 @@ public class VacationCancelationTests
 
         var refused = Wait(host, Cancelations.SendCancelRequest(new ServicesRequestMessage { Vacation = new VacationModel { Id = int.Parse(number) } }));
 
-        Assert.Null(refused);
+        Assert.Contains("cannot be cancelled", refused.Message);
         Assert.DoesNotContain(Wait(host, Cancelations.GetEmpCancelableVacation("1001")).Data, vacation => vacation.RequestCode == number);
     }
 

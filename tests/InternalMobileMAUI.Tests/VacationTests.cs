@@ -48,7 +48,7 @@ public class VacationTests
         Request(host, 13, "Omar Saleh");
 
         Assert.IsType<RequestVacationPage>(host.CurrentPage);
-        Assert.Contains("[alert] Error", host.Screen());
+        Assert.Contains("The vacation of 13 days exceeds your balance", host.Screen());
     }
 
     [Fact]

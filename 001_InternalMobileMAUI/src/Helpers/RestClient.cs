@@ -97,7 +97,7 @@ namespace InternalMobileMAUI.Helpers
                     {
                         var resultJson = await response.Content.ReadAsStringAsync();
                         result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson, new ClaimsServerConverter());
-                        result.StatusCode = response.StatusCode;
+                        if (result.StatusCode == 0) result.StatusCode = response.StatusCode;
                         return result;
                     }
                     else
@@ -124,7 +124,7 @@ namespace InternalMobileMAUI.Helpers
                     {
                         var resultJson = await response.Content.ReadAsStringAsync();
                         result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson, new ClaimsServerConverter());
-                        result.StatusCode = response.StatusCode;
+                        if (result.StatusCode == 0) result.StatusCode = response.StatusCode;
                     }
                     else
                         throw new HttpRequestException(response.StatusCode.ToString());
@@ -152,7 +152,7 @@ namespace InternalMobileMAUI.Helpers
                 var response = await client.GetAsync(url);
                 var resultJson = await response.Content.ReadAsStringAsync();
                 result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson, new ClaimsServerConverter());
-                result.StatusCode = response.StatusCode;
+                if (result.StatusCode == 0) result.StatusCode = response.StatusCode;
                 return result;
 
             }
@@ -207,7 +207,7 @@ namespace InternalMobileMAUI.Helpers
                 {
                     var resultJson = await response.Content.ReadAsStringAsync();
                     result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson, new ClaimsServerConverter());
-                    result.StatusCode = response.StatusCode;
+                    if (result.StatusCode == 0) result.StatusCode = response.StatusCode;
                 }
                 else
                     throw new HttpRequestException(response.StatusCode.ToString());
@@ -237,7 +237,7 @@ namespace InternalMobileMAUI.Helpers
                 {
                     var resultJson = await response.Content.ReadAsStringAsync();
                     result = JsonConvert.DeserializeObject<ResultMessage<T>>(resultJson, new ClaimsServerConverter());
-                    result.StatusCode = response.StatusCode;
+                    if (result.StatusCode == 0) result.StatusCode = response.StatusCode;
                 }
                 else
                     throw new HttpRequestException(response.StatusCode.ToString());

@@ -31,8 +31,8 @@ namespace InternalMobileMAUI.Services
         }
 
         /// <summary>
-        /// Once the call ends, onHide; then its answer goes to onSuccess, while no answer (a
-        /// refusal) or an exception goes to onError with the refusal text.
+        /// Once the call ends, onHide; then its answer (a refusal too, with its reason) goes to
+        /// onSuccess, while no answer or an exception goes to onError with the refusal text.
         /// </summary>
         private static async Task<ResultMessage<bool>> Answer(Task<ResultMessage<bool>> call, string refusal, Action<ResultMessage<bool>> onSuccess, Action<Exception, string> onError, Action onHide)
         {

@@ -27,7 +27,7 @@ namespace InternalMobileMAUI.Services
                 // A refusal faults the task, so the caller is told the outcome of the close.
                 var result = await RestClient<string>.Post(ApiRoutes.Zentelin.CloseOpen, new { userId, documentId, actionId, typeId, closeValue, reasonNotes });
                 if (result?.IsSucceed != true)
-                    throw new HttpRequestException(AppResources.OpreationFail);
+                    throw new HttpRequestException(result?.Message ?? AppResources.OpreationFail);
          
         }
 

@@ -3,8 +3,8 @@ using InternalMobileMAUI.Models;
 namespace InternalMobileMAUI.ViewModels;
 
 /// <summary>
-/// The result of a request ("result": a ResultMessage, null when the gateway refused it or was not
-/// reached) and the way back home.
+/// The result of a request ("result": a ResultMessage, null when the gateway was not reached) and
+/// the way back home.
 /// </summary>
 public class ErrorResultPageViewModel : ViewModelBase, IInitialize
 {

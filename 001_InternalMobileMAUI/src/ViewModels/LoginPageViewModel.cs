@@ -105,8 +105,8 @@ namespace InternalMobileMAUI.ViewModels
 
             try
             {
-                // A refused pair gives no result.
-                if (await _authenticationService.Token(userName, password) == null)
+                // A refused pair gives a failed result.
+                if (!await _authenticationService.Token(userName, password))
                 {
                     await _dialogService.DisplayAlertAsync("Error", "The employee number or password is incorrect.", "OK");
                     return;

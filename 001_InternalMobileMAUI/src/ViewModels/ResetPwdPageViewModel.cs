@@ -66,7 +66,7 @@ namespace InternalMobileMAUI.ViewModels
                 return;
             }
             var info = new ResetPasswordInfo { EmpID = pv, EmpPhoneNumber = phone };
-            if (await _authenticationService.ResetPwdCheckUser(info) == null)
+            if (!await _authenticationService.ResetPwdCheckUser(info))
             {
                 await DisplayAlert(AppResources.ErrorMessageTitle, "The employee number and mobile number do not match.");
                 return;

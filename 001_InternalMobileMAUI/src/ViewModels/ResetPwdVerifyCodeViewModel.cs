@@ -114,7 +114,7 @@ namespace InternalMobileMAUI.ViewModels
 
         private async void ResendCmdExcute()
         {
-            if (await authenticationService.ResetPwdCheckUser(info) == null)
+            if (!await authenticationService.ResetPwdCheckUser(info))
             {
                 await DisplayAlert(AppResources.ErrorMessageTitle, "The code could not be sent.");
                 return;

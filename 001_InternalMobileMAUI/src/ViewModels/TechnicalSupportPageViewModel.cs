@@ -290,7 +290,7 @@ namespace InternalMobileMAUI.ViewModels
                 NotificationDismissDuration = true;
                 StatusIcon = Icons.NRejected;
                 StatusColor = ColorKeys.Red;
-                StatusTitle = AppResources.OpreationFail;
+                StatusTitle = apiResult?.Message ?? AppResources.OpreationFail;
                 IsIconVisible = true;
                 IsNotificationVisible = true;
                 // Runs after the failure status is shown, so the user sees the result before this
@@ -361,7 +361,7 @@ namespace InternalMobileMAUI.ViewModels
                 NotificationDismissDuration = true;
                 StatusIcon = Icons.NRejected;
                 StatusColor = ColorKeys.Red;
-                StatusTitle = AppResources.OpreationFail;
+                StatusTitle = apiResult?.Message ?? AppResources.OpreationFail;
                 IsIconVisible = true;
                 IsNotificationVisible = true;
                 await NotifyOfFailReg();
@@ -429,7 +429,7 @@ namespace InternalMobileMAUI.ViewModels
                 NotificationDismissDuration = true;
                 StatusIcon = Icons.NRejected;
                 StatusColor = ColorKeys.Red;
-                StatusTitle = AppResources.OpreationFail;
+                StatusTitle = notesResult?.Message ?? AppResources.OpreationFail;
                 IsIconVisible = true;
                 IsNotificationVisible = true;
                 await NotifyOfFailReg();
@@ -480,7 +480,7 @@ namespace InternalMobileMAUI.ViewModels
                 NotificationDismissDuration = true;
                 StatusIcon = Icons.NRejected;
                 StatusColor = ColorKeys.Red;
-                StatusTitle = AppResources.OpreationFail;
+                StatusTitle = apiResult?.Message ?? AppResources.OpreationFail;
                 IsIconVisible = true;
                 IsNotificationVisible = true;
                 await NotifyOfFailReg();

@@ -49,7 +49,7 @@ namespace Gateway.Routes
                 lock (state)
                     return Certificate(state, user, requestId) is { } request
                         ? Results.File(Pdf(user, (decimal)state.Lookups["Salaries"][user.Code], (JObject)request["Certificate"]), "application/pdf")
-                        : GatewayServer.Reply(null, 404, $"No salary certificate {requestId}.");
+                        : Results.NotFound($"No salary certificate {requestId}.");
             });
         }
 

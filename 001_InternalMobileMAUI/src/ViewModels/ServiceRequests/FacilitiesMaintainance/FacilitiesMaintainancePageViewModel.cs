@@ -541,7 +541,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
                 });
                 if (result?.IsSuccess != true)
                 {
-                    DependencyService.Get<IMessageBoxService>().ShortAlert(staticText.msg_FaildSend);
+                    DependencyService.Get<IMessageBoxService>().ShortAlert(result?.Message ?? staticText.msg_FaildSend);
                     return;
                 }
                 SuccessRequest(result);

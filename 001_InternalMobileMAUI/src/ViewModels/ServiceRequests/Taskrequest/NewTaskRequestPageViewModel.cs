@@ -534,7 +534,7 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
                     Attachments = Attachments,
                 })
                 : await taskServices.UpdateTask(new ServicesRequestMessage { RequestID = opened.ReqNo, Notes = Progress });
-            await Page.DisplayAlert(result?.IsSuccess == true ? AppResources.SuccessMessageTitle : AppResources.ErrorMessageTitle, result?.Data?.Message ?? AppResources.OpreationFail, AppResources.Ok);
+            await Page.DisplayAlert(result?.IsSuccess == true ? AppResources.SuccessMessageTitle : AppResources.ErrorMessageTitle, result?.Data?.Message ?? result?.Message ?? AppResources.OpreationFail, AppResources.Ok);
             if (result?.IsSuccess == true)
                 await NavigationService.GoBackAsync();
         }
