@@ -1,6 +1,7 @@
 using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Controls;
 using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
 using InternalMobileMAUI.ViewModels;
 using InternalMobileMAUI.Views;
@@ -70,6 +71,42 @@ public class VacationTests
 
         Assert.Contains("sent again", host.Screen());
         Assert.Equal("1", ((ServiceRequest)Wait(host, ContainerLocator.Container.Resolve<IUserRequestService>().GetRequest(number))).CurrentStatus);
+    }
+
+    [Fact]
+    public void AWithdrawnVacationSaysSoAndTheManagerWhoRejectsItSeesWhy()
+    {
+        var host = SignIn("1004");
+        var number = Request(host, 1, "Omar Saleh");
+        As(host, "1002");
+        Session.Open(host, Screens.ManagerVacationPage, ("Task", new ServiceRequest { RequestId = number }));
+        Session.Until(host, () => host.Screen().Contains("#reject"));
+
+        As(host, "1004");
+        Session.Open(host, Screens.VacationView, ("RequestId", number));
+        Session.Until(host, () => host.Screen().Contains("#cancel"));
+        Do(host, "tap cancel", () => host.CurrentPage is MessagePage);
+        Assert.Contains("Your vacation request was cancelled.", host.Screen());
+
+        As(host, "1002");
+        host.Execute("back");
+        Do(host, "back", () => host.CurrentPage is ManagerVacationPage);
+        Do(host, "tap reject", () => host.Screen().Contains("#errors"));
+        Assert.Contains("This vacation request does not wait for your decision.", host.Screen());
+    }
+
+    [Fact]
+    public void TwoPendingVacationsCannotBothBeApprovedPastTheBalance()
+    {
+        var host = SignIn("1002");
+        var vacations = ContainerLocator.Container.Resolve<IVacationService>();
+        var days = (int)decimal.Parse(Wait(host, vacations.GetDefaultDetails(1)).empVacationBalance[0].Balance) / 2 + 1;
+        var vacation = new VacationModel { VactionType = 1, StartDate = DateTime.Today.AddDays(21).ToString("yyyy-MM-dd"), NoOfDays = days };
+        var numbers = new[] { 1, 2 }.Select(_ => Wait(host, vacations.Add(new ServicesRequestMessage { Vacation = vacation, RequestInfo = new IdValueModel("1004", "Sara Ali") })).Data.VacationNO).ToList();
+
+        As(host, "1003");
+        Assert.True(Wait(host, vacations.Approve(new ServicesRequestMessage { RequestId = numbers[0] })).IsSucceed);
+        Assert.Contains("exceeds the balance", Wait(host, vacations.Approve(new ServicesRequestMessage { RequestId = numbers[1] })).Message);
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ namespace Gateway.Routes
     /// CurrentStatus/NextStatus walk the steps: "1" (direct manager, next "2"), "2" (main manager,
     /// next "15"), "15" approved, "3" rejected, "5" cancelled, "8" postponement waiting for the
     /// direct manager. The balance (Employee.VacationBalance, all types) is checked when asking and
-    /// reduced on the final approval. A cancellation (ServiceCode "VacationCancelation") of an
+    /// approving, and reduced on the final approval. A cancellation (ServiceCode "VacationCancelation") of an
     /// approved vacation not yet started waits for the direct manager; its approval cancels the
     /// vacation and gives its days back.
     /// </summary>
@@ -110,6 +110,8 @@ namespace Gateway.Routes
             group.MapPost("Vacations/Approved", Task<IResult> (HttpContext context) => Act(context, state, types, (user, request, body) =>
             {
                 var requester = state.Find((string)request["RequestedByPvID"]);
+                if ((string)request["CurrentStatus"] != "8" && (int)request["Days"] > requester.VacationBalance)
+                    return null;
                 request["ManagerNotes"] = (string)body["Notes"] ?? (string)body["taskNote"];
                 if ((string)request["CurrentStatus"] == "8")
                 {
@@ -148,7 +150,7 @@ namespace Gateway.Routes
                 SetStatus(state, request, Cancelled);
                 request["CurrentStatus"] = "5";
                 return "Your vacation request was cancelled.";
-            }, "Only a vacation request waiting for your direct manager or rejected can be withdrawn; an approved one is cancelled through a cancellation request."));
+            }, "Only a vacation request waiting for your direct manager or rejected can be withdrawn; an approved one is cancelled through a cancellation request.", plain: true));
 
             group.MapPost("Vacations/ResendRequest", Task<IResult> (HttpContext context) => Own(context, state, types, (user, request, body) =>
             {
@@ -295,7 +297,8 @@ namespace Gateway.Routes
 
         /// <summary>
         /// A manager's action on a vacation request waiting for them (the message's RequestNumber,
-        /// else TransNo): the answer is a PostResult with the action's message.
+        /// else TransNo): the answer is a PostResult with the action's message; a null message
+        /// refuses an approval past the requester's balance, as filing does.
         /// </summary>
         private static async Task<IResult> Act(HttpContext context, GatewayState state, JObject types, Func<Employee, JObject, JObject, string> action)
         {
@@ -307,12 +310,17 @@ namespace Gateway.Routes
                 if (request == null || (string)request["ServiceCode"] != Code || !WaitsFor(request, user))
                     return GatewayServer.Reply(null, 400, "This vacation request does not wait for your decision.");
                 var message = action(user, request, body);
-                return GatewayServer.Reply(new JObject { ["Message"] = message, ["isSuccess"] = true, ["recId"] = request["RequestId"] }, 200, message);
+                return message == null
+                    ? GatewayServer.Reply(null, 400, $"The vacation of {request["Days"]} days exceeds the balance of {state.Find((string)request["RequestedByPvID"]).VacationBalance} days.")
+                    : GatewayServer.Reply(new JObject { ["Message"] = message, ["isSuccess"] = true, ["recId"] = request["RequestId"] }, 200, message);
             }
         }
 
-        /// <summary>The requester's action on their own vacation request; a null message refuses it with the reason.</summary>
-        private static async Task<IResult> Own(HttpContext context, GatewayState state, JObject types, Func<Employee, JObject, JObject, string> action, string reason)
+        /// <summary>
+        /// The requester's action on their own vacation request; a null message refuses it with the
+        /// reason. The answer is a PostResult, or the message itself where the app reads a string.
+        /// </summary>
+        private static async Task<IResult> Own(HttpContext context, GatewayState state, JObject types, Func<Employee, JObject, JObject, string> action, string reason, bool plain = false)
         {
             var body = await GatewayServer.Body<JObject>(context.Request) ?? new JObject();
             var user = context.Caller();
@@ -324,7 +332,7 @@ namespace Gateway.Routes
                 var message = action(user, request, body);
                 return message == null
                     ? GatewayServer.Reply(null, 400, reason)
-                    : GatewayServer.Reply(new JObject { ["Message"] = message, ["isSuccess"] = true, ["recId"] = request["RequestId"] }, 200, message);
+                    : GatewayServer.Reply(plain ? message : new JObject { ["Message"] = message, ["isSuccess"] = true, ["recId"] = request["RequestId"] }, 200, message);
             }
         }
 
