@@ -38,7 +38,7 @@ public class AuthenticationTests
     {
         var auth = await StartAsync();
 
-        Assert.Null(await auth.Token("1001", "wrong"));
+        Assert.Equal("The user name or password is incorrect.", (await auth.Token("1001", "wrong")).Message);
     }
 
     [Fact]
