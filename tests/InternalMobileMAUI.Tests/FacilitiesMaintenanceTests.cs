@@ -36,7 +36,7 @@ public class FacilitiesMaintenanceTests
         var file = Path.Combine(Path.GetTempPath(), "leak.png");
         File.WriteAllBytes(file, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"));
         Environment.SetEnvironmentVariable("HOST_PICK_FILES", file);
-        var employee = SignIn("1007");
+        var employee = SignIn("1001");
         Session.Open(employee, "FacilitiesMaintainancePage");
         employee.Execute("pick faultType 1");
         employee.Execute("type buildSite Building A, floor 2");
@@ -57,9 +57,8 @@ public class FacilitiesMaintenanceTests
             team.Execute("tap OK");
         }
 
-        employee = SignIn("1007");
-        Session.Open(employee, "TasksPage", ("TaskType", "My Requests"));
-        employee.Execute($"tap #{number}");
+        employee = SignIn("1001");
+        Session.FromMenu(employee, "requests", number);
         var screen = Until(employee, "leak.png");
         Assert.Contains("Completed", screen);
         Assert.Contains("leak.png", screen);

@@ -33,9 +33,24 @@ public class LeaveTests
         Session.Until(manager, () => manager.CurrentPage is ErrorResultPage);
 
         var employee = Session.SignIn("1004");
-        Session.Open(employee, "RequestLeavePage", ("Request", new ServiceRequest { RequestId = number }));
+        Session.FromMenu(employee, "requests", number);
         Session.Until(employee, () => employee.Screen().Contains("get well soon"));
         Assert.Contains("Approved by Huda Nasser: get well soon", employee.Screen());
+    }
+
+    [Fact]
+    public void AnEmployeeCancelsAPendingLeaveFromMyRequestsWithAReason()
+    {
+        var host = Session.SignIn("1001");
+        var leave = new Leave { Kind = "1", DateFrom = DateTime.Today, TimeFrom = new TimeSpan(13, 0, 0) };
+        var number = Session.Wait(host, ContainerLocator.Container.Resolve<ILeaveService>().AddLeave(leave)).Data.RequestId;
+
+        Session.FromMenu(host, "requests", number);
+        Session.Until(host, () => host.Screen().Contains("#cancelNotes"));
+        host.Execute("type cancelNotes My plans changed");
+        host.Execute("tap cancel");
+        Session.Until(host, () => host.CurrentPage is ErrorResultPage);
+        Assert.Contains($"Your leave request {number} was cancelled.", host.Screen());
     }
 
     [Fact]

@@ -17,27 +17,23 @@ namespace InternalMobileMAUI.Tests;
 public class RequestsTasksServicesTests
 {
     /// <summary>A request of the employee, filed in the gateway's store as the request jobs file theirs.</summary>
-    private static JObject FileRequest(string code, string kind)
+    private static JObject FileRequest(string code, string kind, int status = WorkflowRequests.Pending)
     {
         var state = GatewayHost.State;
         lock (state)
         {
-            return WorkflowRequests.Add(state, state.Find(code), kind, kind, WorkflowRequests.Pending);
+            return WorkflowRequests.Add(state, state.Find(code), kind, kind, status);
         }
     }
 
     [Fact]
     public void AnEmployeeSeesTheirRequestsFiltersThemAndOpensTheStagesAndGuideOfOne()
     {
-        var manager = Session.SignIn("1002");
-        var filed = FileRequest("1001", "Leave");
-        var (leave, vacation) = ((string)filed["RequestId"], (string)FileRequest("1001", "Vacation")["RequestId"]);
-        Session.Wait(manager, ContainerLocator.Container.Resolve<ILeaveService>().DoApprovalAction(new() { WfId = Guid.Parse((string)filed["wfInstanceId"]), WfState = "approve" }));
-
         var host = Session.SignIn("1001");
+        var (certificate, vacation) = ((string)FileRequest("1001", "SalaryCertification", WorkflowRequests.Approved)["RequestId"], (string)FileRequest("1001", "Vacation")["RequestId"]);
         Session.Open(host, Screens.MenuPage);
         host.Execute("tap requests");
-        Session.Until(host, () => host.Screen().Contains($"#{leave}"));
+        Session.Until(host, () => host.Screen().Contains($"#{certificate}"));
         Assert.Contains($"#{vacation}", host.Screen());
         host.Execute("tap filter");
         var status = (Picker)host.CurrentPage.FindByName("status");
@@ -45,17 +41,16 @@ public class RequestsTasksServicesTests
         host.Execute($"pick status {status.Items.IndexOf("Approved")}");
         host.Execute("tap apply");
         Session.Until(host, () => !host.Screen().Contains($"#{vacation}"));
-        Assert.Contains($"#{leave}", host.Screen());
+        Assert.Contains($"#{certificate}", host.Screen());
 
-        host.Execute($"tap #{leave}");
+        host.Execute($"tap #{certificate}");
         Session.Until(host, () => host.CurrentPage is RequestInfoPage);
         host.Execute("tap Stages");
-        Session.Until(host, () => host.Screen().Contains("Huda Nasser"));
-        Assert.Matches("Requester\\s+Label: Filed\\s+Label: Omar Saleh", host.Screen());
-        Assert.Matches("Direct manager\\s+Label: Approved\\s+Label: Huda Nasser", host.Screen());
+        Session.Until(host, () => host.Screen().Contains("Omar Saleh"));
+        Assert.Matches("Requester\\s+Label: Approved\\s+Label: Omar Saleh", host.Screen());
         host.Execute("tap Guide");
         host.Execute("tap open");
-        Assert.Contains("opened https://eservices.example/guides/leave", host.Screen());
+        Assert.Contains("opened https://eservices.example/guides/salary-certificate", host.Screen());
     }
 
     [Fact]

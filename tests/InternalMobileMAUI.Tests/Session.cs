@@ -1,4 +1,6 @@
+using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Services;
+using InternalMobileMAUI.Views;
 using Microsoft.Maui.Host;
 using Prism.Ioc;
 using Prism.Navigation;
@@ -26,6 +28,19 @@ internal static class Session
             navigation.Add(key, value);
         Wait(host, ContainerLocator.Container.Resolve<INavigationService>().NavigateAsync(page, navigation));
         host.Dispatcher.Pump(500);
+    }
+
+    /// <summary>
+    /// Opens the request with that number from a list of the menu ("requests": My requests,
+    /// "inbox": Tasks) by tapping its row.
+    /// </summary>
+    public static void FromMenu(HostApp host, string list, string number)
+    {
+        Open(host, Screens.MenuPage);
+        host.Execute($"tap {list}");
+        Until(host, () => host.Screen().Contains($"#{number}"));
+        host.Execute($"tap #{number}");
+        Until(host, () => host.CurrentPage is not (RequestsPage or TasksPage));
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Controls;
 using InternalMobileMAUI.Models;
+using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
 using InternalMobileMAUI.ViewModels;
 using InternalMobileMAUI.Views;
@@ -19,11 +20,11 @@ public class VacationTests
         var number = Request(host, 5, "Huda Nasser");
 
         As(host, "1002");
-        Session.Open(host, Screens.ManagerVacationPage, ("Task", new ServiceRequest { RequestId = number }));
+        Session.FromMenu(host, "inbox", number);
         Session.Until(host, () => host.Screen().Contains("#approve:"));
         Do(host, "tap approve", () => host.CurrentPage is not ManagerVacationPage);
         As(host, "1003");
-        Session.Open(host, Screens.ManagerVacationPage, ("Task", new ServiceRequest { RequestId = number }));
+        Session.FromMenu(host, "inbox", number);
         Session.Until(host, () => host.Screen().Contains("#approveMain:"));
         Do(host, "tap approveMain", () => host.CurrentPage is not ManagerVacationPage);
 
@@ -34,8 +35,10 @@ public class VacationTests
         Assert.Contains("Label #status: Approved", screen);
         Assert.Contains($"Balance: {balance - 5} day(s)", screen);
         Session.Open(host, Screens.MenuPage);
-        host.Execute("tap requests");
-        Do(host, $"tap #{number}", () => host.CurrentPage is RequestInfoPage);
+        host.Execute("tap notification");
+        var told = (NotificationPageViewModel)host.CurrentPage.BindingContext;
+        Session.Until(host, () => told.Notifications != null);
+        Do(host, $"tap Open {told.Notifications.Single(n => n.Title.EndsWith($"#{number}")).LogId}", () => host.CurrentPage is RequestInfoPage);
         Do(host, "tap Stages", () => host.Screen().Contains("Khalid Fahad"));
         Assert.Matches("Direct manager\\s+Label: Approved\\s+Label: Huda Nasser(.|\\n)+Main manager\\s+Label: Approved\\s+Label: Khalid Fahad", host.Screen());
     }
@@ -52,24 +55,52 @@ public class VacationTests
     }
 
     [Fact]
-    public void ARejectedVacationShowsAsRejectedAndCanBeResent()
+    public void ARejectedVacationIsResentFromMyRequests()
     {
-        var host = SignIn("1004");
-        var number = Request(host, 2, "Omar Saleh");
+        var host = SignIn("1001");
+        var number = Request(host, 2, "Huda Nasser");
         As(host, "1002");
-        Session.Open(host, Screens.ManagerVacationPage, ("Task", new ServiceRequest { RequestId = number }));
+        Session.FromMenu(host, "inbox", number);
         Session.Until(host, () => host.Screen().Contains("#reject"));
         host.Execute("type notes not this week");
         Do(host, "tap reject", () => host.CurrentPage is not ManagerVacationPage);
 
-        As(host, "1004");
-        Session.Open(host, Screens.VacationView, ("RequestId", number));
+        As(host, "1001");
+        Session.FromMenu(host, "requests", number);
         Session.Until(host, () => host.Screen().Contains("#resend"));
         Assert.Contains("Label #status: Rejected", host.Screen());
-        Do(host, "tap resend", () => host.CurrentPage is MessagePage);
+        Do(host, "tap resend", () => host.CurrentPage is RequestsPage);
 
-        Assert.Contains("sent again", host.Screen());
         Assert.Equal("1", ((ServiceRequest)Wait(host, ContainerLocator.Container.Resolve<IUserRequestService>().GetRequest(number))).CurrentStatus);
+    }
+
+    [Fact]
+    public void AnApprovedVacationIsPostponedFromMyRequestsAndTheManagerSeesThePostponement()
+    {
+        var host = SignIn("1001");
+        var vacations = ContainerLocator.Container.Resolve<IVacationService>();
+        var number = Wait(host, vacations.Add(new ServicesRequestMessage
+        {
+            Vacation = new VacationModel { VactionType = 1, StartDate = DateTime.Today.AddDays(30).ToString("yyyy-MM-dd"), NoOfDays = 1 },
+            RequestInfo = new IdValueModel("1002", "Huda Nasser")
+        })).Data.VacationNO;
+        foreach (var manager in new[] { "1002", "1003" })
+        {
+            As(host, manager);
+            Wait(host, vacations.Approve(new ServicesRequestMessage { RequestId = number }));
+        }
+
+        As(host, "1001");
+        Session.FromMenu(host, "requests", number);
+        Session.Until(host, () => host.Screen().Contains("#postpone"));
+        Do(host, "tap postpone", () => host.CurrentPage is PostPoneDateViewPage);
+        host.Execute($"type postponedDate {DateTime.Today.AddDays(40):yyyy-MM-dd}");
+        Do(host, "tap submit", () => host.CurrentPage is ManagerVacationPage);
+
+        As(host, "1002");
+        Session.FromMenu(host, "inbox", number);
+        Session.Until(host, () => host.Screen().Contains("#approvePostpone"));
+        Assert.Contains("Button #approvePostpone: Approve postponement", host.Screen());
     }
 
     /// <summary>

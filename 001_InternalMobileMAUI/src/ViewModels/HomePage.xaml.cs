@@ -485,8 +485,7 @@ namespace InternalMobileMAUI.ViewModels
             parameters.Add("RequestData", item);
             parameters.Add("UserRequestModel", item);
             parameters.Add("RequestInfo", new RequestInfoModel { UserInfo = AppData.UserInfo });
-            await RequestsPageViewModel.AddDetails(parameters, item.RequestId, new ServiceRequest(item));
-            await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters);
+            await RequestsPageViewModel.OpenRequest(NavigationService, item, parameters);
         }
         private async void TabbedTasksCommandExcute(UserRequestModel item)
         {

@@ -114,8 +114,32 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
         if (item == null)
             return;
         var parameters = new NavigationParameters { { "RequestInfo", new RequestInfoModel { UserInfo = Settings.Setting.UserInfo } } };
+        await OpenRequest(NavigationService, item, parameters);
+    }
+
+    /// <summary>
+    /// The page that shows its requester a request of each kind (ServiceCode), and the parameter
+    /// it reads the request from. Other kinds open on the request details page.
+    /// </summary>
+    private static readonly Dictionary<string, (string Name, string Key)> RequestPages = new()
+    {
+        ["Vacation"] = (Screens.ManagerVacationPage, "Task"),
+        ["Leave"] = (nameof(RequestLeavePage), "Request"),
+        ["FingerPrint"] = (nameof(FingerPrintPage), "data"),
+        ["FacilitiesMaintenance"] = ("FacilitiesMaintainancePage", "fromRequest"),
+    };
+
+    /// <summary>
+    /// Opens one of the user's own requests on the page of its kind, else on the request details
+    /// page with these parameters and what its tabs read.
+    /// </summary>
+    internal static async Task OpenRequest(INavigationService navigation, UserRequestModel item, INavigationParameters parameters)
+    {
         await AddDetails(parameters, item.RequestId, new ServiceRequest(item));
-        await NavigationService.NavigateAsync(Screens.RequestDetailsPage, parameters);
+        if (RequestPages.TryGetValue(item.ServiceCode ?? "", out var page))
+            await navigation.NavigateAsync(page.Name, new NavigationParameters { { page.Key, parameters["Request"] } });
+        else
+            await navigation.NavigateAsync(Screens.RequestDetailsPage, parameters);
     }
 
     /// <summary>
