@@ -18,6 +18,8 @@ public class VacationTests
         var host = SignIn("1001");
         var balance = Wait(host, ContainerLocator.Container.Resolve<IVacationService>().GetDefaultDetails(1)).empVacationBalance[0].Balance.ToInt();
         var number = Request(host, 5, "Huda Nasser");
+        host.Execute("back");
+        Assert.DoesNotContain("#submit", host.Screen());
 
         As(host, "1002");
         Session.FromMenu(host, "inbox", number);

@@ -324,6 +324,7 @@ namespace InternalMobileMAUI.ViewModels
                 return;
             }
             await AlertSuccessMessage(result.Message);
+            IsFormEnabled = IsSubmitVisible = IsEnable_Date = false;
             await NavigationService.NavigateAsync(Screens.VacationView, new NavigationParameters { { "RequestId", result.Data.VacationNO } });
         }
         /// <summary>
