@@ -1,7 +1,5 @@
 using InternalMobileMAUI.Helpers;
-using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Services;
-using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.ViewModels;
 using InternalMobileMAUI.Views;
 using Prism.Ioc;
@@ -10,16 +8,14 @@ namespace InternalMobileMAUI.Tests;
 
 public class FingerPrintTests
 {
-    private static ServiceRequest Service => new() { ServiceCode = "FingerPrint", Title = "Fingerprint-collection appointment", WorkflowId = "FP" };
-
     /// <summary>
     /// Books and sends an appointment on the first allowed date; gives its request number.
     /// </summary>
     private static string Book(Microsoft.Maui.Host.HostApp host)
     {
-        Session.Open(host, "FingerPrintPage", ("data", Service));
+        Session.FromServices(host, "Fingerprint");
+        Session.Until(host, () => host.CurrentPage.BindingContext is FingerPrintPageViewModel { Dates.Count: > 0 });
         var viewModel = (FingerPrintPageViewModel)host.CurrentPage.BindingContext;
-        Session.Until(host, () => viewModel.Dates?.Count > 0);
         host.Execute("pick type 1");
         host.Execute($"type date {viewModel.Dates.Keys.First():yyyy-MM-dd}");
         host.Execute("type time 09:30");
@@ -34,7 +30,8 @@ public class FingerPrintTests
     public void AnEmployeeBooksAnAllowedDateAndADateOutsideThemIsRefused()
     {
         var host = Session.SignIn("1001");
-        Session.Open(host, "FingerPrintPage", ("data", Service));
+        Session.FromServices(host, "Fingerprint");
+        Session.Until(host, () => host.CurrentPage.BindingContext is FingerPrintPageViewModel { IsFormEnabled: true });
         var viewModel = (FingerPrintPageViewModel)host.CurrentPage.BindingContext;
         host.Execute("pick type 1");
         host.Execute($"type date {DateTime.Today:yyyy-MM-dd}");
@@ -69,10 +66,7 @@ public class FingerPrintTests
         var number = Book(Session.SignIn("1004"));
 
         var manager = Session.SignIn("1002");
-        Session.Open(manager, Screens.MenuPage);
-        manager.Execute("tap inbox");
-        Session.Until(manager, () => manager.Screen().Contains($"#{number}"));
-        manager.Execute($"tap #{number}");
+        Session.FromMenu(manager, "inbox", number);
         manager.Execute("type managerNotes see you at 9:30");
         manager.Execute("tap approve");
         Session.Until(manager, () => manager.CurrentPage is TasksPage);

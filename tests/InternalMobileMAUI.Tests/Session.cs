@@ -31,12 +31,30 @@ internal static class Session
     }
 
     /// <summary>
+    /// Opens Home as sign-in does and taps its button with that name ("menu", "services", ...).
+    /// </summary>
+    public static void FromHome(HostApp host, string button)
+    {
+        Open(host, Screens.HomePage);
+        host.Execute($"tap {button}");
+    }
+
+    /// <summary>
+    /// Opens the services page from Home and taps the tile with that title.
+    /// </summary>
+    public static void FromServices(HostApp host, string tile)
+    {
+        FromHome(host, "services");
+        host.Execute($"tap {tile}");
+    }
+
+    /// <summary>
     /// Opens the request with that number from a list of the menu ("requests": My requests,
     /// "inbox": Tasks) by tapping its row.
     /// </summary>
     public static void FromMenu(HostApp host, string list, string number)
     {
-        Open(host, Screens.MenuPage);
+        FromHome(host, "menu");
         host.Execute($"tap {list}");
         Until(host, () => host.Screen().Contains($"#{number}"));
         host.Execute($"tap #{number}");
