@@ -1,4 +1,3 @@
-using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
 using InternalMobileMAUI.Views;
@@ -12,7 +11,8 @@ public class LeaveTests
     public void AnEmployeeFilesALeaveOfTwoHoursAndSeesTheManagersApprovalAndNote()
     {
         var host = Session.SignIn("1004");
-        Session.Open(host, "RequestLeavePage", ("Request", new ServiceRequest { RequestId = "0" }));
+        Session.FromServices(host, "Leave");
+        Session.Until(host, () => host.CurrentPage.BindingContext is ViewModels.RequestLeavePageViewModel { IsFormEnabled: true });
         host.Execute("tap leaveType");
         host.Execute("pick picker 0");
         host.Execute($"type dateFrom {DateTime.Today:yyyy-MM-dd}");
@@ -23,10 +23,7 @@ public class LeaveTests
         var number = Session.Wait(host, ContainerLocator.Container.Resolve<IUserRequestService>().GetMyRequests(1, 5)).First().RequestId;
 
         var manager = Session.SignIn("1002");
-        Session.Open(manager, "MenuPage");
-        manager.Execute("tap inbox");
-        Session.Until(manager, () => manager.Screen().Contains($"#{number}"));
-        manager.Execute($"tap #{number}");
+        Session.FromMenu(manager, "inbox", number);
         Session.Until(manager, () => manager.Screen().Contains("#managerNotes"));
         Assert.Contains("Label #requester: Sara Ali", manager.Screen());
         manager.Execute("type managerNotes get well soon");
