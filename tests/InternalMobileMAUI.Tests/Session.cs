@@ -52,12 +52,17 @@ internal static class Session
     /// Opens the request with that number from a list of the menu ("requests": My requests,
     /// "inbox": Tasks) by tapping its row.
     /// </summary>
-    public static void FromMenu(HostApp host, string list, string number)
+    public static void FromMenu(HostApp host, string list, string number) => FromList(host, list, $"#{number}");
+
+    /// <summary>
+    /// Opens a list of the menu, opened from Home, and taps its first row reading that text once shown.
+    /// </summary>
+    public static void FromList(HostApp host, string list, string row)
     {
         FromHome(host, "menu");
         host.Execute($"tap {list}");
-        Until(host, () => host.Screen().Contains($"#{number}"));
-        host.Execute($"tap #{number}");
+        Until(host, () => host.Screen().Contains(row));
+        host.Execute($"tap {row}");
         Until(host, () => host.CurrentPage is not (RequestsPage or TasksPage));
     }
 

@@ -6,7 +6,8 @@ public class TaskRequestTests
     public void AManagerAssignsATaskTheEmployeeSendsItsProgressAndSeesTheRejectedClosingWithTheNote()
     {
         var manager = FacilitiesMaintenanceTests.SignIn("1006");
-        Session.Open(manager, "TaskRequestPage", ("Request", new Models.ServiceRequest { RequestId = "0" }));
+        Session.FromServices(manager, "Task request");
+        Session.Until(manager, () => manager.CurrentPage.FindByName("mainCategory") is Picker { Items.Count: > 0 });
         manager.Execute("type title Prepare the quarterly report");
         manager.Execute("type startDate 2026-12-20");
         manager.Execute("type endDate 2026-12-10");
@@ -22,16 +23,14 @@ public class TaskRequestTests
         Assert.Contains("was assigned to Tariq Hamdan", FacilitiesMaintenanceTests.Until(manager, "[alert]"));
 
         var employee = FacilitiesMaintenanceTests.SignIn("1007");
-        Session.Open(employee, "TasksPage");
-        employee.Execute("tap Task request");
+        Session.FromList(employee, "inbox", "Task request");
         FacilitiesMaintenanceTests.Until(employee, "#progress");
         employee.Execute("type progress The report is ready.");
         employee.Execute("tap send");
         Assert.Contains("The progress was sent to your manager.", FacilitiesMaintenanceTests.Until(employee, "[alert]"));
 
         manager = FacilitiesMaintenanceTests.SignIn("1006");
-        Session.Open(manager, "TasksPage");
-        manager.Execute("tap Task request");
+        Session.FromList(manager, "inbox", "Task request");
         Assert.Contains("Notes: The report is ready.", FacilitiesMaintenanceTests.Until(manager, "#rejectClosing"));
         manager.Execute("tap rejectClosing");
         manager.Execute("tap Confirm");
@@ -40,8 +39,7 @@ public class TaskRequestTests
         FacilitiesMaintenanceTests.Until(manager, "ErrorResultPage");
 
         employee = FacilitiesMaintenanceTests.SignIn("1007");
-        Session.Open(employee, "TasksPage");
-        employee.Execute("tap Task request");
+        Session.FromList(employee, "inbox", "Task request");
         var screen = FacilitiesMaintenanceTests.Until(employee, "Closing rejected");
         Assert.Contains("Closing rejected", screen);
         Assert.Contains("Notes: Add the audit figures too", screen);
