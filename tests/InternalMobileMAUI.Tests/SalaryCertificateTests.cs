@@ -6,7 +6,7 @@ public class SalaryCertificateTests
     public void AnEmployeeGetsTheCertificateInArabicAndInEnglishAndSavesEachOnTheDevice()
     {
         var host = FacilitiesMaintenanceTests.SignIn("1005");
-        Session.Open(host, "NewSalaryCertificationPage");
+        Session.FromServices(host, "Salary certificate");
         host.Execute("tap newRequest");
         host.Execute("tap arabic");
         host.Execute("tap show");
