@@ -6,13 +6,13 @@ namespace InternalMobileMAUI.Tests;
 public class SupportTicketTests
 {
     /// <summary>
-    /// Opens the technical support form as the services page does and picks the service type
+    /// Opens the technical support form from Services and picks the service type
     /// (Hardware) and, when given, the sub service (Printer).
     /// </summary>
     private static Microsoft.Maui.Host.HostApp File(string user, bool withSubService)
     {
         var host = FacilitiesMaintenanceTests.SignIn(user);
-        Session.Open(host, "TechnicalSupportPage?ServiceRequestCode=157");
+        Session.FromServices(host, "Technical support");
         Session.Until(host, () => host.CurrentPage.BindingContext is ViewModels.TechnicalSupportPageViewModel { IsFormEnabled: true });
         host.Execute("tap servType");
         host.Execute("pick picker 0");
@@ -41,9 +41,7 @@ public class SupportTicketTests
         foreach (var (user, action) in new[] { ("1006", "reassign"), ("1007", "done") })
         {
             var support = FacilitiesMaintenanceTests.SignIn(user);
-            Session.Open(support, "TasksPage");
-            FacilitiesMaintenanceTests.Until(support, "Technical support");
-            support.Execute("tap Technical support");
+            Session.FromList(support, "inbox", "Technical support");
             FacilitiesMaintenanceTests.Until(support, action == "reassign" ? "Tariq Hamdan" : "#done");
             if (action == "reassign")
                 support.Execute("pick employee 0");
@@ -76,10 +74,7 @@ public class SupportTicketTests
         requester.Execute("tap Cancel");
 
         var support = FacilitiesMaintenanceTests.SignIn("1006");
-        Session.Open(support, "MenuPage");
-        support.Execute("tap inbox");
-        FacilitiesMaintenanceTests.Until(support, "Management support");
-        support.Execute("tap Management support");
+        Session.FromList(support, "inbox", "Management support");
         Assert.Contains("Office services / Meeting rooms", FacilitiesMaintenanceTests.Until(support, "#done"));
         support.Execute("tap done");
         Assert.Contains("The request was updated.", FacilitiesMaintenanceTests.Until(support, "[toast]"));
