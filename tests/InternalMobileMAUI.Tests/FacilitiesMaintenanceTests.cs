@@ -37,7 +37,8 @@ public class FacilitiesMaintenanceTests
         File.WriteAllBytes(file, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"));
         Environment.SetEnvironmentVariable("HOST_PICK_FILES", file);
         var employee = SignIn("1001");
-        Session.Open(employee, "FacilitiesMaintainancePage");
+        Session.FromServices(employee, "Facilities maintenance");
+        Session.Until(employee, () => employee.CurrentPage.FindByName("faultType") is Picker { Items.Count: > 1 });
         employee.Execute("pick faultType 1");
         employee.Execute("type buildSite Building A, floor 2");
         employee.Execute("type description Water leaking from the ceiling");
@@ -49,8 +50,7 @@ public class FacilitiesMaintenanceTests
         var team = SignIn("1005");
         foreach (var step in new[] { "accepted", "completed" })
         {
-            Session.Open(team, "TasksPage");
-            team.Execute("tap Facilities maintenance");
+            Session.FromList(team, "inbox", "Facilities maintenance");
             Assert.Contains("leak.png", Until(team, "leak.png"));
             team.Execute("tap accept");
             Assert.Contains($"The request was {step}.", Until(team, "[alert]"));
@@ -70,7 +70,7 @@ public class FacilitiesMaintenanceTests
     {
         var employee = SignIn("1007");
         var before = MyMaintenanceRequests(employee);
-        Session.Open(employee, "FacilitiesMaintainancePage");
+        Session.FromServices(employee, "Facilities maintenance");
         employee.Execute("type buildSite Building B");
         employee.Execute("tap send");
         Assert.Contains("[alert] Error: Choose the fault type.", Until(employee, "[alert]"));
