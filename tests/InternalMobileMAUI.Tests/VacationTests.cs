@@ -1,4 +1,3 @@
-using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Controls;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
@@ -31,13 +30,13 @@ public class VacationTests
         Do(host, "tap approveMain", () => host.CurrentPage is not ManagerVacationPage);
 
         As(host, "1001");
-        Session.Open(host, Screens.VacationView, ("RequestId", number));
-        Session.Until(host, () => host.Screen().Contains("Balance"));
-        var screen = host.Screen();
-        Assert.Contains("Label #status: Approved", screen);
-        Assert.Contains($"Balance: {balance - 5} day(s)", screen);
-        Session.Open(host, Screens.MenuPage);
-        host.Execute("tap notification");
+        Session.FromMenu(host, "requests", number);
+        Session.Until(host, () => host.Screen().Contains("Label #status: Approved"));
+        Assert.Contains("Label #status: Approved", host.Screen());
+        Session.FromServices(host, "Vacation");
+        Session.Until(host, () => host.Screen().Contains($"Balance: {balance - 5}"));
+        Assert.Contains($"Label #balance: Balance: {balance - 5}", host.Screen());
+        Session.FromHome(host, "notifications");
         var told = (NotificationPageViewModel)host.CurrentPage.BindingContext;
         Session.Until(host, () => told.Notifications != null);
         Do(host, $"tap Open {told.Notifications.Single(n => n.Title.EndsWith($"#{number}")).LogId}", () => host.CurrentPage is RequestInfoPage);
@@ -141,11 +140,11 @@ public class VacationTests
 
     /// <summary>
     /// Files a vacation of that many days from three weeks on, with that substitute, on the
-    /// request page; the number of the request filed, shown on the vacation page.
+    /// request page, opened from Services; the number of the request filed, shown on the vacation page.
     /// </summary>
     private static string Request(HostApp host, int days, string substitute)
     {
-        Session.Open(host, "RequestVacationPage");
+        Session.FromServices(host, "Vacation");
         Session.Until(host, () => ((RequestVacationPageViewModel)host.CurrentPage.BindingContext).IsFormEnabled);
         host.Execute("tap btnVacationType");
         host.Execute("pick picker 0");
