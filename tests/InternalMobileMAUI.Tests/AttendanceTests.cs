@@ -1,4 +1,3 @@
-using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Services;
 using Prism.Ioc;
 
@@ -40,8 +39,8 @@ public class AttendanceTests
     public void OutsideTheRadiusTheRefusalShowsAndNothingIsStoredAndOfflineTheMessageShows()
     {
         At("24.80", "46.6754");
-        var host = Session.SignIn("1001");
-        Session.Open(host, Screens.AttendanceDeparturePage);
+        var (host, _) = HomeTests.OpenHome("1001");
+        host.Execute("tap attendance");
 
         host.Execute("tap attend");
         Session.Until(host, () => host.Screen().Contains("from your office"));
