@@ -1,4 +1,3 @@
-using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
@@ -24,8 +23,7 @@ public class VacationCancelationTests
         As(host, "1002");
         Assert.Equal(balance - 3, Balance(host));
 
-        Session.Open(host, Screens.ServicesPage);
-        host.Execute("tap Vacation cancellation");
+        Session.FromServices(host, "Vacation cancellation");
         Session.Until(host, () => host.Screen().Contains($"Cancel {number}"));
         host.Execute($"type note{number} plans changed");
         host.Execute($"tap Cancel {number}");
@@ -37,10 +35,7 @@ public class VacationCancelationTests
 
         As(host, "1003");
         var cancelation = Wait(host, ContainerLocator.Container.Resolve<IWorkflowService>().GetMyTasks(1, 50)).Last(task => task.ServiceCode == "VacationCancelation").RequestId;
-        Session.Open(host, Screens.MenuPage);
-        host.Execute("tap inbox");
-        Session.Until(host, () => host.Screen().Contains($"#{cancelation}"));
-        host.Execute($"tap #{cancelation}");
+        Session.FromMenu(host, "inbox", cancelation);
         Session.Until(host, () => host.Screen().Contains("#approve"));
         Assert.Contains("plans changed", host.Screen());
         Do(host, "tap approve", () => host.Screen().Contains("[alert]"));
