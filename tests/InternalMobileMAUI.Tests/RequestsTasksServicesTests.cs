@@ -1,5 +1,4 @@
 using Gateway.Routes;
-using InternalMobileMAUI.Constants;
 using InternalMobileMAUI.Models;
 using InternalMobileMAUI.Models.PelreNorEservicesModels;
 using InternalMobileMAUI.Services;
@@ -31,8 +30,7 @@ public class RequestsTasksServicesTests
     {
         var host = Session.SignIn("1001");
         var (certificate, vacation) = ((string)FileRequest("1001", "SalaryCertification", WorkflowRequests.Approved)["RequestId"], (string)FileRequest("1001", "Vacation")["RequestId"]);
-        Session.Open(host, Screens.MenuPage);
-        host.Execute("tap requests");
+        Session.FromMenu(host, "requests");
         Session.Until(host, () => host.Screen().Contains($"#{certificate}"));
         Assert.Contains($"#{vacation}", host.Screen());
         host.Execute("tap filter");
@@ -57,8 +55,8 @@ public class RequestsTasksServicesTests
     public void AnEmployeeWithNoRequestsSeesTheEmptyState()
     {
         var host = Session.SignIn("1003");
-        Session.Open(host, Screens.RequestsPage);
-        Session.Until(host, () => ((RequestsPageViewModel)host.CurrentPage.BindingContext).IsEmptyRequests);
+        Session.FromHome(host, "allRequests");
+        Session.Until(host, () => host.CurrentPage.BindingContext is RequestsPageViewModel { IsEmptyRequests: true });
         Assert.Contains("You have no requests.", host.Screen());
     }
 
@@ -74,8 +72,7 @@ public class RequestsTasksServicesTests
         var leave = (string)FileRequest("1004", "Leave")["RequestId"];
         var host = Session.SignIn("1002");
         Session.Wait(host, ContainerLocator.Container.Resolve<IAuthenticationService>().UpdateUserInfo().ContinueWith(t => 0));
-        Session.Open(host, Screens.MenuPage);
-        host.Execute("tap inbox");
+        Session.FromMenu(host, "inbox");
         Session.Until(host, () => host.Screen().Contains($"#{vacation}"));
         Assert.Contains($"#{leave}", host.Screen());
 
@@ -94,8 +91,8 @@ public class RequestsTasksServicesTests
     public void AnEmployeeWithNothingWaitingSeesAnEmptyInbox()
     {
         var host = Session.SignIn("1004");
-        Session.Open(host, Screens.TasksPage);
-        Session.Until(host, () => ((TasksPageViewModel)host.CurrentPage.BindingContext).IsEmpty);
+        Session.FromMenu(host, "inbox");
+        Session.Until(host, () => host.CurrentPage.BindingContext is TasksPageViewModel { IsEmpty: true });
         Assert.Contains("Nothing is waiting for you.", host.Screen());
     }
 

@@ -49,6 +49,15 @@ internal static class Session
     }
 
     /// <summary>
+    /// Opens the menu from Home and taps its item with that name.
+    /// </summary>
+    public static void FromMenu(HostApp host, string item)
+    {
+        FromHome(host, "menu");
+        host.Execute($"tap {item}");
+    }
+
+    /// <summary>
     /// Opens the request with that number from a list of the menu ("requests": My requests,
     /// "inbox": Tasks) by tapping its row.
     /// </summary>
@@ -59,8 +68,7 @@ internal static class Session
     /// </summary>
     public static void FromList(HostApp host, string list, string row)
     {
-        FromHome(host, "menu");
-        host.Execute($"tap {list}");
+        FromMenu(host, list);
         Until(host, () => host.Screen().Contains(row));
         host.Execute($"tap {row}");
         Until(host, () => host.CurrentPage is not (RequestsPage or TasksPage));
