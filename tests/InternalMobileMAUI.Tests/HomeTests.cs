@@ -64,10 +64,15 @@ public class HomeTests
         Session.Wait(host, ContainerLocator.Container.Resolve<IAuthenticationService>().Token("1001", "Pass@1001"));
         var told = Session.Wait(host, ContainerLocator.Container.Resolve<INotificationService>().GetUserNotifications("1001"));
         Assert.Contains(told, n => n.Subject == "Your check-in of 2026-12-10 07:42 was approved by Huda Nasser.");
-        host.Execute($"pick tasks {home.Tasks.ToList().FindIndex(t => t.RequestId == number)}");
-        Session.Until(host, () => host.CurrentPage is RequestInfoPage);
-        Assert.Contains($"Request #{number}", host.Screen());
-        Assert.Contains("Requester: Omar Saleh", host.Screen());
+        // The row opens the task again after coming back to Home.
+        foreach (var time in new[] { 1, 2 })
+        {
+            host.Execute($"tap {home.Tasks.Single(t => t.RequestId == number).RequestedBy}");
+            Session.Until(host, () => host.CurrentPage is RequestInfoPage);
+            Assert.Contains($"Request #{number}", host.Screen());
+            Assert.Contains("Requester: Omar Saleh", host.Screen());
+            VacationTests.Do(host, "back", () => host.CurrentPage is HomePage);
+        }
     }
 
     [Fact]

@@ -13,7 +13,7 @@ public class ZentelinTests
     {
         var (host, home) = HomeTests.OpenHome("1001");
         Session.Until(host, () => home.ZentelinSource?.Count > 0);
-        host.Execute($"pick zentelin {home.ZentelinSource.ToList().FindIndex(z => z.DocumentId == "7001")}");
+        host.Execute($"tap {home.ZentelinSource.Single(z => z.DocumentId == "7001").docNo}");
         FacilitiesMaintenanceTests.Until(host, "#closeOpen");
         return host;
     }
