@@ -16,6 +16,10 @@ namespace Microsoft.Maui.Host
         private AlertArguments _alert;
         private ActionSheetArguments _sheet;
 
+        // Looked up once: Settle uses them on every turn of the wait for a command.
+        private static readonly PropertyInfo PlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        private static readonly MethodInfo FlushPendingActions = typeof(Page).GetMethod("FlushPendingActions", BindingFlags.Instance | BindingFlags.NonPublic);
+
         private HostApp()
         {
         }
@@ -166,8 +170,6 @@ namespace Microsoft.Maui.Host
         private bool Settle(int idleMilliseconds = 300)
         {
             var worked = false;
-            var enabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            var flush = typeof(Page).GetMethod("FlushPendingActions", BindingFlags.Instance | BindingFlags.NonPublic);
             bool changed;
             do
             {
@@ -183,11 +185,11 @@ namespace Microsoft.Maui.Host
                         pages.Add(container.CurrentPage);
                     if (pages[i] is FlyoutPage flyout)
                         pages.AddRange(new[] { flyout.Flyout, flyout.Detail });
-                    if (!(bool)enabled.GetValue(pages[i]))
+                    if (!(bool)PlatformEnabled.GetValue(pages[i]))
                     {
-                        enabled.SetValue(pages[i], true);
+                        PlatformEnabled.SetValue(pages[i], true);
                         // Alerts asked for before the page was shown come through now, as on the phone.
-                        flush.Invoke(pages[i], [null, EventArgs.Empty]);
+                        FlushPendingActions.Invoke(pages[i], [null, EventArgs.Empty]);
                         changed = true;
                     }
                 }
