@@ -56,8 +56,12 @@ public class SupportTicketTests
         Assert.Contains(notifications, n => n.Subject == "Your ticket was completed by Tariq Hamdan.");
     }
 
-    [Fact]
-    public void AnEmployeeFilesAManagementTicketFromServicesAndTheSupportTeamCompletesItFromTasks()
+    /// <summary>
+    /// 1001 files a management ticket (Office services / Meeting rooms) from Services; 1006 opens
+    /// it from Tasks, sets the Management support switch as given, picks Tariq Hamdan and taps
+    /// Reassign. The ticket's number.
+    /// </summary>
+    private static string FileAndReassignManagementTicket(bool managementSupport)
     {
         var (requester, _) = HomeTests.OpenHome("1001");
         requester.Execute("tap services");
@@ -72,10 +76,43 @@ public class SupportTicketTests
         requester.Execute("tap submit");
         FacilitiesMaintenanceTests.Until(requester, "[alert]");
         requester.Execute("tap Cancel");
+        var number = ((ViewModels.TechnicalSupportPageViewModel)requester.CurrentPage.BindingContext).TicketId.ToString();
 
         var support = FacilitiesMaintenanceTests.SignIn("1006");
-        Session.FromList(support, "inbox", "Management support");
-        Assert.Contains("Office services / Meeting rooms", FacilitiesMaintenanceTests.Until(support, "#done"));
+        Session.FromMenu(support, "inbox", number);
+        Assert.Contains("Office services / Meeting rooms", FacilitiesMaintenanceTests.Until(support, "Tariq Hamdan"));
+        if (managementSupport)
+            support.Execute("tap managementReassign");
+        support.Execute("pick employee 0");
+        support.Execute("tap reassign");
+        Assert.Contains("The request was updated.", FacilitiesMaintenanceTests.Until(support, "[toast]"));
+        return number;
+    }
+
+    [Fact]
+    public void AManagementTicketReassignedWithManagementSupportOnGoesToTheEmployeeWhoCompletesItFromTasks()
+    {
+        var number = FileAndReassignManagementTicket(managementSupport: true);
+        var employee = FacilitiesMaintenanceTests.SignIn("1007");
+        Session.FromMenu(employee, "inbox", number);
+        FacilitiesMaintenanceTests.Until(employee, "#done");
+        employee.Execute("tap done");
+        Assert.Contains("The request was updated.", FacilitiesMaintenanceTests.Until(employee, "[toast]"));
+
+        var requester = FacilitiesMaintenanceTests.SignIn("1001");
+        Session.FromMenu(requester, "requests");
+        Assert.Matches($@"#{number}\s+Label: Management support\s+Label: Completed", FacilitiesMaintenanceTests.Until(requester, $"#{number}"));
+    }
+
+    [Fact]
+    public void AManagementTicketReassignedWithManagementSupportOffWaitsForTheTeamAsATechnicalTicketThatItCompletes()
+    {
+        var number = FileAndReassignManagementTicket(managementSupport: false);
+        var support = FacilitiesMaintenanceTests.SignIn("1006");
+        Session.FromMenu(support, "inbox");
+        Assert.Matches($@"#{number}\s+Label: Technical support", FacilitiesMaintenanceTests.Until(support, $"#{number}"));
+        support.Execute($"tap #{number}");
+        FacilitiesMaintenanceTests.Until(support, "#done");
         support.Execute("tap done");
         Assert.Contains("The request was updated.", FacilitiesMaintenanceTests.Until(support, "[toast]"));
     }

@@ -11,7 +11,9 @@ namespace Gateway.Routes
     /// member gets it). The requester adds notes (Comments) and may cancel it while it is open.
     /// The one it waits for reassigns it to an employee (ReassignTechnicalEmployee, to EmployeeId
     /// or ReassignedTo), completes it (Completed), returns it to the requester (Returned) or
-    /// cancels it (Cancel); the requester is notified of each.
+    /// cancels it (Cancel); the requester is notified of each. A management ticket reassigned to
+    /// no employee (TransferredByManagement) or a technical one moved to management support
+    /// (TransferredByTsManagement) becomes a ticket of the other kind waiting for the team.
     /// </summary>
     public static class SupportRoutes
     {
@@ -107,8 +109,18 @@ namespace Gateway.Routes
                         var requester = (string)request["RequestedByPvID"];
                         if (!string.IsNullOrEmpty((string)ticket["ApprovalNotes"]))
                             ((JArray)request["Comments"]).Add(new JObject { ["By"] = user.FullName, ["Notes"] = ticket["ApprovalNotes"], ["Date"] = DateTime.Now });
+                        var moved = (string)data.SelectToken("ManagementTicket.UserRequestModel.ApprovalStatus");
                         switch ((string)ticket["ApprovalStatus"])
                         {
+                            case "ReassignTechnicalEmployee" when moved == "TransferredByTsManagement" || moved == "TransferredByManagement" && string.IsNullOrEmpty((string)ticket["ReassignedTo"]):
+                                var other = kind == "Technical" ? "Management" : "Technical";
+                                request["ServiceCode"] = other + "Support";
+                                request["ServiceType"] = $"{other} support";
+                                request["IsTechnicalSupport"] = other == "Technical";
+                                request["ApproverId"] = state.Find((string)state.Lookups["SupportTeam"][0]).UserID;
+                                request["Status"] = $"Transferred to {other.ToLower()} support";
+                                Notify(state, requester, request, $"Your ticket was transferred to {other.ToLower()} support.");
+                                break;
                             case "ReassignTechnicalEmployee" when state.Find((string)ticket["EmployeeId"] ?? (string)ticket["ReassignedTo"]) is { } to && to != user:
                                 request["ApproverId"] = to.UserID;
                                 request["Status"] = $"Assigned to {to.FullName}";

@@ -118,7 +118,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
         public bool IsNotificationVisible { get => isNotificationVisible; set => isNotificationVisible = value; }
         public int Piriority { get => piriority; set => piriority = value; }
         public bool IsPiriorityVisivle { get => isPiriorityVisivle; set => isPiriorityVisivle = value; }
-        public bool IsManagementReassign { get => isManagementReassign; set => isManagementReassign = value; }
+        public bool IsManagementReassign { get => isManagementReassign; set => SetProperty(ref isManagementReassign, value); }
         public bool IsTechnicalReassign { get => isTechnicalReassign; set => isTechnicalReassign = value; }
         public int ManagementTypeReassign { get => managementTypeReassign; set => managementTypeReassign = value; }
         public string NextApproverID { get => nextApproverID; set => nextApproverID = value; }
