@@ -83,8 +83,9 @@ public class RequestsTasksServicesTests
         host.Execute("tap approve");
         Session.Until(host, () => host.CurrentPage is TasksPage);
         host.Execute("tap refresh");
-        Session.Until(host, () => host.Screen().Contains($"#{leave}"));
+        Session.Until(host, () => !host.Screen().Contains($"#{vacation}"));
         Assert.DoesNotContain($"#{vacation}", host.Screen());
+        Assert.Contains($"#{leave}", host.Screen());
     }
 
     [Fact]
