@@ -18,6 +18,7 @@ public class SupportTicketTests
         host.Execute("pick picker 0");
         if (withSubService)
         {
+            SubServicesLoaded(host);
             host.Execute("tap subServ");
             FacilitiesMaintenanceTests.Until(host, "Printer");
             host.Execute("pick picker 1");
@@ -26,6 +27,13 @@ public class SupportTicketTests
         host.Execute("tap submit");
         return host;
     }
+
+    /// <summary>
+    /// Waits for the chosen service's sub services, which the sub service popup lists as they are
+    /// when it opens.
+    /// </summary>
+    private static void SubServicesLoaded(Microsoft.Maui.Host.HostApp host) =>
+        Session.Until(host, () => ((ViewModels.TechnicalSupportPageViewModel)host.CurrentPage.BindingContext).SubServices?.Any() == true);
 
     [Fact]
     public void AnEmployeeFilesATicketWithNotesTheSupportReassignsItTheOtherEmployeeCompletesItAndTheRequesterIsNotified()
@@ -70,6 +78,7 @@ public class SupportTicketTests
         Assert.DoesNotContain("#servType", requester.Screen());
         requester.Execute("tap mainServ");
         requester.Execute("pick picker 0");
+        SubServicesLoaded(requester);
         requester.Execute("tap subServ");
         FacilitiesMaintenanceTests.Until(requester, "Meeting rooms");
         requester.Execute("pick picker 1");
