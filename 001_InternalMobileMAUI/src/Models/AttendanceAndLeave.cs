@@ -16,7 +16,7 @@ namespace InternalMobileMAUI.Models
         {
             get
             {
-                var ord = Newtonsoft.Json.JsonConvert.DeserializeObject<AttendanceAndLeaveFPData>(data);
+                var ord = data == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<AttendanceAndLeaveFPData>(data);
                 return ord;
             }
         }

@@ -30,6 +30,8 @@ namespace InternalMobileMAUI.Models
 
             // CreateNew throws when the file already exists, and every exception here is
             // swallowed. An earlier cached copy is therefore kept and shown as it is.
+            // A copy broken off midway is removed, so the next call fetches it again.
+            bool cached = File.Exists(file);
             try
             {
                     // Get stream
@@ -46,6 +48,8 @@ namespace InternalMobileMAUI.Models
             }
             catch (Exception ex)
             {
+                if (!cached && File.Exists(file))
+                    File.Delete(file);
             }
 
             // Create ImageSource from file

@@ -106,9 +106,9 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         }
         /// <summary>
         /// Expects "/Date(ms)/", counting milliseconds from 1970-01-01 UTC, so "/Date(86400000)/"
-        /// becomes 01/02/1970. Only the date survives, and it is parsed back with the current
+        /// becomes 01/02/1970. Only the date survives, written and parsed back in the invariant
         /// culture. A null or non-numeric refDate throws, so this is never null.
         /// </summary>
-        public DateTime? Date => DateTime.Parse(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(double.Parse(refDate.Replace("/Date(", "").Replace(")/", ""))).ToString("MM/dd/yyyy"));
+        public DateTime? Date => DateTime.Parse(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(double.Parse(refDate.Replace("/Date(", "").Replace(")/", ""), System.Globalization.CultureInfo.InvariantCulture)).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
     }
 }

@@ -14,26 +14,31 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 
         public int ServiceId
         {
+            get => serviceId;
             set => serviceId = value;
         }
         
         public int LinkId
         {
+            get => linkId;
             set => linkId = value;
         }
         
         public int ExecutionModeId
         {
+            get => executionModeId;
             set => executionModeId = value;
         }
 
         public virtual ExecutionModes ExecutionModes
         {
+            get => executionModes;
             set => executionModes = value;
         }
 
         public virtual Links Links
         {
+            get => links;
             set => links = value;
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using InternalMobileMAUI.Helpers;
 
 namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 {
@@ -36,7 +37,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public int Duration { get; set; }
         public string DurationStatus { get; set; }
 
-        public string DurationStatusText { get; }
+        public string DurationStatusText => CommonHelperMethods.GetText(LanguageConstance.MonitoringCenterDuration);
         public int RequestFinalResult { get; set; }
 
         /// <summary>

@@ -32,56 +32,67 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 
         public int ID
         {
+            get => id;
             set => id = value;
         }
         
         public int Code
         {
+            get => code;
             set => code = value;
         }
         
         public string ServiceName_Ar
         {
+            get => serviceNameAr;
             set => serviceNameAr = value;
         }
         
         public string ServiceName_En
         {
+            get => serviceNameEn;
             set => serviceNameEn = value;
         }
         
         public System.Nullable<int> ServiceGroupID
         {
+            get => serviceGroupId;
             set => serviceGroupId = value;
         }
         
         public string DetailPage
         {
+            get => detailPage;
             set => detailPage = value;
         }
         
         public string DraftPage
         {
+            get => draftPage;
             set => draftPage = value;
         }
         
         public string ActivityPath
         {
+            get => activityPath;
             set => activityPath = value;
         }
         
         public string CallBackServiceURI
         {
+            get => callBackServiceUri;
             set => callBackServiceUri = value;
         }
         
         public bool RunWorkflow
         {
+            get => runWorkflow;
             set => runWorkflow = value;
         }
         
         public string WFModelName
         {
+            get => wfModelName;
             set => wfModelName = value;
         }
         
@@ -91,6 +102,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public System.Nullable<bool> EscalationEnabled
         {
+            get => escalationEnabled;
             set => escalationEnabled = value;
         }
         
@@ -100,36 +112,43 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public System.Nullable<int> EscalationPeriodForAll
         {
+            get => escalationPeriodForAll;
             set => escalationPeriodForAll = value;
         }
         
         public System.Nullable<bool> SendingEmails
         {
+            get => sendingEmails;
             set => sendingEmails = value;
         }
         
         public System.Nullable<bool> SendingSMS
         {
+            get => sendingSms;
             set => sendingSms = value;
         }
         
         public string CreatedBy
         {
+            get => createdBy;
             set => createdBy = value;
         }
         
         public System.DateTime CreatedOn
         {
+            get => createdOn;
             set => createdOn = value;
         }
         
         public string ModifiedBy
         {
+            get => modifiedBy;
             set => modifiedBy = value;
         }
         
         public System.Nullable<System.DateTime> ModifiedOn
         {
+            get => modifiedOn;
             set => modifiedOn = value;
         }
         
@@ -138,16 +157,19 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public string ServiceSettings
         {
+            get => serviceSettings;
             set => serviceSettings = value;
         }
 
         public virtual System.Collections.Generic.ICollection<EscalationPeriods> EscalationPeriods
         {
+            get => escalationPeriods;
             set => escalationPeriods = value;
         }
 
         public virtual ServiceGroup ServiceGroup
         {
+            get => serviceGroup;
             set => serviceGroup = value;
         }
     }

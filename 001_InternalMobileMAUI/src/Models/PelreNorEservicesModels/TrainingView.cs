@@ -40,7 +40,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// This uses the same conversion as Mandate.Date, but reads fromDate. toDate is never
         /// converted, and a null fromDate throws.
         /// </summary>
-        public DateTime? Date => DateTime.Parse(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(double.Parse(fromDate.Replace("/Date(", "").Replace(")/", ""))).ToString("MM/dd/yyyy"));
+        public DateTime? Date => DateTime.Parse(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(double.Parse(fromDate.Replace("/Date(", "").Replace(")/", ""), System.Globalization.CultureInfo.InvariantCulture)).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), System.Globalization.CultureInfo.InvariantCulture);
         string trainingLocation;
         [JsonProperty("TrainingLocation")]
         public string TrainingLocation

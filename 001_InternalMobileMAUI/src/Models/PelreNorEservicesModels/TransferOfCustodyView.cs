@@ -11,6 +11,7 @@ public class TransferOfCustodyView : ServiceBase
 
     public int TransferToEmpId
     {
+        get => _transferToEmpId;
         set { _transferToEmpId = value; }
     }
 
@@ -18,6 +19,7 @@ public class TransferOfCustodyView : ServiceBase
 
     public int ReceivedId
     {
+        get => _receivedId;
         set { _receivedId = value; }
     }
 
@@ -25,6 +27,7 @@ public class TransferOfCustodyView : ServiceBase
 
     public string ReceivedDetails
     {
+        get => _receivedDetails;
         set { _receivedDetails = value; }
     }
 
@@ -35,6 +38,7 @@ public class TransferOfCustodyView : ServiceBase
     /// </summary>
     public string Assets
     {
+        get => _assets;
         set { _assets = value; }
     }
 
@@ -42,6 +46,7 @@ public class TransferOfCustodyView : ServiceBase
 
     public string Notes
     {
+        get => _notes;
         set { _notes = value; }
     }
 
@@ -49,6 +54,7 @@ public class TransferOfCustodyView : ServiceBase
 
     public string ReceivedSideCode
     {
+        get => _receivedSideCode;
         set { _receivedSideCode = value; }
     }
 
@@ -61,6 +67,7 @@ public class TransferOfCustodyView : ServiceBase
     [JsonIgnore]
     public TransferOfCustodyInfo TransferOfCustodyInfo
     {
+        get => _transferOfCustodyInfo;
         set { _transferOfCustodyInfo = value; }
     }
 }

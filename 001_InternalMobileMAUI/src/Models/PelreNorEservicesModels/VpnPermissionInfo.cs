@@ -9,9 +9,9 @@ using System;
 [Serializable]
 public class VpnPermissionInfo
 {
-    public int RequestId { set; private get; }
-    public int VpnTimeTypeId { set; private get; }
-    public string RequestReasons { set; private get; }
-    public virtual ServicesUsersRequest ServicesUsersRequest { set; private get; }
-    public virtual VpnTimeTypeLookup VpnTimeTypeLookup { set; private get; }
+    public int RequestId { get; set; }
+    public int VpnTimeTypeId { get; set; }
+    public string RequestReasons { get; set; }
+    public virtual ServicesUsersRequest ServicesUsersRequest { get; set; }
+    public virtual VpnTimeTypeLookup VpnTimeTypeLookup { get; set; }
 }

@@ -10,12 +10,12 @@ public class VpnTimeTypeLookup
     {
     }
 
-    public int Id { set; private get; }
-    public string VpnTimeType { set; private get; }
+    public int Id { get; set; }
+    public string VpnTimeType { get; set; }
     /// <summary>
     /// Minutes are held as text, not a number, so parse them before doing any arithmetic.
     /// </summary>
-    public string VpnTimeMinutes { set; private get; }
-    public bool Enable { set; private get; }
-    public virtual ICollection<VpnPermissionInfo> VpnPermissionInfoes { set; private get; }
+    public string VpnTimeMinutes { get; set; }
+    public bool Enable { get; set; }
+    public virtual ICollection<VpnPermissionInfo> VpnPermissionInfoes { get; set; }
 }

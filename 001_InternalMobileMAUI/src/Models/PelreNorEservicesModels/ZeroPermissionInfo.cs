@@ -8,7 +8,7 @@ using System;
 [Serializable]
 public class ZeroPermissionInfo
 {
-    public int RequestId { set; private get; }
-    public string RequestReasons { set; private get; }
-    public virtual ServicesUsersRequest ServicesUsersRequest { set; private get; }
+    public int RequestId { get; set; }
+    public string RequestReasons { get; set; }
+    public virtual ServicesUsersRequest ServicesUsersRequest { get; set; }
 }
