@@ -101,6 +101,32 @@ public class ControlRulesTests
         Assert.Equal(("2024-03-11", "الاثنين", "1445/09/01", "11/03/2024"), picked);
     }
 
+    [Fact]
+    public void ThePickersFieldShowsTheSelectedDate()
+    {
+        var picker = new HijriDatePicker { SelectedDate = "2024-03-11", Placeholder = "Start date" };
+        var entry = (Entry)((Frame)picker.Children[0]).Content;
+
+        Assert.Equal(("2024-03-11", "Start date"), (entry.Text, entry.Placeholder));
+    }
+
+    [Fact]
+    public void TheMonthsTakeACellEachAndATapOnTheHeaderOpensOneDialog()
+    {
+        var calendar = new CalendarInstance(new HijriCalendarOptions());
+        calendar.SetDate(new DateTime(2024, 3, 11));
+        var months = (Grid)((ScrollView)new MonthDialog(calendar).Content).Content;
+        var cells = months.Children.Select(month => (Column: months.GetColumn(month), Row: months.GetRow(month))).ToList();
+
+        Assert.Equal(12, cells.Distinct().Count());
+        Assert.All(cells, cell => Assert.True(cell.Column < months.ColumnDefinitions.Count && cell.Row < months.RowDefinitions.Count));
+
+        var host = AppHost.Start();
+        new HijriPickerView(new HijriCalendarOptions { Date = new DateTime(2024, 3, 20) }).FindByName<TapGestureRecognizer>("Tap").Command.Execute(null);
+        host.Dispatcher.Pump();
+        Assert.IsType<YearDialog>(Assert.Single(Mopups.Services.MopupService.Instance.PopupStack));
+    }
+
     #endregion
 
     #region Controls
@@ -115,6 +141,8 @@ public class ControlRulesTests
         button.SendClicked();
 
         Assert.Equal(Colors.Green, button.BackgroundColor);
+        box.Checked = false;
+        Assert.Equal(Colors.White, button.BackgroundColor);
     }
 
     [Fact]

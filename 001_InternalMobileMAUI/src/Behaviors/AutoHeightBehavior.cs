@@ -15,11 +15,12 @@ public class AutoHeightBehavior : Behavior<ListView>
 
     private void Bindable_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
-        // The height is only recalculated on a later binding-context change. Each ItemsSource
-        // change adds another subscription.
+        // The height is recalculated on the new items and on a later binding-context change. Each
+        // ItemsSource change adds another subscription.
         if (e.PropertyName == ListView.ItemsSourceProperty.PropertyName)
         {
             ((ListView)sender).BindingContextChanged += Bindable_BindingContextChanged;
+            Bindable_BindingContextChanged(sender, EventArgs.Empty);
         }
     }
 

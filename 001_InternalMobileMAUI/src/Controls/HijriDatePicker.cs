@@ -12,8 +12,8 @@ namespace InternalMobileMAUI.Controls;
 public class HijriDatePicker : VerticalStackLayout
 {
 	/// <summary>
-	/// The CLR wrappers are set-only, so the control reads these values back with GetValue when it
-	/// opens the calendar.
+	/// Only the wrappers the entry binds to (SelectedDate, Placeholder, TextColor) have getters, so
+	/// the control reads the other values back with GetValue when it opens the calendar.
 	/// </summary>
 	public static readonly BindableProperty SelectedDateProperty = BindableProperty.Create(nameof(SelectedDate), typeof(string), typeof(HijriDatePicker), string.Empty);
 	public static readonly BindableProperty DayNameProperty = BindableProperty.Create(nameof(DayName), typeof(string), typeof(HijriDatePicker), string.Empty);
@@ -38,6 +38,7 @@ public class HijriDatePicker : VerticalStackLayout
 
 	public string SelectedDate
 	{
+		get => (string)GetValue(SelectedDateProperty);
 		set => SetValue(SelectedDateProperty, value);
 	}
 
@@ -58,6 +59,7 @@ public class HijriDatePicker : VerticalStackLayout
 
 	public string Placeholder
 	{
+		get => (string)GetValue(PlaceholderProperty);
 		set => SetValue(PlaceholderProperty, value);
 	}
 
@@ -83,6 +85,7 @@ public class HijriDatePicker : VerticalStackLayout
 
 	public Microsoft.Maui.Graphics.Color TextColor
 	{
+		get => (Microsoft.Maui.Graphics.Color)GetValue(TextColorProperty);
 		set => SetValue(TextColorProperty, value);
 	}
 

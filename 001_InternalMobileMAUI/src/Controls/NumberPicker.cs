@@ -75,6 +75,7 @@ public class NumberPicker : View
 
         SetValue(NumberPicker.MinValueProperty, minVal);
         SetValue(NumberPicker.MaxValueProperty, maxVal);
-        SetValue(NumberPicker.ValueProperty, 1);
+        // Starts at 1, or at the nearer limit when 1 is outside them.
+        SetValue(NumberPicker.ValueProperty, Math.Max(minVal, Math.Min(1, maxVal)));
     }
 }

@@ -6,8 +6,8 @@ namespace InternalMobileMAUI.Controls;
 public partial class XCheckBox
 {
     /// <summary>
-    /// All settings are plain fields, so none reaches the button until some property change runs
-    /// OnPropertyChanged.
+    /// The settings are plain fields, so none reaches the button until some property change runs
+    /// OnPropertyChanged; setting Checked runs it.
     /// </summary>
     private bool _checked;
     private Animation _animation;
@@ -23,7 +23,7 @@ public partial class XCheckBox
 
     public bool Checked
     {
-        set => _checked = value;
+        set { _checked = value; OnPropertyChanged(); }
     }
 
     public Animation Anitmation

@@ -75,20 +75,21 @@ public partial class HijriPickerView : PopupPage
             YearLabel.SetValue(Label.TextColorProperty, value);
             MonthBtn.SetValue(Label.TextColorProperty, value);
             YearBtn.SetValue(Label.TextColorProperty, value);
-            Image.SetValue(Image.SourceProperty, value);
+            if (Image.Source is FontImageSource glyph)
+                glyph.Color = value;
         }
     }
 
     /// <summary>
-    /// The assigned date is not read. The month label shows CurrentMonth, which only the calendar
-    /// setter fills, so set calendar first or the label is empty. The year is always today's.
+    /// The month label shows CurrentMonth, which only the calendar setter fills, so set calendar
+    /// first or the label is empty. The year is the Hijri year of the assigned date.
     /// </summary>
     public DateTime currentDate
     {
         set
         {
             MonthLabel.Text = CurrentMonth;
-            YearLabel.Text = DateTime.Now.Year.ToString();
+            YearLabel.Text = new UmAlQuraCalendar().GetYear(value).ToString();
         }
     }
 
@@ -355,10 +356,10 @@ public partial class HijriPickerView : PopupPage
         // The day grid sits in column 1, beside the labels in column 0.
         WeekDaysGrid.Add(DaysCollection, 1, 0);
 
-        // Both handlers subscribe on every call, so one tap runs the year and the month handler,
-        // and repeated builds add more.
-        Tap.Tapped += (s, e) => YearBtnTapped();
-        Tap.Tapped += (s, e) => MonthBtnTapped();
+        // A tap on the header opens the years and the month button the months; each build replaces
+        // the commands, so one tap runs one handler.
+        Tap.Command = new Command(YearBtnTapped);
+        MonthBtn.Command = new Command(MonthBtnTapped);
 
     }
 }

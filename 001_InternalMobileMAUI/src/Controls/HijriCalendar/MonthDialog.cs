@@ -19,6 +19,8 @@ public class MonthDialog : PopupPage
             Content = new Grid
             {
                 Margin = new Thickness(15, 15, 15, 15),
+                ColumnDefinitions = { new ColumnDefinition(), new ColumnDefinition(), new ColumnDefinition() },
+                RowDefinitions = { new RowDefinition(), new RowDefinition(), new RowDefinition(), new RowDefinition() },
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalOptions = LayoutOptions.Center,
             }
@@ -39,9 +41,8 @@ public class MonthDialog : PopupPage
                 await Application.Current.MainPage.DisplayAlert($"Button 1. Month: {month.Key.ToString()}", month.Value, "Ok");
             });
 
-            // Keys start at 1. Column and row are both Key − 1, so month 3 lands at (2, 2) and the
-            // buttons run diagonally.
-            grid_m.Add(btn, month.Key - 1, month.Key - 1);
+            // Keys start at 1. Three months a row, so month 3 lands at (2, 0) and month 4 at (0, 1).
+            grid_m.Add(btn, (month.Key - 1) % 3, (month.Key - 1) / 3);
         }
     }
 }
