@@ -19,8 +19,12 @@ public class AttendanceTests
         var (host, _) = HomeTests.OpenHome("1004");
         host.Execute("tap attendance");
 
+        // The day's record cannot be read after the check-in: the page stops waiting.
+        GatewayHost.Fails = context => context.Request.Path.Value.EndsWith("GetUserFPTransaction");
         host.Execute("tap attend");
-        Session.Until(host, () => host.Screen().Contains("Checked in at"));
+        Session.Until(host, () => host.Screen().Contains("Checked in at") && !host.Screen().Contains("#attendWait"));
+        GatewayHost.Fails = null;
+        Assert.DoesNotContain("#attendWait", host.Screen());
         host.Execute("back");
         host.Execute("tap attendance");
         Assert.Contains("Do you want to punch out?", host.Screen());

@@ -1,4 +1,5 @@
 using Gateway;
+using Microsoft.AspNetCore.Http;
 
 namespace InternalMobileMAUI.Tests;
 
@@ -15,7 +16,10 @@ public static class GatewayHost
         app.Use(next => async context =>
         {
             await Task.Delay(Delay);
-            await next(context);
+            if (Fails?.Invoke(context) == true)
+                context.Response.StatusCode = 500;
+            else
+                await next(context);
         });
         var address = await GatewayServer.StartAsync(app) + GatewayServer.BasePath;
         Environment.SetEnvironmentVariable("API_BASE_ADDRESS", address);
@@ -32,6 +36,12 @@ public static class GatewayHost
     /// How long the gateway waits before it answers each request, for a test of a slow network.
     /// </summary>
     public static TimeSpan Delay { get; set; }
+
+    /// <summary>
+    /// Sees each request first; those it returns true for fail (HTTP 500 with no body), for a
+    /// test of a failed call.
+    /// </summary>
+    public static Func<HttpContext, bool> Fails { get; set; }
 
     public static Task<string> Start() => started.Value;
 }

@@ -1,6 +1,8 @@
+using InternalMobileMAUI.Services;
 using InternalMobileMAUI.Settings;
 using InternalMobileMAUI.ViewModels;
 using InternalMobileMAUI.Views;
+using Prism.Ioc;
 
 namespace InternalMobileMAUI.Tests;
 
@@ -21,6 +23,18 @@ public class ProfileSettingsTests
         Assert.Contains("Omar Saleh", card);
         Assert.Contains("Accountant", card);
         Assert.True(File.Exists(card.Split("File: ")[1].Split('\n')[0].Trim()));
+
+        // A photo location holding characters that a query reserves reaches the gateway as it is.
+        string asked = null;
+        GatewayHost.Fails = context =>
+        {
+            if (context.Request.Path.Value.EndsWith("DownloadEmpPhoto"))
+                asked = context.Request.Query["attachmentContent"];
+            return false;
+        };
+        Session.Wait(host, ContainerLocator.Container.Resolve<IArchiveService>().DownloadEmpPhoto("photos/1001 & 1002 #1+2.png"));
+        GatewayHost.Fails = null;
+        Assert.Equal("photos/1001 & 1002 #1+2.png", asked);
     }
 
     [Fact]

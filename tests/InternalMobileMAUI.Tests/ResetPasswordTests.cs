@@ -16,7 +16,7 @@ public class ResetPasswordTests
         host.Execute("tap accept");
         host.Execute("type userName 1003");
         host.Execute("tap resetPwd");
-        host.Execute("type phone 0500001003");
+        host.Execute("type phone 050001003");
         host.Execute("tap send");
         host.Until(() => host.CurrentPage is ResetPwdVerifyCode);
         host.Execute($"type xCode {SignInRoutes.Codes["reset:1003"]}");
@@ -28,7 +28,7 @@ public class ResetPasswordTests
         Assert.IsType<LoginPage>(host.CurrentPage);
         var auth = ContainerLocator.Container.Resolve<IAuthenticationService>();
         Assert.NotNull(host.Wait(auth.Token("1003", "New@1003")));
-        var back = new ResetPasswordInfo { EmpID = "1003", EmpPhoneNumber = "0500001003", NewPassword = "Pass@1003" };
+        var back = new ResetPasswordInfo { EmpID = "1003", EmpPhoneNumber = "050001003", NewPassword = "Pass@1003" };
         host.Wait(auth.ResetPwdCheckUser(back));
         back.OTP = SignInRoutes.Codes["reset:1003"];
         Assert.True(host.Wait(auth.ResetPassword(back)).Status);
@@ -41,12 +41,16 @@ public class ResetPasswordTests
         host.Execute("tap accept");
         host.Execute("type userName 1004");
         host.Execute("tap resetPwd");
-        host.Execute("type phone 0500001003");
+        host.Execute("type phone 0500001004");
+        host.Execute("tap send");
+        host.Dispatcher.Pump(500);
+        Assert.DoesNotContain("[alert]", host.Screen());
+        host.Execute("type phone 050001003");
         host.Execute("tap send");
         host.Until(() => host.Screen().Contains("[alert] Error: The employee number and mobile number do not match."));
         host.Execute("tap OK");
 
-        host.Execute("type phone 0500001004");
+        host.Execute("type phone 050001004");
         host.Execute("tap send");
         host.Until(() => host.CurrentPage is ResetPwdVerifyCode);
         host.Execute($"type xCode {(SignInRoutes.Codes["reset:1004"] == "0000" ? "1111" : "0000")}");

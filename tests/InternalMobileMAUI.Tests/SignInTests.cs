@@ -18,7 +18,7 @@ public class SignInTests
         host.Execute("tap login");
         host.Until(() => host.Screen().Contains("The verification code has been sent."));
         host.Execute("tap OK");
-        host.Execute($"type xCode {SignInRoutes.Codes["0500001001"]}");
+        host.Execute($"type xCode {SignInRoutes.Codes["050001001"]}");
         host.Execute("tap verify");
         host.Until(() => host.CurrentPage is WizardView);
         host.Execute("tap OK");
@@ -54,7 +54,7 @@ public class SignInTests
         host.Execute("tap login");
         host.Until(() => host.Screen().Contains("The verification code has been sent."));
         host.Execute("tap OK");
-        host.Execute($"type xCode {(SignInRoutes.Codes["0500001004"] == "0000" ? "1111" : "0000")}");
+        host.Execute($"type xCode {(SignInRoutes.Codes["050001004"] == "0000" ? "1111" : "0000")}");
         host.Execute("tap verify");
 
         host.Until(() => host.Screen().Contains("[alert] Error: The code is wrong."));

@@ -45,6 +45,7 @@ public class SupportTicketTests
         requester.Execute("tap Submit");
         requester.Execute("type notes It shows error E05");
         requester.Execute("tap addNote");
+        Assert.Contains("Label #status: Add notes", FacilitiesMaintenanceTests.Until(requester, "Label #status: Add notes"));
 
         foreach (var (user, action) in new[] { ("1006", "reassign"), ("1007", "done") })
         {

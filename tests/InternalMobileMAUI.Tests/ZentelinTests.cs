@@ -43,4 +43,16 @@ public class ZentelinTests
         Assert.Contains("Closed: Figures agreed", screen);
         Assert.Contains("Re-opened: Figures to be revised", screen);
     }
+
+    [Fact]
+    public void WhenTheDocumentsCannotBeReadHomeListsNoneAndStillShowsTheAnnouncements()
+    {
+        GatewayHost.Fails = context => context.Request.Path.Value.EndsWith("GetZentelinDocumentActions");
+        var (host, home) = HomeTests.OpenHome("1001");
+        Session.Until(host, () => home.Notifications != null);
+        GatewayHost.Fails = null;
+
+        Assert.NotEmpty(home.Notifications);
+        Assert.True(home.IsEmptyZentelin);
+    }
 }

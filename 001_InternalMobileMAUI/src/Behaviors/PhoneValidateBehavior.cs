@@ -36,9 +36,9 @@ class PhoneValidateBehavior : Behavior<InputView>
         var isMatch = new Regex(regex).IsMatch(text);
         var isMatch2 = new Regex(regex2).IsMatch(text);
 
-        // Text containing neither substring is accepted whatever it holds. Only text containing
-        // one of them has to match a pattern.
-        if (isMatch || isMatch2 || !alias)
+        // Text containing either substring is accepted whatever it holds. Any other text has to
+        // match a pattern.
+        if (isMatch || isMatch2 || alias)
         {
             IsValid = true;
             ((InputView)sender).TextColor = TextColor;

@@ -18,7 +18,7 @@ namespace InternalMobileMAUI.Services
         /// </summary>
         public async Task<string> DownloadFile(string appID, string documentID, string documentURL)
         {
-            var result = await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.Archive.DownloadFile, appID, documentID, documentURL));
+            var result = await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.Archive.DownloadFile, appID, documentID, Uri.EscapeDataString(documentURL ?? "")));
             if (result?.Item != null)
                 return Save(documentID, result.Item);
             else
@@ -30,7 +30,7 @@ namespace InternalMobileMAUI.Services
             //if the String url to attachment is not empty or null
             if (!string.IsNullOrEmpty(attachmentContent))
             {
-                var result = await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.Archive.DownloadFile_techSupport, attachmentContent));
+                var result = await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.Archive.DownloadFile_techSupport, Uri.EscapeDataString(attachmentContent)));
                 if (result?.Item != null)
                     return Save(attachmentContent, result.Item);
                 else
@@ -45,7 +45,7 @@ namespace InternalMobileMAUI.Services
         public async Task<string> DownloadEmpPhoto(string attachmentContent)
         {
             {
-                var result = await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.Archive.DownloadEmpPhoto, attachmentContent));
+                var result = await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.Archive.DownloadEmpPhoto, Uri.EscapeDataString(attachmentContent ?? "")));
                 if (result?.Item != null)
                     return Save(attachmentContent, result.Item);
                 else

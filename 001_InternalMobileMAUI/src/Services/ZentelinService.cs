@@ -71,6 +71,9 @@ namespace InternalMobileMAUI.Services
         public async Task<IEnumerable<UserRequestModel>> GetZentelinDocumentActions(string empID,int count = -1)
         {
             var response =  await RestClient<List<ZentelinDocumentAction>>.Get(string.Format(ApiRoutes.Zentelin.DocumentActions, empID));
+            // No list: nothing to show, and the saved count stays for the fallback above.
+            if (response?.Item == null)
+                return [];
             
             // The count of the list is kept under "PendingCount" for the fallback above.
             Preferences.Set("PendingCount", JsonConvert.SerializeObject(response.Item.Count));

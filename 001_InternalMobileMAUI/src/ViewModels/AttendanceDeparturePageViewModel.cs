@@ -383,6 +383,9 @@ namespace InternalMobileMAUI.ViewModels
             }
             catch (Exception ex)
             {
+                IsAttendWaitVisible = false;
+                IsAttendBtnVisible = true;
+                IsAttendRotate = false;
                 ErrorHandler.HandleError(ex, "AttendanceDeparturePageViewModel-AttendCmdExcute");
             }
         }
@@ -429,6 +432,9 @@ namespace InternalMobileMAUI.ViewModels
             }
             catch (Exception ex)
             {
+                IsLeaveWaitVisible = false;
+                IsLeaveBtnVisible = true;
+                IsLeaveRotate = false;
                 ErrorHandler.HandleError(ex, "AttendanceDeparturePageViewModel-LeaveCmdExcute");
             }
         }

@@ -95,6 +95,7 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
                     // the catch shows the message.
                     Dates.Add(DateTime.Parse(item.FromDate).Date, DateTime.Parse(item.ToDate).Date);
                 }
+                RaisePropertyChanged(nameof(Dates));
             }
             else
             {

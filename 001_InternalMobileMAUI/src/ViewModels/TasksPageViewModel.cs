@@ -148,6 +148,7 @@ namespace InternalMobileMAUI.ViewModels
                 {
                     try
                     {
+                        this.PageCount = this._pageCount + 10;
                         this.ItemsSource = await this.GetUserRequests();
                         this.IsEmpty = !(this.itemsSource?.Count > 0);
                         this.IsRefreshing = false;

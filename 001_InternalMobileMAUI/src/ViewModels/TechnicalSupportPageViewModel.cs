@@ -175,7 +175,7 @@ namespace InternalMobileMAUI.ViewModels
         /// <summary>
         /// Posts Notes against TicketId. TicketId stays 0 until a submission returns a record id.
         /// </summary>
-        public DelegateCommand AddNoteCommand => addNoteCommand ??= new DelegateCommand(async () => { await AddNotesForTechnicalRequest(TicketId); IsNotificationVisible = true; StatusTitle = AppResources.NSubmit; });
+        public DelegateCommand AddNoteCommand => addNoteCommand ??= new DelegateCommand(async () => { await AddNotesForTechnicalRequest(TicketId); IsNotificationVisible = true; });
         /// <summary>
         /// The boolean result of the cancel flow is discarded.
         /// </summary>

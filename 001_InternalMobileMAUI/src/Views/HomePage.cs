@@ -37,6 +37,7 @@ public partial class HomePage : ContentPage
 
 	protected override void OnSizeAllocated(double dblWidth, double dblHeight)
 	{
+		base.OnSizeAllocated(dblWidth, dblHeight);
 	}
 
 	[MemberNotNull(nameof(stBasma), nameof(stZentelin), nameof(stTasks), nameof(lst), nameof(indicatorView), nameof(_))]

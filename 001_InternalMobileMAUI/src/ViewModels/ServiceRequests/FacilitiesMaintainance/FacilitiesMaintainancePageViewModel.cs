@@ -202,12 +202,10 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
                 {
                     if (currentStep.StatusID == ServiceRequestAction.Cancel)
                     {
-                        // dataFromAPI is false only while InitNewRequest runs and ends up true.
-                        // After that IsEnabledBtnSend evaluates to false even though the form is
-                        // enabled.
+                        // The form starts again as a new request, so dataFromAPI stays false and
+                        // IsEnabledBtnSend follows the enabled form.
                         dataFromAPI = false;
                         InitNewRequest();
-                        dataFromAPI = true;
                     }
                     else
                     {

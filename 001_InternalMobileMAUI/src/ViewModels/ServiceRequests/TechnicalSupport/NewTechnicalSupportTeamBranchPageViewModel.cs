@@ -377,7 +377,7 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
             {
                 // The requester is notified before the ticket service is called, so the notice
                 // goes out even when the update later fails.
-                await AppHelper.SendNotificationAsync(new Guid?(this.userTask.CreatedByUserTokenId), "Itifaqat", "", "", 5, ms.UserRequestModel, AlpsStatusReplies.AttchCannedMessageListHelp[this.userTask.LogId], "");
+                await AppHelper.SendNotificationAsync(new Guid?(this.userTask.CreatedByUserTokenId), "Itifaqat", "", "", 5, ms.UserRequestModel ?? ts.UserRequestModel, AlpsStatusReplies.AttchCannedMessageListHelp[this.userTask.LogId], "");
             }
             else
             {
