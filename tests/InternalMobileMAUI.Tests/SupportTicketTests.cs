@@ -35,6 +35,13 @@ public class SupportTicketTests
     private static void SubServicesLoaded(Microsoft.Maui.Host.HostApp host) =>
         Session.Until(host, () => ((ViewModels.TechnicalSupportPageViewModel)host.CurrentPage.BindingContext).SubServices?.Any() == true);
 
+    /// <summary>
+    /// Waits for the support page's employee list, whose answer also names the employee the page
+    /// acts as.
+    /// </summary>
+    private static void EmployeesLoaded(Microsoft.Maui.Host.HostApp host) =>
+        Session.Until(host, () => ((ViewModels.ServiceRequests.TechnicalSupport.NewTechnicalSupportTeamBranchPageViewModel)host.CurrentPage.BindingContext).EmployeeList != null);
+
     [Fact]
     public void AnEmployeeFilesATicketWithNotesTheSupportReassignsItTheOtherEmployeeCompletesItAndTheRequesterIsNotified()
     {
@@ -51,7 +58,7 @@ public class SupportTicketTests
         {
             var support = FacilitiesMaintenanceTests.SignIn(user);
             Session.FromList(support, "inbox", "Technical support");
-            FacilitiesMaintenanceTests.Until(support, action == "reassign" ? "Tariq Hamdan" : "#done");
+            EmployeesLoaded(support);
             if (action == "reassign")
                 support.Execute("pick employee 0");
             support.Execute($"tap {action}");
@@ -105,7 +112,7 @@ public class SupportTicketTests
         var number = FileAndReassignManagementTicket(managementSupport: true);
         var employee = FacilitiesMaintenanceTests.SignIn("1007");
         Session.FromMenu(employee, "inbox", number);
-        FacilitiesMaintenanceTests.Until(employee, "#done");
+        EmployeesLoaded(employee);
         employee.Execute("tap done");
         Assert.Contains("The request was updated.", FacilitiesMaintenanceTests.Until(employee, "[toast]"));
 
@@ -122,7 +129,7 @@ public class SupportTicketTests
         Session.FromMenu(support, "inbox");
         Assert.Matches($@"#{number}\s+Label: Technical support", FacilitiesMaintenanceTests.Until(support, $"#{number}"));
         support.Execute($"tap #{number}");
-        FacilitiesMaintenanceTests.Until(support, "#done");
+        EmployeesLoaded(support);
         support.Execute("tap done");
         Assert.Contains("The request was updated.", FacilitiesMaintenanceTests.Until(support, "[toast]"));
     }
