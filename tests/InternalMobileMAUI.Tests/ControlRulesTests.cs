@@ -78,7 +78,7 @@ public class ControlRulesTests
         var calendar = new CalendarInstance(new HijriCalendarOptions());
         calendar.SetDate(new DateTime(2024, 3, 11));
 
-        var days = calendar.GetMonthDates(calendar.M);
+        var days = calendar.GetMonthDates(calendar.Month);
 
         Assert.Equal(42, days.Count);
         Assert.Equal(new DateTime(2024, 3, 10), days[0].ToEnglishDay);

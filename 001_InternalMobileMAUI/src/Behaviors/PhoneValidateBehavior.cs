@@ -8,10 +8,10 @@ class PhoneValidateBehavior : Behavior<InputView>
 {
     /// <summary>
     /// Matches a 0 followed by 5–7 and then 6 or 7 digits, such as "06123456" or "061234567".
-    /// regex2 matches spaced pairs, such as "06 12 34 56".
+    /// spacedRegex matches spaced pairs, such as "06 12 34 56".
     /// </summary>
     const string regex = @"^(0[5-7](\d{2}){3}|0[5-7]{1}[0-9]{7}|0[5-7]{1}[0-9]{7})$";
-    const string regex2 = @"^(0[5-7](\s\d{2}){3})$";
+    const string spacedRegex = @"^(0[5-7](\s\d{2}){3})$";
 
     public bool IsValid { get; private set; }
 
@@ -32,13 +32,13 @@ class PhoneValidateBehavior : Behavior<InputView>
         // Trailing spaces and semicolons are trimmed before matching.
         var text = (e.NewTextValue ?? string.Empty).TrimEnd(' ',';');
 
-        var alias = text.Contains("+262") || text.Contains("00262");
+        var hasCountryCode = text.Contains("+262") || text.Contains("00262");
         var isMatch = new Regex(regex).IsMatch(text);
-        var isMatch2 = new Regex(regex2).IsMatch(text);
+        var isSpacedMatch = new Regex(spacedRegex).IsMatch(text);
 
         // Text containing either substring is accepted whatever it holds. Any other text has to
         // match a pattern.
-        if (isMatch || isMatch2 || alias)
+        if (isMatch || isSpacedMatch || hasCountryCode)
         {
             IsValid = true;
             ((InputView)sender).TextColor = TextColor;

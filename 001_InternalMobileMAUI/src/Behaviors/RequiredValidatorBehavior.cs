@@ -28,11 +28,11 @@ public class RequiredValidatorBehavior : Behavior<Entry>
         if (sender is not Entry entry)
             return;
 
-        string val = e.NewTextValue?.Trim() ?? string.Empty;
+        string text = e.NewTextValue?.Trim() ?? string.Empty;
 
         // Whitespace-only text counts as empty, so the field is marked invalid and refocused to
         // keep the user in it.
-        if (string.IsNullOrWhiteSpace(val))
+        if (string.IsNullOrWhiteSpace(text))
         {
             IsValid = false;
             entry.Unfocus();

@@ -24,8 +24,8 @@ public partial class ExpandableTextView : VerticalStackLayout
     /// applies the same pair of colors.
     /// </summary>
     public static BindableProperty IsReadedProperty = BindableProperty.Create(
-      nameof(IsReaded), typeof(bool), typeof(ExpandableTextView), propertyChanged: (_, __, newVal) => {
-          var control = (ExpandableTextView)_;
+      nameof(IsReaded), typeof(bool), typeof(ExpandableTextView), propertyChanged: (bindable, _, newVal) => {
+          var control = (ExpandableTextView)bindable;
           control.ToggleButton.BackgroundColor = (bool)newVal ? Microsoft.Maui.Graphics.Color.FromArgb("#FFFFFF") : Microsoft.Maui.Graphics.Color.FromArgb("#F1F7FE");
 
       });

@@ -6,7 +6,7 @@ using Microsoft.Maui.Controls;
 namespace InternalMobileMAUI.Controls;
 
 /// <summary>
-/// Date field shown as a read-only entry inside a frame. Tapping the entry opens HijriCalenderPage
+/// Date field shown as a read-only entry inside a frame. Tapping the entry opens HijriPickerView
 /// as a modal, built from this control's bindable values.
 /// </summary>
 public class HijriDatePicker : VerticalStackLayout

@@ -18,9 +18,9 @@ public class NumberPicker : View
         {
             // Out-of-range values are ignored silently; with limits 0..100, setting 150 leaves
             // Value unchanged.
-            if (((int)value) >= (int)GetValue(MinValueProperty) && ((int)value) <= (int)GetValue(MaxValueProperty))
+            if (value >= (int)GetValue(MinValueProperty) && value <= (int)GetValue(MaxValueProperty))
             {
-                SetValue(NumberPicker.ValueProperty, (int)value);
+                SetValue(NumberPicker.ValueProperty, value);
             }
         }
     }
@@ -32,9 +32,9 @@ public class NumberPicker : View
         {
             // A minimum above the current Value is rejected, so the limits cannot cross it; with
             // Value 1, MinValue 5 is ignored.
-            if ((int)value <= (int)GetValue(ValueProperty))
+            if (value <= (int)GetValue(ValueProperty))
             {
-                SetValue(NumberPicker.MinValueProperty, (int)value);
+                SetValue(NumberPicker.MinValueProperty, value);
             }
         }
     }
@@ -44,9 +44,9 @@ public class NumberPicker : View
         get => (int)GetValue(MaxValueProperty);
         set
         {
-            if ((int)value >= (int)GetValue(ValueProperty))
+            if (value >= (int)GetValue(ValueProperty))
             {
-                SetValue(NumberPicker.MaxValueProperty, (int)value);
+                SetValue(NumberPicker.MaxValueProperty, value);
             }
         }
     }

@@ -53,8 +53,8 @@ public class XEditorControl : Editor
         };
     }
 
-    private static void ApplyBorder(XEditorControl eEditorControl)
+    private static void ApplyBorder(XEditorControl editorControl)
     {
-        ArgumentNullException.ThrowIfNull(eEditorControl);
+        ArgumentNullException.ThrowIfNull(editorControl);
     }
 }

@@ -45,7 +45,7 @@ namespace InternalMobileMAUI.Controls.HijriCalendar
         /// <summary>
         /// The Hijri month shown (1 to 12).
         /// </summary>
-        public int M => monthHijri;
+        public int Month => monthHijri;
 
         public CalendarInstance(HijriCalendarOptions options)
         {
@@ -73,9 +73,9 @@ namespace InternalMobileMAUI.Controls.HijriCalendar
             currentDateGregorian = Hijri_Calendar.ToDateTime(yearHijri, monthHijri, dayHijri, 0, 0, 0, 0);
             // Example: month 9, year 1445 gives _monthNames[8] + two spaces + "1445".
             currentDate = _monthNames[monthHijri - 1] + "  " + yearHijri;
-            string dayWeekNumber = currentDateGregorian.ToString("d", cultInfo);
+            string shortDate = currentDateGregorian.ToString("d", cultInfo);
             DayTime dayTime = new DayTime();
-            dayName = _DaysNames[(int)dayTime.Get_Day_OfWeek(dayWeekNumber)];
+            dayName = _DaysNames[(int)dayTime.Get_Day_OfWeek(shortDate)];
         }
 
         /// <summary>

@@ -20,18 +20,18 @@ namespace InternalMobileMAUI.Controls.HijriCalendar
         /// <summary>
         /// The rows of the day grid: weeks 1 to 6.
         /// </summary>
-        public static IEnumerable<int> d => Enumerable.Range(1, 6);
+        public static IEnumerable<int> Weeks => Enumerable.Range(1, 6);
 
         /// <summary>
         /// The columns of the day grid: week days 0 (Sunday) to 6.
         /// </summary>
-        public static IEnumerable<int> dh => Enumerable.Range(0, 7);
+        public static IEnumerable<int> WeekDays => Enumerable.Range(0, 7);
 
         /// <summary>
         /// Each slot of the month shown: its column X (week day), its row Y (week) and the day
         /// number it shows.
         /// </summary>
-        public static Dictionary<int, DayLabel> dayLabel => CalendarInstanceDateTime.GetMonthDates(CalendarInstanceDateTime.M)
+        public static Dictionary<int, DayLabel> dayLabel => CalendarInstanceDateTime.GetMonthDates(CalendarInstanceDateTime.Month)
             .ToDictionary(day => day.DayNumber, day => new DayLabel { X = day.DayNumber % 7, Y = day.DayNumber / 7, Value = day.ToDay });
     }
 

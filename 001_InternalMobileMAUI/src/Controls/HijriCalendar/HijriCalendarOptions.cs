@@ -1,7 +1,7 @@
 namespace InternalMobileMAUI.Controls.HijriCalendar
 {
     /// <summary>
-    /// Settings handed to HijriCalenderPage. Outside code can read only ThemeColor and
+    /// Settings handed to HijriPickerView. Outside code can read only ThemeColor and
     /// ThemeTextColor; the other members are set-only.
     /// </summary>
     public class HijriCalendarOptions

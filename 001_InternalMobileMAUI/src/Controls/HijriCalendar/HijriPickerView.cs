@@ -100,9 +100,9 @@ public partial class HijriPickerView : PopupPage
 
     public CalendarInstance calendar
     {
-        // GetMonthName accepts only 1 to 13 and throws for anything else. For example, M = 3 gives
+        // GetMonthName accepts only 1 to 13 and throws for anything else. For example, Month = 3 gives
         // the current culture's third month name.
-        set => CurrentMonth = DateTimeFormatInfo.CurrentInfo.GetMonthName(value.M);
+        set => CurrentMonth = DateTimeFormatInfo.CurrentInfo.GetMonthName(value.Month);
     }
 
     string CurrentMonth = string.Empty;
@@ -142,7 +142,7 @@ public partial class HijriPickerView : PopupPage
         YearLabel.IsVisible = MonthLabel.IsVisible = DatePickerStatic.AllowMonthYearSelection;
 
 
-        var dates = DatePickerStatic.CalendarInstanceDateTime.GetMonthDates(DatePickerStatic.CalendarInstanceDateTime.M);
+        var dates = DatePickerStatic.CalendarInstanceDateTime.GetMonthDates(DatePickerStatic.CalendarInstanceDateTime.Month);
 
         // Each label and its button share a cell (column 1 or 3, row 0), so the button overlays
         // the label.
@@ -173,12 +173,12 @@ public partial class HijriPickerView : PopupPage
             Padding = new Thickness(7, 0, 7, 0),
         };
 
-        // One label for each entry in `DatePickerStatic.d`.
-        foreach (int dateLabel in DatePickerStatic.d)
+        // One label for each entry in `DatePickerStatic.Weeks`.
+        foreach (int week in DatePickerStatic.Weeks)
         {
             var label = new Label
             {
-                Text = dateLabel.ToString(),
+                Text = week.ToString(),
                 TextColor = Colors.White,
             };
 
@@ -234,7 +234,7 @@ public partial class HijriPickerView : PopupPage
         YearLabel.IsVisible = MonthLabel.IsVisible = DatePickerStatic.AllowMonthYearSelection;
 
 
-        var dates = DatePickerStatic.CalendarInstanceDateTime.GetMonthDates(DatePickerStatic.CalendarInstanceDateTime.M);
+        var dates = DatePickerStatic.CalendarInstanceDateTime.GetMonthDates(DatePickerStatic.CalendarInstanceDateTime.Month);
 
         var DaysCollection = new Grid
         {
@@ -282,7 +282,7 @@ public partial class HijriPickerView : PopupPage
 
 
             // Days from neighbouring months are disabled and drawn at 20% opacity.
-            var isMontActive = DatePickerStatic.CalendarInstanceDateTime.M == item.Month;
+            var isMontActive = DatePickerStatic.CalendarInstanceDateTime.Month == item.Month;
 
             btn.IsEnabled = isMontActive;
 
@@ -307,13 +307,13 @@ public partial class HijriPickerView : PopupPage
             btn.Command = OkBtn.Command;
             btn.CommandParameter = item.ToEnglishDay;
 
-            var header = new Grid { ColumnDefinitions = { new ColumnDefinition() } };
+            var cell = new Grid { ColumnDefinitions = { new ColumnDefinition() } };
 
-            header.Add(btn);
+            cell.Add(btn);
 
             // The cell comes from dayLabel keyed by DayNumber (X is the column, Y the row). A
             // missing key throws KeyNotFoundException.
-            DaysCollection.Add(header,
+            DaysCollection.Add(cell,
                 column: DatePickerStatic.dayLabel[item.DayNumber].X,
                 row: DatePickerStatic.dayLabel[item.DayNumber].Y);
 
@@ -326,16 +326,16 @@ public partial class HijriPickerView : PopupPage
 
         int rowIndex = 0;
 
-        // One 35-wide column for each `dh` entry, and one 35-high row with a centred label for
-        // each `d` entry.
-        foreach (int columnDef in DatePickerStatic.dh)
+        // One 35-wide column for each `WeekDays` entry, and one 35-high row with a centred label
+        // for each `Weeks` entry.
+        foreach (int columnDef in DatePickerStatic.WeekDays)
         {
             int columnWidth = 35;
 
             WeekDaysGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = columnWidth });
         }
 
-        foreach (int rowDef in DatePickerStatic.d)
+        foreach (int rowDef in DatePickerStatic.Weeks)
         {
             int rowHeight = 35;
 

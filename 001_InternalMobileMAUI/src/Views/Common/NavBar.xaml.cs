@@ -40,8 +40,8 @@ public partial class NavBar
     private static void OnTitleChanged(BindableObject bindable, object oldValue, object newValue)
     {
         // The cast holds because this property is registered only on NavBar.
-        var page = (NavBar)bindable;
-        page.lblTitle.Text = (string)newValue;
+        var navBar = (NavBar)bindable;
+        navBar.lblTitle.Text = (string)newValue;
     }
 
     protected override void OnPropertyChanged(string propertyName)
