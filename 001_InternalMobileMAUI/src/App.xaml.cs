@@ -18,7 +18,7 @@ public partial class App : Application
     /// Shared by every thread that writes the exception file, so that one read-and-rewrite cannot
     /// interleave with another and drop an entry.
     /// </summary>
-    public static readonly object zentelinLock = new();
+    public static readonly object exceptionFileLock = new();
     private static IContainerProvider _container;
 
     /// <summary>
@@ -200,7 +200,7 @@ public partial class App : Application
             Directory.CreateDirectory(Path.GetDirectoryName(filePath)!);
         }
 
-        lock (zentelinLock)
+        lock (exceptionFileLock)
         {
             try
             {

@@ -12,8 +12,7 @@ public static class FirebaseService
     /// </summary>
     public static async Task<string> getNotificationToken()
     {
-        var token = await CrossFirebaseCloudMessaging.Current.GetTokenAsync();
-        return token;
+        return await CrossFirebaseCloudMessaging.Current.GetTokenAsync();
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ public static class NavigationKeys
 }
 
 /// <summary>
-/// The status icons (FontResources glyphs).
+/// The status icons (the check mark and cross characters).
 /// </summary>
 public static class Icons
 {

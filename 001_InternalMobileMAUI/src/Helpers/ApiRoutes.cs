@@ -694,7 +694,7 @@ namespace InternalMobileMAUI.Helpers
             /// <summary>
             /// RefreshBalance with vacation type
             /// </summary>
-            public const string RefreshBalance_ = "Vacations/RefreshBalance?startDate={0}&vacationType={1}";
+            public const string RefreshBalanceByType = "Vacations/RefreshBalance?startDate={0}&vacationType={1}";
         }
 
     }

@@ -198,11 +198,10 @@ namespace InternalMobileMAUI.Helpers
         public static async Task<ResultMessage<T>> Post(string route, object model)
         {
             // A relative route is resolved against the base address.
-            var url = route;
             ResultMessage<T> result = null;
             try
             {
-                var response = await client.PostAsync(url, Json(model));
+                var response = await client.PostAsync(route, Json(model));
                 if (response.IsSuccessStatusCode)
                 {
                     var resultJson = await response.Content.ReadAsStringAsync();
@@ -225,14 +224,12 @@ namespace InternalMobileMAUI.Helpers
 
         public static async Task<ResultMessage<T>> PostFormData(string route, Dictionary<string, string> values)
         {
-            var url = route;
-
             ResultMessage<T> result = null;
             try
             {
                 // Values are sent form-url-encoded, not as JSON. A null dictionary throws inside
                 // the try block and yields null.
-                var response = await client.PostAsync(url, new FormUrlEncodedContent(values));
+                var response = await client.PostAsync(route, new FormUrlEncodedContent(values));
                 if (response.IsSuccessStatusCode)
                 {
                     var resultJson = await response.Content.ReadAsStringAsync();

@@ -15,9 +15,9 @@ namespace InternalMobileMAUI.NativeApi
             try
             {
 
-                var r1 = await CrossFingerprint.Current.AuthenticateAsync(new AuthenticationRequestConfiguration("PRO Mobile", "Access requires fingerprint/face authentication"));
-                if (!r1.Authenticated)
-                    return r1.ErrorMessage ?? r1.Status.ToString();
+                var result = await CrossFingerprint.Current.AuthenticateAsync(new AuthenticationRequestConfiguration("PRO Mobile", "Access requires fingerprint/face authentication"));
+                if (!result.Authenticated)
+                    return result.ErrorMessage ?? result.Status.ToString();
             }
             catch (Exception ex)
             {

@@ -25,7 +25,7 @@ namespace InternalMobileMAUI.NativeApi
 
     public partial class HijriDate
     {
-        private HijriCalndar progressPage;
+        private HijriCalndar calendarPage;
     }
 
     /// <summary>

@@ -18,15 +18,15 @@ namespace InternalMobileMAUI.NativeApi
                 .FirstOrDefault(w => w.IsKeyWindow);
 
             var mainStoryboard = UIKit.UIStoryboard.FromName("HijriCalndar", null);
-             progressPage = (InternalMobileMAUI.NativeApi.HijriCalndar)mainStoryboard.InstantiateInitialViewController();
-            progressPage.SetModalPresentationStyle(UIKit.UIModalPresentationStyle.OverFullScreen);
-            progressPage.MinYear= minYear;
-            progressPage.MaxYear= MaxYear;
-            progressPage.selectedDate = selectedDate.HasValue ?
+             calendarPage = (InternalMobileMAUI.NativeApi.HijriCalndar)mainStoryboard.InstantiateInitialViewController();
+            calendarPage.SetModalPresentationStyle(UIKit.UIModalPresentationStyle.OverFullScreen);
+            calendarPage.MinYear= minYear;
+            calendarPage.MaxYear= MaxYear;
+            calendarPage.selectedDate = selectedDate.HasValue ?
                 new CoreFoundation.CFDate(selectedDate.Value.Date) : null;
-            progressPage.range= range;
-            APIHelper.GetCurrentPage().NavigationController.PresentViewController(progressPage, true, null);
-            progressPage.DateSelected += HijriDate_DateSelected;
+            calendarPage.range= range;
+            APIHelper.GetCurrentPage().NavigationController.PresentViewController(calendarPage, true, null);
+            calendarPage.DateSelected += HijriDate_DateSelected;
 
         }
         private void HijriDate_DateSelected(object sender, EventArgs e)
@@ -36,12 +36,12 @@ namespace InternalMobileMAUI.NativeApi
     
         public void Dispose()
         {
-            if (progressPage != null)
+            if (calendarPage != null)
             {
-                progressPage.DateSelected -= HijriDate_DateSelected;
-                progressPage.DismissViewController(true, null);
-                progressPage.Dispose();
-                progressPage = null;
+                calendarPage.DateSelected -= HijriDate_DateSelected;
+                calendarPage.DismissViewController(true, null);
+                calendarPage.Dispose();
+                calendarPage = null;
             }
         }
     }

@@ -18,14 +18,12 @@ namespace InternalMobileMAUI.Services
         /// </summary>
         public async Task<ResultMessage<AttendanceAndLeaveFP>> AddAsync(bool action)
         {
-           var response = await RestClient<AttendanceAndLeaveFP>.Post(string.Format(ApiRoutes.AttendanceAndLeave.Add, action), null);
-            return response;
+            return await RestClient<AttendanceAndLeaveFP>.Post(string.Format(ApiRoutes.AttendanceAndLeave.Add, action), null);
         }
 
         public async Task<ResultMessage<AttendanceAndLeaveFP>> GetAsync()
         {
-            var response = await RestClient<AttendanceAndLeaveFP>.Get(ApiRoutes.AttendanceAndLeave.Get);
-            return response;
+            return await RestClient<AttendanceAndLeaveFP>.Get(ApiRoutes.AttendanceAndLeave.Get);
         }
 
         public async Task<GenericResponse<UserAttendance>> AddUserAttendance(UserAttendance userAttendance)

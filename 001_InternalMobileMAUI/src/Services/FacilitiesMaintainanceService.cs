@@ -37,7 +37,7 @@ namespace InternalMobileMAUI.Services
 
             return await RestClient<string>.Post(requestUri, request);
         }
-        //暂存
+        //重新分配
         public async Task<ResultMessage<bool>> ReAssign(ServicesRequestMessage request)
         {
             // Reassigning reports only success or failure as a bool, unlike the full save,

@@ -8,7 +8,7 @@ namespace InternalMobileMAUI.Services
 {
     public partial class FingerPrintService : IFingerPrintService
     {
-        #region 登录相关
+        #region 已批准指纹
 
         /// <summary>
         /// Returns null whenever the response Status is false, dropping the server's message, so
@@ -96,8 +96,7 @@ namespace InternalMobileMAUI.Services
             // Unlike GetFingerPrintDetails, this hands back the whole ResultMessage, so the caller
             // checks Status itself.
             var requestUri = ApiRoutes.FingerPrint.GetAllowedDates;
-            var result = await RestClient<AllowedDates[]>.Get(requestUri);
-            return result;
+            return await RestClient<AllowedDates[]>.Get(requestUri);
         }
 
         public async Task<bool> CheckIfHasDraft()

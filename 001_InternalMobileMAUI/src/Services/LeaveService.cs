@@ -43,7 +43,7 @@ namespace InternalMobileMAUI.Services
             return null;
         }
 
-        /// <summary>临时保存
+        /// <summary>审批操作
         /// 
         /// </summary>
         public async Task<ResultMessage<string>> DoApprovalAction(WFBaseData data)
@@ -52,7 +52,7 @@ namespace InternalMobileMAUI.Services
             return await RestClient<string>.Post(requestUri,data);
         }
 
-        /// <summary>添加节日
+        /// <summary>继续请假草稿申请
         /// 
         /// </summary>
         public async Task<ResultMessage<string>> ContinueDraftLeaveRequest(string requestId, int leaveType, string leaveStartDateString)
@@ -63,7 +63,7 @@ namespace InternalMobileMAUI.Services
             return await RestClient<string>.Get(requestUri);
         }
 
-        /// <summary>根据用户PV号获取剩余年假日期
+        /// <summary>根据用户PV号获取提交超过七天仍待审批的请假数
         /// 
         /// </summary>
         public async Task<int> GetLeavesCountsThatExceed7DaysAgo(string userPV)
@@ -71,7 +71,7 @@ namespace InternalMobileMAUI.Services
             var requestUri = string.Format(ApiRoutes.Leave.GetCountsThatExceed7DaysAgo, userPV);
             var result = await RestClient<int>.Get(requestUri);
             // A failed call and a negative count both become 0, so callers cannot tell a failure
-            // from no remaining days.
+            // from no such leaves.
             if (result?.Status == true && result.Data >= 0)
             {
                 return result.Data;

@@ -12,8 +12,7 @@ namespace InternalMobileMAUI.Services
             // A null readStatus formats as empty text, so the query ends in "readStatus=" with no
             // value.
             var result = await RestClient<GenericResponse<UserNotification>>.Get(string.Format(ApiRoutes.Notification.GetUserNotifications, userPv, readStatus));
-            var notifications = result.Model.Data;
-            return new(notifications);
+            return new(result.Model.Data);
         }
 
         public async Task<bool> MarkAsRead(string userPv, int? logId)

@@ -11,15 +11,13 @@ namespace InternalMobileMAUI.Services
         /// </summary>
         public async Task<ResultMessage<bool>> CancelDraft(string requestNum)
         {
-            ResultMessage<bool>? result = await RestClient<bool>.Get(string.Format(ApiRoutes.SalaryCertification.CancelDraft, requestNum));
-            return result;
+            return await RestClient<bool>.Get(string.Format(ApiRoutes.SalaryCertification.CancelDraft, requestNum));
         }
 
         public async Task<ResultMessage<SalaryCertificationModel>> CheckCertificate(int id, string requestId)
         {
             // Both the ID and requestId values are appended to the query as they are.
-            var result = await RestClient<SalaryCertificationModel>.Get(string.Format(ApiRoutes.SalaryCertification.CheckCertificate, id, requestId));
-            return result;
+            return await RestClient<SalaryCertificationModel>.Get(string.Format(ApiRoutes.SalaryCertification.CheckCertificate, id, requestId));
         }
 
         /// <summary>
@@ -27,8 +25,7 @@ namespace InternalMobileMAUI.Services
         /// </summary>
         public async Task<ResultMessage<bool>> NewRequest(ServicesRequestMessage request)
         {
-            ResultMessage<bool> result = await this.SubmitRequest(request);
-            return result;
+            return await this.SubmitRequest(request);
         }
 
         public async Task<ResultMessage<bool>> DoAction(ServicesRequestMessage request)
@@ -38,21 +35,18 @@ namespace InternalMobileMAUI.Services
 
         public async Task<ResultMessage<SalaryIdentificationCertification>> GetDetails(string requestId)
         {
-            var result = await RestClient<SalaryIdentificationCertification>.Get(string.Format(ApiRoutes.SalaryCertification.GetDetails, requestId));
-            return result;
+            return await RestClient<SalaryIdentificationCertification>.Get(string.Format(ApiRoutes.SalaryCertification.GetDetails, requestId));
         }
 
         public async Task<ResultMessage<byte[]>> GetReport(string requestId)
         {
             // The report bytes arrive in the Model of the returned result.
-            ResultMessage<byte[]> result = await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.SalaryCertification.GetReport, requestId));
-            return result;
+            return await RestClient<byte[]>.GetByte(string.Format(ApiRoutes.SalaryCertification.GetReport, requestId));
         }
 
         private async Task<ResultMessage<bool>> SubmitRequest(ServicesRequestMessage request)
         {
-            ResultMessage<bool> result = await RestClient<bool>.Post(ApiRoutes.SalaryCertification.NewRequest, request);
-            return result;
+            return await RestClient<bool>.Post(ApiRoutes.SalaryCertification.NewRequest, request);
         }
     }
 }

@@ -8,20 +8,17 @@ namespace InternalMobileMAUI.Services
     {
         public async Task<ResultMessage<PostResult>> AddTask(ServicesRequestMessage task)
         {
-            ResultMessage<PostResult> result = await RestClient<PostResult>.Post(ApiRoutes.TaskRequestUri.Add, task);
-            return result;
+            return await RestClient<PostResult>.Post(ApiRoutes.TaskRequestUri.Add, task);
         }
 
         public async Task<ResultMessage<PostResult>> DoApprovalAction(WFBaseData wFBaseData)
         {
-            ResultMessage<PostResult> result = await RestClient<PostResult>.Post(ApiRoutes.TaskRequestUri.DoApprovalAction, wFBaseData);
-            return result;
+            return await RestClient<PostResult>.Post(ApiRoutes.TaskRequestUri.DoApprovalAction, wFBaseData);
         }
 
         public async Task<ResultMessage<PostResult>> UpdateTask(ServicesRequestMessage task)
         {
-            ResultMessage<PostResult> result = await RestClient<PostResult>.Post(ApiRoutes.TaskRequestUri.UpdateTask, task);
-            return result;
+            return await RestClient<PostResult>.Post(ApiRoutes.TaskRequestUri.UpdateTask, task);
         }
 
         public async Task<IEnumerable<IdValueModel>> GetCategories()

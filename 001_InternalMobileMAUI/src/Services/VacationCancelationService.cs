@@ -30,16 +30,14 @@ namespace InternalMobileMAUI.Services
         public async Task<ResultMessage<ObservableCollection<VacationModel>>> GetEmpCancelableVacation(string empCode, string startDate = null, string vacationType = "")
         {
             // The arguments go in the query; a null one is sent empty.
-            var response = await RestClient<ObservableCollection<VacationModel>>.Get($"{ApiRoutes.Vacation.Cancelation.GETEMPCANCELABLEVACATION}?empCode={empCode}&startDate={startDate}&vacationType={vacationType}");
-            return response;
+            return await RestClient<ObservableCollection<VacationModel>>.Get($"{ApiRoutes.Vacation.Cancelation.GETEMPCANCELABLEVACATION}?empCode={empCode}&startDate={startDate}&vacationType={vacationType}");
         }
         /// <summary>
         /// دریافت اطلاعات یک درخواست لغو مرخصی بر اساس شماره درخواست
         /// </summary>
         public async Task<ResultMessage<VacationModel>> GetCancelRequestDetails(string vacationNumber)
         {
-            var response = await RestClient<VacationModel>.Get(string.Format(ApiRoutes.Vacation.Cancelation.GETCANCELREQUESTDETAILS, vacationNumber));
-            return response;
+            return await RestClient<VacationModel>.Get(string.Format(ApiRoutes.Vacation.Cancelation.GETCANCELREQUESTDETAILS, vacationNumber));
         }
 
 

@@ -65,7 +65,7 @@ namespace InternalMobileMAUI.Services
         }
         public async Task<VacationView> RefreshBalance(string startDate, int vacationType)
         {
-            return (await RestClient<VacationView>.Get(string.Format(ApiRoutes.Vacation.RefreshBalance_, startDate, vacationType)))?.Data;
+            return (await RestClient<VacationView>.Get(string.Format(ApiRoutes.Vacation.RefreshBalanceByType, startDate, vacationType)))?.Data;
         }
         public async Task<ResultMessage<string>> CancelRequest(ServicesRequestMessage request)
         {
