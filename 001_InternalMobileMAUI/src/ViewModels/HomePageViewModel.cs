@@ -311,10 +311,10 @@ namespace InternalMobileMAUI.ViewModels
                     Configuration.CheckForUpdate();
                     // The color is set only when the resource key exists and is non-null. The cast
                     // throws if the resource is not a string.
-                    if (Application.Current.Resources.TryGetValue("HomeMyTasks", out var res) && res != null)
-                        InboxColor = (string)res;
-                    if (Application.Current.Resources.TryGetValue("HomeTa3amim", out var res2) && res2 != null)
-                        RequestsColor = (string)res2;
+                    if (Application.Current.Resources.TryGetValue("HomeMyTasks", out var myTasksColor) && myTasksColor != null)
+                        InboxColor = (string)myTasksColor;
+                    if (Application.Current.Resources.TryGetValue("HomeTa3amim", out var ta3amimColor) && ta3amimColor != null)
+                        RequestsColor = (string)ta3amimColor;
                     // The home screen opens with the requests list shown and the other three lists
                     // hidden.
                     IsMyTasksVisible = false;
@@ -350,12 +350,12 @@ namespace InternalMobileMAUI.ViewModels
                     {
                         // Permission is requested only when the current status is not Granted. The
                         // return ends only this lambda, not Initialize.
-                        bool res1 = await Permissions.CheckStatusAsync<CheckPermission>() == PermissionStatus.Granted;
-                        if (!res1)
+                        bool granted = await Permissions.CheckStatusAsync<CheckPermission>() == PermissionStatus.Granted;
+                        if (!granted)
                         {
-                            res1 = await Permissions.RequestAsync<CheckPermission>() == PermissionStatus.Granted;
-                            if (res1 && OnPermissionchanged != null)
-                                OnPermissionchanged(this, res1);
+                            granted = await Permissions.RequestAsync<CheckPermission>() == PermissionStatus.Granted;
+                            if (granted && OnPermissionchanged != null)
+                                OnPermissionchanged(this, granted);
                             return;
                         }
                     }
@@ -441,8 +441,8 @@ namespace InternalMobileMAUI.ViewModels
             RefreshCmd_Zentelin = new DelegateCommand(async () => RefreshCmd_ZentelinExcute(), () => true);
             SeeAllCommand = new DelegateCommand(async () => SeeAllCommandExcute());
             SeeAllServicesCommand = new DelegateCommand(async () => SeeAllServicesCommandExcute());
-            PresenceAndLeaveAcceptCmd = new DelegateCommand<object>(async (obj) => PresenceAndLeaveAcceptCmdExcute(obj));
-            PresenceAndLeaveRefuseCmd = new DelegateCommand<object>(async (obj) => PresenceAndLeaveRefuseCmdExcute(obj));
+            PresenceAndLeaveAcceptCmd = new DelegateCommand<object>(async (id) => PresenceAndLeaveAcceptCmdExcute(id));
+            PresenceAndLeaveRefuseCmd = new DelegateCommand<object>(async (id) => PresenceAndLeaveRefuseCmdExcute(id));
             CmdTa3amimTapped = new DelegateCommand<object>(async (ID) => CmdTa3amimTappedExcute(ID));
             RequestsCommand = new DelegateCommand<string>((type) => RequestsCommandExcute(type));
             RaisePropertyChanged(string.Empty);
@@ -547,7 +547,7 @@ namespace InternalMobileMAUI.ViewModels
             parameters.Add("IsFromHome", true);
             await NavigationService.NavigateAsync(Screens.ServicesPage, parameters);
         }
-        private async void PresenceAndLeaveAcceptCmdExcute(object obj)
+        private async void PresenceAndLeaveAcceptCmdExcute(object id)
         {
             var action = await DisplayConfirmation(res.DialogMessages.AreYouSure, res.DialogTitles.ConfirmationTitle, res.DialogMessages.DoYouWantToApproveRequest, res.DialogMessages.ApproveAction, res.DialogMessages.CancelAction);
             if (action)
@@ -555,7 +555,7 @@ namespace InternalMobileMAUI.ViewModels
                 // Loading is shown only once the user has confirmed. The id may come as a number
                 // or as its text.
                 await ShowLoadingDialog();
-                var done = await _moeenService.PresenceAndLeaveDoActionAsync(Convert.ToInt64(obj), true);
+                var done = await _moeenService.PresenceAndLeaveDoActionAsync(Convert.ToInt64(id), true);
                 await ShowLoadingDialog();
                 // The requests and attendance lists are reloaded without awaiting, whatever the
                 // service calls returned.
@@ -563,13 +563,13 @@ namespace InternalMobileMAUI.ViewModels
                 _ = CheckIfHasPresenceAndLeave();
             }
         }
-        private async void PresenceAndLeaveRefuseCmdExcute(object obj)
+        private async void PresenceAndLeaveRefuseCmdExcute(object id)
         {
             var action = await DisplayConfirmation(res.DialogMessages.AreYouSure, res.DialogTitles.ConfirmationTitle, res.DialogMessages.DoYouWantToRejectRequest, res.DialogMessages.RefuseAction, res.DialogMessages.CancelAction);
             if (action)
             {
                 await ShowLoadingDialog();
-                var done = await _moeenService.PresenceAndLeaveDoActionAsync(Convert.ToInt64(obj), false);
+                var done = await _moeenService.PresenceAndLeaveDoActionAsync(Convert.ToInt64(id), false);
                 await ShowLoadingDialog();
                 _ = GetRequests();
                 _ = CheckIfHasPresenceAndLeave();

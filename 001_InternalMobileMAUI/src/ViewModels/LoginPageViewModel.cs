@@ -220,10 +220,10 @@ namespace InternalMobileMAUI.ViewModels
             // Push Notification Data 
             if (e.Notification?.Data != null && e.Notification.Data.ContainsKey("my_message"))
             {
-                String tid = e.Notification.Data["my_message"].ToString();
+                String message = e.Notification.Data["my_message"].ToString();
                 NavigationService
                      .NavigateAsync("MessagePage", new NavigationParameters()
-                        .AddIfAbsent("msg", tid),
+                        .AddIfAbsent("msg", message),
                         useModalNavigation: true);
             }
             else

@@ -55,7 +55,7 @@ public class ManagerFingerPrintPageViewModel : ViewModelBase, IInitialize
     {
         try
         {
-            var m = new ServicesRequestMessage
+            var message = new ServicesRequestMessage
             {
                 UserTaskId = Task.TaskId,
                 LastSignInDateTime = Preferences.Get(AppPreferences.LastSignInDateTime, DateTime.UtcNow).ToString(AppFormat.LongDateTime),
@@ -68,7 +68,7 @@ public class ManagerFingerPrintPageViewModel : ViewModelBase, IInitialize
                 Reasons = (action is "approve") ? "" : Notes,
                 ManagerComment = ManagerNotes,
             };
-            var r = await fingerPrintService.DoApprovalAction(m);
+            var r = await fingerPrintService.DoApprovalAction(message);
 
             if (r.Result == "OK")
             {
@@ -96,28 +96,28 @@ public class ManagerFingerPrintPageViewModel : ViewModelBase, IInitialize
         // Inputs may be a JSON array or a single object. The first array item is used, and an
         // empty array keeps the defaults.
         var jsonStr = Task.Inputs ?? "{}";
-        var mm = new FingerPrintView();
+        var fingerPrint = new FingerPrintView();
         try
         {
-            var kk = JsonSerializer.Deserialize<FingerPrintView[]>(jsonStr) ?? [];
+            var fingerPrints = JsonSerializer.Deserialize<FingerPrintView[]>(jsonStr) ?? [];
 
-            if (kk.Length > 0)
+            if (fingerPrints.Length > 0)
             {
-                mm = kk[0];
+                fingerPrint = fingerPrints[0];
             }
         }
         catch
         {
             // Reached when Inputs is not an array. If it is not an object either, this throws out
             // of Initialize.
-            mm = JsonSerializer.Deserialize<FingerPrintView>(jsonStr) ?? new();
+            fingerPrint = JsonSerializer.Deserialize<FingerPrintView>(jsonStr) ?? new();
         }
 
-        FingerPrintCount = mm.Count;
-        FingerPrintDate = mm.Date ?? "";
+        FingerPrintCount = fingerPrint.Count;
+        FingerPrintDate = fingerPrint.Date ?? "";
 
         var res = await userRequestService.GetUserInfoByEntityCode("Account.UserInformation", Task.CustomerKey);
-        var n = new UserInfo();
+        var user = new UserInfo();
         var entityJson = res.EntitiesInfo ?? "[]";
 
         try
@@ -133,32 +133,32 @@ public class ManagerFingerPrintPageViewModel : ViewModelBase, IInitialize
         }
         catch { }
 
-        var k = JsonSerializer.Deserialize<UserInfo[]>(entityJson) ?? [];
+        var users = JsonSerializer.Deserialize<UserInfo[]>(entityJson) ?? [];
 
-        if (k.Length > 0)
+        if (users.Length > 0)
         {
-            n = k[0];
+            user = users[0];
         }
         #endregion
 
         // Built as "data:image;base64,<code>;". The iris category picks which document image is
         // used, and any unlisted category uses document one.
         string preDownloadedImage = "data:image;base64,";
-        if (n.Donwloaded)
+        if (user.Donwloaded)
         {
-            switch (mm.preDownloadedDataForIrisCategoryType)
+            switch (fingerPrint.preDownloadedDataForIrisCategoryType)
             {
                 case "KnowIrisReviewService.png":
-                    preDownloadedImage += n.Document_Four_Image_Code;
+                    preDownloadedImage += user.Document_Four_Image_Code;
                     break;
                 case "new_nationality_pattern_with_registernumber.JPG":
-                    preDownloadedImage += n.Document_Three_Image_Code;
+                    preDownloadedImage += user.Document_Three_Image_Code;
                     break;
                 case "residence_card_without_register_number.png":
-                    preDownloadedImage += n.Document_Two_Image_Code;
+                    preDownloadedImage += user.Document_Two_Image_Code;
                     break;
                 default:
-                    preDownloadedImage += n.Document_One_Image_Code;
+                    preDownloadedImage += user.Document_One_Image_Code;
                     break;
             }
         }

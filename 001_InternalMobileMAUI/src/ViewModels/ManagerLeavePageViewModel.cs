@@ -205,8 +205,7 @@ public class ManagerLeavePageViewModel : ViewModelBase, IInitialize
     private async void DoApproval(string action)
     {
         string guid = task.ReqGuid;
-        string text = managerNotes;
-        ResultMessage<string> result = await leaveService.DoApprovalAction(new WFBaseData { WfId = Guid.Parse(guid), WfState = action, UserActionNotes = text });
+        ResultMessage<string> result = await leaveService.DoApprovalAction(new WFBaseData { WfId = Guid.Parse(guid), WfState = action, UserActionNotes = managerNotes });
         // The leading slash makes this an absolute Prism navigation, which replaces the stack. The
         // result page is shown for success and failure alike.
         await NavigationService.NavigateAsync($"/{nameof(ErrorResultPage)}", new[]

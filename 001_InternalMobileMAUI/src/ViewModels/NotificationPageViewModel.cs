@@ -19,7 +19,7 @@ namespace InternalMobileMAUI.ViewModels
         /// Reused by every command below; each overwrites it with the encrypted id just before its
         /// own service call.
         /// </summary>
-        private string _pv;
+        private string _encryptedId;
         private ICommand refreshCommand;
         private ICommand selectNotificationCommand;
         private ICommand markAllAsReadCommand;
@@ -75,11 +75,11 @@ namespace InternalMobileMAUI.ViewModels
         {
             // The literal "All" is encrypted in place of an id, so the request targets every
             // notification rather than one.
-            _pv = await DependencyService.Get<ICustomMethod>().Encrypt("All");
+            _encryptedId = await DependencyService.Get<ICustomMethod>().Encrypt("All");
             var hasNetwork = await _notificationService._networkService.IsConnected();
             if (hasNetwork)
             {
-                var response = await _notificationService.MarkNotificationsAsRead(_pv);
+                var response = await _notificationService.MarkNotificationsAsRead(_encryptedId);
                 if (response)
                 {
                     // The reload is awaited here, so the list is already current when the alert
@@ -96,11 +96,11 @@ namespace InternalMobileMAUI.ViewModels
 
         private async void SelectNotificationExceute(UserNotification notificationModel)
         {
-            _pv = await DependencyService.Get<ICustomMethod>().Encrypt(notificationModel.NtfId);
+            _encryptedId = await DependencyService.Get<ICustomMethod>().Encrypt(notificationModel.NtfId);
             var hasNetwork = await _notificationService._networkService.IsConnected();
             if (hasNetwork)
             {
-                var response = await _notificationService.GetNotifications(_pv);
+                var response = await _notificationService.GetNotifications(_encryptedId);
                 // A response with a request number opens the request detail. A successful one
                 // without it opens the notification's own detail. If the call fails, neither
                 // branch runs and nothing is marked read.
@@ -128,7 +128,7 @@ namespace InternalMobileMAUI.ViewModels
             }
         }
 
-        private async void DeleteNotificationCommandExcute(UserNotification obj)
+        private async void DeleteNotificationCommandExcute(UserNotification notification)
         {
             var result = await _notificationService._dialogService.ShowConfirmAsync(AppResources.AreYouSure, AppResources.DeleteThisNotification, AppResources.Yes, AppResources.No);
             // Declining leaves the item untouched and never shows the busy state.
@@ -136,13 +136,13 @@ namespace InternalMobileMAUI.ViewModels
 
             // Busy is set on this item only, not on the page. It is cleared on every path after
             // confirmation, including no network.
-            obj.IsBusy = true;
+            notification.IsBusy = true;
 
-            _pv = await DependencyService.Get<ICustomMethod>().Encrypt(obj.NtfId);
+            _encryptedId = await DependencyService.Get<ICustomMethod>().Encrypt(notification.NtfId);
             var hasNetwork = await _notificationService._networkService.IsConnected();
             if (hasNetwork)
             {
-                var response = await _notificationService.DeleteNotifications(_pv);
+                var response = await _notificationService.DeleteNotifications(_encryptedId);
                 if (response)
                 {
                     // The reload is not awaited, so the alert can show while the list is still
@@ -155,7 +155,7 @@ namespace InternalMobileMAUI.ViewModels
             {
                 await _notificationService._dialogService.ShowSnackbar(AppResources.NoInternetConnection, null, null, 3, true);
             }
-            obj.IsBusy = false;
+            notification.IsBusy = false;
         }
 
         private async void DeleteAllNotificationCommandExcute()
@@ -163,11 +163,11 @@ namespace InternalMobileMAUI.ViewModels
             var result = await _notificationService._dialogService.ShowConfirmAsync(AppResources.AreYouSure, AppResources.ClearAllNotifications, AppResources.Yes, AppResources.No);
             if (!result) return;
 
-            _pv = await DependencyService.Get<ICustomMethod>().Encrypt("All");
+            _encryptedId = await DependencyService.Get<ICustomMethod>().Encrypt("All");
             var hasNetwork = await _notificationService._networkService.IsConnected();
             if (hasNetwork)
             {
-                var response = await _notificationService.DeleteNotifications(_pv);
+                var response = await _notificationService.DeleteNotifications(_encryptedId);
                 if (response)
                 {
                     // Unlike the single delete, the list is current when the alert appears.

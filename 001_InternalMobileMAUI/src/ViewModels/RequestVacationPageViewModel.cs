@@ -81,8 +81,7 @@ namespace InternalMobileMAUI.ViewModels
             Balance = 0 +" "+ AppResources.NotificationsText_Day;
             // With no leave type the selection stays null. Otherwise Key must be an integer
             // string: int.Parse throws on a null Key and on text like "abc".
-            IdValueModel type = vacationDetails.VacationType == null ? null : new IdValueModel() { ID =int.Parse( vacationDetails.VacationType?.Key), Value = vacationDetails.VacationType?.Value };
-            SelectedType = type;
+            SelectedType = vacationDetails.VacationType == null ? null : new IdValueModel() { ID =int.Parse( vacationDetails.VacationType?.Key), Value = vacationDetails.VacationType?.Value };
             EntityName = vacationDetails.EntityName;
             Duration = vacationDetails.Duration;
             VacationDate = vacationDetails.VacationDate;

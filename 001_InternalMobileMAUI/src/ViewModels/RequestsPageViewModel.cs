@@ -38,7 +38,7 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
 
     public async void Initialize(INavigationParameters parameters)
     {
-        Requests = await GetUserTasks(currentPage);
+        Requests = await GetUserRequests(currentPage);
         // Reads the field that the Requests setter has just assigned.
         IsEmptyRequests = !requests.Any();
     }
@@ -159,7 +159,7 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
         // Refresh replaces the whole list with page 0. Setting IsRefreshing to false afterwards
         // stops the pull-to-refresh indicator.
         pageCount = 0;
-        Requests = await GetUserTasks(currentPage);
+        Requests = await GetUserRequests(currentPage);
         IsRefreshing = false;
     }
 
@@ -167,7 +167,7 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
     {
         // Advances one page per call. For example, after two load-more calls currentPage is 2.
         pageCount = currentPage + 1;
-        var requests = await GetUserTasks(currentPage);
+        var requests = await GetUserRequests(currentPage);
         // The local requests holds only the new page, while this.requests is the current list. A
         // new collection is built and assigned, so the view rebinds the whole list.
         Requests = new ObservableCollection<UserRequestModel>(this.requests.Concat(requests).ToList());
@@ -177,12 +177,10 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
     {
         var result = await NavigationService.NavigateAsync($"{nameof(FilterRequestPage)}");
         // The list is reloaded from page 0 only when navigation to the filter page succeeds.
-        var region = result.Success;
-
-        if (region)
+        if (result.Success)
         {
             pageCount = 0;
-            Requests = await GetUserTasks(currentPage);
+            Requests = await GetUserRequests(currentPage);
         }
     }
 
@@ -200,14 +198,14 @@ public partial class RequestsPageViewModel : ViewModelBase, IInitialize
         filterType = parameters.GetValue<string>("Type");
         filterStatus = parameters.GetValue<string>("Status");
         pageCount = 0;
-        Requests = await GetUserTasks(currentPage);
+        Requests = await GetUserRequests(currentPage);
         IsEmptyRequests = !requests.Any();
     }
 
     /// <summary>
     /// One page (from 0) of the user's own requests, with the chosen filter.
     /// </summary>
-    private async Task<ObservableCollection<UserRequestModel>> GetUserTasks(int page)
+    private async Task<ObservableCollection<UserRequestModel>> GetUserRequests(int page)
     {
         var list = await userRequestService.GetMyRequests(page + 1, type: filterType, status: filterStatus);
         return new ObservableCollection<UserRequestModel>(list ?? []);

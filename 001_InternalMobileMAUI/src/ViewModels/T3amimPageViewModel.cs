@@ -116,7 +116,7 @@ namespace InternalMobileMAUI.ViewModels
         }
         #endregion
 
-        #region Life cycle
+        #region Load more and refresh
         private DelegateCommand loadMoreCommand;
         private DelegateCommand refreshCommand;
         public DelegateCommand LoadMoreCommand => loadMoreCommand ?? (loadMoreCommand = new DelegateCommand(ExecuteLoadMoreCommand));

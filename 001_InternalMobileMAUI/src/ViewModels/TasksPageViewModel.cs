@@ -57,13 +57,13 @@ namespace InternalMobileMAUI.ViewModels
             get => itemsSource;
             set { this.itemsSource = value; RaisePropertyChanged(); }
         }
-        private async void SelectItem(object obj)
+        private async void SelectItem(object item)
         {
             // The detail page can read the chosen item under "package" and the whole current list
             // under "pkg".
-            Preferences.Set("package", JsonConvert.SerializeObject(obj));
+            Preferences.Set("package", JsonConvert.SerializeObject(item));
             Preferences.Set("pkg", JsonConvert.SerializeObject(this.itemsSource));
-            if (obj is ServiceRequest task && TaskPages.TryGetValue(task.ServiceCode ?? "", out var page))
+            if (item is ServiceRequest task && TaskPages.TryGetValue(task.ServiceCode ?? "", out var page))
                 await this.NavigationService
                     .NavigateAsync(page.Name, new NavigationParameters { { page.Key, task }, { "Guid", task.ReqGuid } });
         }

@@ -256,7 +256,7 @@ namespace InternalMobileMAUI.ViewModels
             var newRequest = new ServicesRequestMessage(IsManagement ? selectedServices.Id : serviceType.Id, subServiceName, subServiceId, description, serviceType.Id);
 
             // Disposing the dialog closes it when the call completes or throws.
-            using (StatusDialog embeddedIn = StatusDialog.Display(AppResources.SubmitServiceWaitingMessage, App.CurrentPage))
+            using (StatusDialog dialog = StatusDialog.Display(AppResources.SubmitServiceWaitingMessage, App.CurrentPage))
             {
                 apiResult = await Send(newRequest);
             }
@@ -333,7 +333,7 @@ namespace InternalMobileMAUI.ViewModels
             ResultMessage<PostResult> apiResult;
             var newRequest = new ServicesRequestMessage(selectedServices, subServiceName, subServiceId, description, serviceType.Id);
 
-            using (StatusDialog embeddedIn = StatusDialog.Display(AppResources.SubmitServiceWaitingMessage))
+            using (StatusDialog dialog = StatusDialog.Display(AppResources.SubmitServiceWaitingMessage))
             {
                 apiResult = await Send(newRequest);
             }
@@ -451,7 +451,7 @@ namespace InternalMobileMAUI.ViewModels
 
             ResultMessage<PostResult> apiResult;
 
-            using (StatusDialog embeddedIn = StatusDialog.Display(AppResources.SubmitServiceWaitingMessage, App.CurrentPage))
+            using (StatusDialog dialog = StatusDialog.Display(AppResources.SubmitServiceWaitingMessage, App.CurrentPage))
             {
                 var cancel = new ServicesRequestMessage { RequestID = id.ToString() };
                 apiResult = await (IsManagement ? ((IManagement)technicalSupportService).CancelRequest(cancel) : ((ITechnical)technicalSupportService).CancelRequest(cancel));

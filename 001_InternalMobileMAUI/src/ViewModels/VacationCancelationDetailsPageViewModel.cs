@@ -265,7 +265,6 @@ namespace InternalMobileMAUI.ViewModels
             // loaded vacation.
             var startDateTime = DatesConverter.JoinDateAndTime(FormModel.FormModelVacation.FromDate, vacation.SpecificFromHour, vacation.SpecificFromMinutes);
             var endDateTime = DatesConverter.JoinDateAndTime(FormModel.FormModelVacation.ToDate, vacation.SpecificToHour, vacation.SpecificToMinutes);
-            var reason = note;
             ServicesRequestMessage parameters = new ServicesRequestMessage
             {
                 ProcessActions = new List<ProcessAction>
@@ -284,7 +283,7 @@ namespace InternalMobileMAUI.ViewModels
                     ToDate = endDateTime,
                     Hours = vacation.Hours,
                     UploadFiles = vacation.UploadFiles,
-                    Note = reason,
+                    Note = note,
                     SpecificFromHour = vacation.SpecificFromHour,
                     SpecificFromMinutes = vacation.SpecificFromMinutes,
                     SpecificToHour = vacation.SpecificToHour,

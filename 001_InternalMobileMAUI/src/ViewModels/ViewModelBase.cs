@@ -510,8 +510,7 @@ namespace InternalMobileMAUI.ViewModels
                     }
                     else if (ContextCompat.CheckSelfPermission(activity, Android.Manifest.Permission.Camera) == Permission.Denied)
                     {
-                        bool res = await BioMetricAuthentication();
-                        return res;
+                        return await BioMetricAuthentication();
                     }
 
                     var status = await Permissions.CheckStatusAsync<Permissions.Camera>();
@@ -526,8 +525,7 @@ namespace InternalMobileMAUI.ViewModels
                         }
                         if (status == PermissionStatus.Denied)
                         {
-                            bool res = await BioMetricAuthentication();
-                            return res;
+                            return await BioMetricAuthentication();
                         }
                     }
                     else

@@ -116,28 +116,28 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
 			ServiceRequest pageValues = null;
 			bool isCompleted = true;
 
-			if (parameters.ContainsKey("From") && parameters["From"] is ServiceRequest pageValues1)
+			if (parameters.ContainsKey("From") && parameters["From"] is ServiceRequest fromValues)
 			{
-				pageValues = pageValues1;
+				pageValues = fromValues;
 				// A request counts as completed once at least one of its tasks is completed, e.g.
 				// CompletedTasksCount 1 is completed and 0 is not.
 				isCompleted = pageValues.CompletedTasksCount > 0;
 			}
-			else if (parameters.ContainsKey("fromRequest") && parameters["fromRequest"] is ServiceRequest pageValues2)
+			else if (parameters.ContainsKey("fromRequest") && parameters["fromRequest"] is ServiceRequest requestValues)
 			{
-				pageValues = pageValues2;
+				pageValues = requestValues;
 				isCompleted = pageValues.CompletedTasksCount > 0;
 			}
-			else if (parameters.ContainsKey("fromTask") && parameters["fromTask"] is ArchivedTask pageValues3)
+			else if (parameters.ContainsKey("fromTask") && parameters["fromTask"] is ArchivedTask archivedTask)
 			{
 				// An archived task is opened by using its TaskID as the request ID. Archived tasks
 				// and cached requests always count as completed.
-				pageValues = new ServiceRequest { RequestID = pageValues3.TaskID };
+				pageValues = new ServiceRequest { RequestID = archivedTask.TaskID };
 				isCompleted = true;
 			}
-			else if (parameters.ContainsKey("ViewModel") && parameters["ViewModel"] is ServiceRequest pageValues4)
+			else if (parameters.ContainsKey("ViewModel") && parameters["ViewModel"] is ServiceRequest viewModelValues)
 			{
-				pageValues = pageValues4;
+				pageValues = viewModelValues;
 				isCompleted = true;
 			}
 			else if (parameters.ContainsKey("FromNotification") && parameters["FromNotification"] is MessageModel msg && msg.DataObj is ServiceRequest request)
@@ -418,38 +418,37 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
         {
             ExecuteWithLoader(async () =>
             {
-                string accept = FacilityMaintenanceAction.Accept;
 
 
-                ServicesRequestMessage message_ViewModel = new ServicesRequestMessage()
+                ServicesRequestMessage message = new ServicesRequestMessage()
                 {
                     RequestID = taskService.IdValue,
                     ProcessName = taskService.ProcessName,
-                    RequestStatus = accept,
+                    RequestStatus = FacilityMaintenanceAction.Accept,
                     Data = new List<AttRecord>()
                 };
 
-                var IsSaved = await _facilitiesMaintainanceService.DoAction(message_ViewModel);
+                var result = await _facilitiesMaintainanceService.DoAction(message);
 
                 // A null result gives a short failure alert. A failure with a message opens a
                 // dialog. A failure without a message gives no feedback.
-                if (IsSaved == null)
+                if (result == null)
                 {
                     DependencyService.Get<IMessageBoxService>().ShortAlert(staticText.msg_FaildSend);
 
                 }
-                else if (IsSaved.IsSuccess == false && IsSaved.Message != null)
+                else if (result.IsSuccess == false && result.Message != null)
                 {
 
-                    await DisplayMessageResult(new ResultMessage<string>() { Message = IsSaved.Message, IsSuccess = false });
+                    await DisplayMessageResult(new ResultMessage<string>() { Message = result.Message, IsSuccess = false });
                     return;
                 }
-                else if (IsSaved.IsSuccess == true)
+                else if (result.IsSuccess == true)
                 {
-                    SuccessRequest(IsSaved);
+                    SuccessRequest(result);
                     // The page navigates back first, and the success alert is shown afterwards.
                     await NavigationService.GoBackAsync();
-                    AlertSuccessMessage(IsSaved.Message);
+                    AlertSuccessMessage(result.Message);
                 }
             });
         }
@@ -458,16 +457,15 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
         {
             ExecuteWithLoader(async () =>
             {
-                string Reject = FacilityMaintenanceAction.Reject;
 
 
 
-                var message_ViewModel = new ServicesRequestMessage()
+                var message = new ServicesRequestMessage()
                 {
 
                     RequestID = taskService.IdValue,
                     ProcessName = taskService.ProcessName,
-                    RequestStatus = Reject,
+                    RequestStatus = FacilityMaintenanceAction.Reject,
                     Data = new List<TaskIdMapper>() {
                     new TaskIdMapper(){
                         RequestID = taskService.IdValue,
@@ -480,24 +478,24 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.FacilitiesMaintainance
                 };
                 // Reject saves through ServiceSaveAction and carries the notes, while accept uses
                 // FacilitiesMaintenanceSaveAction with an empty attachment list.
-                var IsSaved = await _facilitiesMaintainanceService.DoAction(message_ViewModel);
-                if (IsSaved == null)
+                var result = await _facilitiesMaintainanceService.DoAction(message);
+                if (result == null)
                 {
                     DependencyService.Get<IMessageBoxService>().ShortAlert(staticText.msg_FaildSend);
 
                 }
-                else if(IsSaved.IsSuccess == false && IsSaved.Message != null)
+                else if(result.IsSuccess == false && result.Message != null)
                 {
 
-					await DisplayMessageResult(new ResultMessage<string>() { Message = IsSaved.Message, IsSuccess = false });
+					await DisplayMessageResult(new ResultMessage<string>() { Message = result.Message, IsSuccess = false });
 					return;
 				}
 
-                else if (IsSaved.IsSuccess == true)
+                else if (result.IsSuccess == true)
                 {
-                    rejectRequest(IsSaved);
+                    rejectRequest(result);
                     await NavigationService.GoBackAsync();
-                    AlertSuccessMessage(IsSaved.Message);
+                    AlertSuccessMessage(result.Message);
                 }
             });
         }

@@ -201,7 +201,7 @@ public class NewFacilityMaintainancePageViewModel : ViewModelBase, IInitialize
     {
         // Types are loaded before any parameter is read, so the type list is filled before a
         // detail lookup starts.
-        var facilityTypes = await _facilitiesMaintainanceService.GetFaultyTypeLookups(); Types = facilityTypes;
+        Types = await _facilitiesMaintainanceService.GetFaultyTypeLookups();
         // Each parameter is optional. A missing key leaves the matching property unchanged.
         if (parameters.TryGetValue("id", out string id))
         {

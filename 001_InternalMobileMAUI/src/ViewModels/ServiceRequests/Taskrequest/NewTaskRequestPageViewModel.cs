@@ -22,8 +22,8 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     #endregion
 
     #region Fields
-    private ServiceRequest reqq;
-    private ServiceRequest taskk;
+    private ServiceRequest request;
+    private ServiceRequest taskRequest;
 
     private int taskDuration;
     private string requestNum;
@@ -97,10 +97,10 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
             // The services page opens a new task with request number "0".
             if (parameters.ContainsKey("Request") && parameters.GetValue<ServiceRequest>("Request")?.ReqNo is not (null or "0"))
             {
-                if (reqq is null)
+                if (request is null)
                 {
                     Request = (ServiceRequest)parameters["Request"];
-                    taskTask = taskServices.GetTask(reqq.ReqNo, Setting.UserPV);
+                    taskTask = taskServices.GetTask(request.ReqNo, Setting.UserPV);
                     if (IsBusy)
                         IsBusy = false;
                     isFirstInit = true;
@@ -110,10 +110,10 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
             }
             else if (parameters.ContainsKey("Task"))
             {
-                if (taskk is null)
+                if (taskRequest is null)
                 {
                     Task_ = (ServiceRequest)parameters["Task"];
-                    taskTask = taskServices.GetTask(taskk.ReqNo, Setting.UserPV);
+                    taskTask = taskServices.GetTask(taskRequest.ReqNo, Setting.UserPV);
                     if (IsBusy)
                         IsBusy = false;
                     isFirstInit = true;
@@ -129,7 +129,7 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
                 IsSendVisible = true;
                 BtnSendText = "Assign";
             }
-            if ((reqq ?? taskk) is { } opened)
+            if ((request ?? taskRequest) is { } opened)
             {
                 // The employee the task waits for sends its progress; its manager decides on the closing.
                 var mine = opened.RequestedByPvID == Setting.UserPV;
@@ -161,7 +161,7 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
             }
             else if (isFirstInit)
             {
-                attachementsTask = GetApprovalAttachs((reqq ?? taskk).TypeNo, (reqq ?? taskk).ReqNo);
+                attachementsTask = GetApprovalAttachs((request ?? taskRequest).TypeNo, (request ?? taskRequest).ReqNo);
             }
             if (parameters.ContainsKey("BusyMode"))
             {
@@ -235,20 +235,20 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     {
         set
         {
-            if (reqq != value)
+            if (request != value)
             {
-                reqq = value;
-                if (reqq is not null)
+                request = value;
+                if (request is not null)
                 {
-                    RequestNum = reqq.ReqNo;
-                    TaskTitle = reqq.ReqSubject;
-                    TaskDetails = reqq.ReqDescription;
-                    StartDate = reqq.ReqStartDate;
-                    EndDate = reqq.ReqEndDate;
-                    UserNotes = reqq.UserNotes;
-                    StatusIcon = reqq.StatusIcon;
-                    StatusColor = reqq.StatusColor;
-                    StatusTitle = reqq.StatusTitle;
+                    RequestNum = request.ReqNo;
+                    TaskTitle = request.ReqSubject;
+                    TaskDetails = request.ReqDescription;
+                    StartDate = request.ReqStartDate;
+                    EndDate = request.ReqEndDate;
+                    UserNotes = request.UserNotes;
+                    StatusIcon = request.StatusIcon;
+                    StatusColor = request.StatusColor;
+                    StatusTitle = request.StatusTitle;
                 }
             }
         }
@@ -261,20 +261,20 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     {
         set
         {
-            if (taskk != value)
+            if (taskRequest != value)
             {
-                taskk = value;
-                if (taskk is not null)
+                taskRequest = value;
+                if (taskRequest is not null)
                 {
-                    RequestNum = taskk.ReqNo;
-                    TaskTitle = taskk.ReqSubject;
-                    TaskDetails = taskk.ReqDescription;
-                    StartDate = taskk.ReqStartDate;
-                    EndDate = taskk.ReqEndDate;
-                    UserNotes = taskk.UserNotes;
-                    StatusIcon = taskk.StatusIcon;
-                    StatusColor = taskk.StatusColor;
-                    StatusTitle = taskk.StatusTitle;
+                    RequestNum = taskRequest.ReqNo;
+                    TaskTitle = taskRequest.ReqSubject;
+                    TaskDetails = taskRequest.ReqDescription;
+                    StartDate = taskRequest.ReqStartDate;
+                    EndDate = taskRequest.ReqEndDate;
+                    UserNotes = taskRequest.UserNotes;
+                    StatusIcon = taskRequest.StatusIcon;
+                    StatusColor = taskRequest.StatusColor;
+                    StatusTitle = taskRequest.StatusTitle;
                 }
             }
         }
@@ -526,7 +526,7 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     {
         try
         {
-            var opened = reqq ?? taskk;
+            var opened = request ?? taskRequest;
             var result = opened is null
                 ? await taskServices.AddTask(new ServicesRequestMessage
                 {
@@ -568,7 +568,7 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
     {
         if (param == ApprovalActions.ClosingReject.ToString())
         {
-            bool resultMessage;
+            bool succeeded;
             Banner banner;
             if (await Page.DisplayAlert(title: "Reject the closing", message: "Please confirm rejecting the closing, then write the notes.", accept: "Confirm", cancel: "Cancel"))
             {
@@ -584,12 +584,12 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
                 if (!string.IsNullOrEmpty(userNotes))
                 {
                     await Page.TurnOnBusyMode();
-                    PostResult? res = (await taskServices.DoApprovalAction(new WFBaseData { ServiceRequestID = reqq.ReqNo, UserAction = (int)ApprovalActions.ClosingReject, UserActionNotes = userNotes }))?.Data;
+                    PostResult? res = (await taskServices.DoApprovalAction(new WFBaseData { ServiceRequestID = request.ReqNo, UserAction = (int)ApprovalActions.ClosingReject, UserActionNotes = userNotes }))?.Data;
                     await Page.TurnOffBusyMode();
                     // Success means the service returned any non-null result.
-                    resultMessage = res is not null;
-                    banner = await resultMessage.MapMessage(PostModel.TaskClosingRejected, SuccessResult.TaskClosingRejected);
-                    if (resultMessage)
+                    succeeded = res is not null;
+                    banner = await succeeded.MapMessage(PostModel.TaskClosingRejected, SuccessResult.TaskClosingRejected);
+                    if (succeeded)
                     {
                         // Waits 1.5 seconds, goes back, then opens the success screen with the
                         // returned serial.
@@ -614,8 +614,8 @@ public class NewTaskRequestPageViewModel : ViewModelBase, IInitialize
         await NavigationService.NavigateAsync(nameof(AddEmployeePage),
             new NavigationParameters
             {
-                {"Request", reqq},
-                {"Task", taskk}
+                {"Request", request},
+                {"Task", taskRequest}
             });
     }
     #endregion

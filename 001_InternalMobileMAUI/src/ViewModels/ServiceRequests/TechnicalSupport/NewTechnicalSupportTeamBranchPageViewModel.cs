@@ -434,23 +434,23 @@ namespace InternalMobileMAUI.ViewModels.ServiceRequests.TechnicalSupport
         /// </summary>
         private async void SelectEmployee(object item)
         {
-            string str = string.Empty;
+            string name = string.Empty;
             if (item is EmployeeModel)
             {
-                str = ((EmployeeModel)item).NameAr;
+                name = ((EmployeeModel)item).NameAr;
             }
-            if (string.IsNullOrWhiteSpace(str))
+            if (string.IsNullOrWhiteSpace(name))
             {
                 return;
             }
             selectedEmployee = new IdValueModel
             {
-                Name = str,
+                Name = name,
                 Id = ((EmployeeModel)item).Number
             };
         }
 
-        private async void LoadEmployees()
+        private async void LoadServices()
         {
             try
             {
