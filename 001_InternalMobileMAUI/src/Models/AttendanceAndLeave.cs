@@ -12,12 +12,11 @@ namespace InternalMobileMAUI.Models
         public string ErrorMsg { set => errorMsg = value; }
         public string Data { set => data = value; }
         [Newtonsoft.Json.JsonIgnore]
-        public AttendanceAndLeaveFPData Data0
+        public AttendanceAndLeaveFPData DayRecord
         {
             get
             {
-                var ord = data == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<AttendanceAndLeaveFPData>(data);
-                return ord;
+                return data == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<AttendanceAndLeaveFPData>(data);
             }
         }
         public int Count { set => count = value; }
@@ -30,10 +29,10 @@ namespace InternalMobileMAUI.Models
         public bool Allow => status;
         public bool FingerprintAllow { get; set; }
         /// <summary>
-        /// The day's record (Data0), under the name the attendance page reads.
+        /// The day's record (DayRecord), under the name the attendance page reads.
         /// </summary>
         [Newtonsoft.Json.JsonIgnore]
-        public AttendanceAndLeaveFPData attendAndLeave => Data0;
+        public AttendanceAndLeaveFPData attendAndLeave => DayRecord;
     }
 
     /// <summary>

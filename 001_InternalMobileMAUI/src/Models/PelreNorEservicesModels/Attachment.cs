@@ -10,7 +10,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         string documentURl;
         string requestNumber;
         string description;
-        string issue;
+        string attachmentErrorMessage;
         string className;
         string classValue;
 
@@ -35,7 +35,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// They are the only readable members, so Json.NET serializes only these.
         /// </summary>
         [JsonProperty("<AttachmentStatus>k__BackingField")] public bool AttachmentStatus { get; set; }
-        public string AttachmentErrorMessage { set => issue = value; }
+        public string AttachmentErrorMessage { set => attachmentErrorMessage = value; }
         [JsonProperty("<AttachmentContent>k__BackingField")] public string AttachmentContent { get; set; }
         /// <summary>
         /// Json.NET reads and writes byte[] as a base64 string.

@@ -49,7 +49,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 		private ICollection<ServicesDataRequest> _servicesdatarequests;
 		private ServicesDevelopmentInfo _servicesdevelopmentinfo;
 		private ServicesTypeLookup _servicestypelookup;
-		private ICollection<Task> _tasks;
+		private ICollection<TaskEntity> _tasks;
 		private TechnicalSupportTicket _technicalsupportticket;
 		private USBPermissionInfo _usbpermissioninfo;
 		private VehicleRequest _vehiclerequest;
@@ -131,7 +131,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 		public virtual ICollection<ServicesDataRequest> ServicesDataRequests { set { _servicesdatarequests = value; } }
 		public virtual ServicesDevelopmentInfo ServicesDevelopmentInfo { set { _servicesdevelopmentinfo = value; } }
 		public virtual ServicesTypeLookup ServicesTypeLookup { set { _servicestypelookup = value; } }
-		public virtual ICollection<Task> Tasks { set { _tasks = value; } }
+		public virtual ICollection<TaskEntity> Tasks { set { _tasks = value; } }
 		public virtual TechnicalSupportTicket TechnicalSupportTicket { set { _technicalsupportticket = value; } }
 		public virtual USBPermissionInfo USBPermissionInfo { set { _usbpermissioninfo = value; } }
 		public virtual VehicleRequest VehicleRequest { set { _vehiclerequest = value; } }

@@ -39,7 +39,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
 				// If the info, its request or the attachment list is null, null is passed on.
 				// Select is lazy, so each Attachment is built only when ProcessAttachments
 				// enumerates it.
-				ProcessAttachments(value?.ServicesUsersRequest?.ServiceAttachments?.Select(x => new Attachment((int)x.AttachSource, x.FileServerPath)));
+				ProcessAttachments(value?.ServicesUsersRequest?.ServiceAttachments?.Select(x => new Attachment(x.AttachSource, x.FileServerPath)));
 			}
 		}
 		#endregion

@@ -10,7 +10,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public int ActionLogID { get; set; }
         public int TaskID { get; set; }
         /// <summary>
-        /// CreatedBy is a byte array, unlike the string user fields on Task; compare its contents,
+        /// CreatedBy is a byte array, unlike the string user fields on TaskEntity; compare its contents,
         /// not references.
         /// </summary>
         public byte[] CreatedBy { get; set; }
@@ -18,7 +18,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public System.DateTime CreatedOn { get; set; }
         public string ActionNote { get; set; }
 
-        public virtual Task Task { get; set; }
+        public virtual TaskEntity Task { get; set; }
         public virtual TaskActionLookup TaskActionLookup { get; set; }
     }
 }

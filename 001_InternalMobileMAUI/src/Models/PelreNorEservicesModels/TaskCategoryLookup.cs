@@ -16,6 +16,6 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public bool isDeleted { get; set; }
     
-        public virtual ICollection<Task> Tasks { get; set; }
+        public virtual ICollection<TaskEntity> Tasks { get; set; }
     }
 }

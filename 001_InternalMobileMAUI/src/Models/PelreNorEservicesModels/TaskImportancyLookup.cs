@@ -11,11 +11,11 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
     {
         public int ImportancyID { get; set; }
         /// <summary>
-        /// This Importancy is text, while Task.Importancy is an int; don't mix the two.
+        /// This Importancy is text, while TaskEntity.Importancy is an int; don't mix the two.
         /// </summary>
         public string Importancy { get; set; }
         public bool isDeleted { get; set; }
     
-        public virtual ICollection<Task> Tasks { get; set; }
+        public virtual ICollection<TaskEntity> Tasks { get; set; }
     }
 }

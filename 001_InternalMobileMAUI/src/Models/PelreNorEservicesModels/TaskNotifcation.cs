@@ -17,7 +17,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public int TaskStatusID { get; set; }
 
 
-        public virtual Task Task { get; set; }
+        public virtual TaskEntity Task { get; set; }
         public virtual TaskStatusLookup TaskStatusLookup { get; set; }
     }
 }

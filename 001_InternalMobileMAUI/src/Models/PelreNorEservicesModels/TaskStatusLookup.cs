@@ -17,7 +17,7 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// Tasks and notifications both reach this lookup through their own TaskStatusID; either
         /// collection is null until assigned.
         /// </summary>
-        public virtual ICollection<Task> Tasks { get; set; }
+        public virtual ICollection<TaskEntity> Tasks { get; set; }
         public virtual ICollection<TaskNotifcation> TaskNotifcations { get; set; }
     }
 }

@@ -12,12 +12,12 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         public int SubCategoryID { get; set; }
         public string SubCategory { get; set; }
         /// <summary>
-        /// A Task stores CategoryID and SubCategoryID separately; nothing here checks they agree
+        /// A TaskEntity stores CategoryID and SubCategoryID separately; nothing here checks they agree
         /// with this CategoryID.
         /// </summary>
         public int CategoryID { get; set; }
         public bool isDeleted { get; set; }
     
-        public virtual ICollection<Task> Tasks { get; set; }
+        public virtual ICollection<TaskEntity> Tasks { get; set; }
     }
 }

@@ -23,14 +23,14 @@ namespace InternalMobileMAUI.Models.PelreNorEservicesModels
         /// </summary>
         public virtual ICollection<VehicleRequest> VehicleRequests
         {
-            get { return _VehicleRequests1; }
-            set { _VehicleRequests1 = value; }
+            get { return _VehicleRequests; }
+            set { _VehicleRequests = value; }
         }
       
         public virtual ICollection<VehicleRequest> VehicleRequests1
         {
-            get { return _VehicleRequests; }
-            set { _VehicleRequests = value; }
+            get { return _VehicleRequests1; }
+            set { _VehicleRequests1 = value; }
         }
     }
 }
