@@ -2,7 +2,6 @@ namespace InternalMobileMAUI.NativeApi
 {
     public interface IHijriDate
     {
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void Show(int minYear = 1430, int MaxYear = 1450, DateTime? selectedDate = null, int range = 0);
 
         /// <summary>

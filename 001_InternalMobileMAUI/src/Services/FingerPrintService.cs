@@ -56,7 +56,7 @@ namespace InternalMobileMAUI.Services
         }
 
         //根据RequestNumber删除指纹申请单
-        public async Task<ResultMessage<string>> CancelLeave(ServicesRequestMessage model)
+        public async Task<ResultMessage<string>> CancelFingerPrint(ServicesRequestMessage model)
         {
             var requestUri = ApiRoutes.FingerPrint.Cancel;
 

@@ -14,7 +14,6 @@ public interface IArchiveService
     /// </summary>
     /// <param name="attachmentContent">كود المرفق</param>
     /// <returns>مسار الملف المنزل</returns>
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<string> DownloadFile(string attachmentContent);
     /// <summary>
     /// تنزيل مرفق الطلب وتخزينه على الجهاز
@@ -23,12 +22,10 @@ public interface IArchiveService
     /// <param name="documentID">رقم المستند</param>
     /// <param name="documentURL">رابط المستند</param>
     /// <returns>مسار الملف المنزل</returns>
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<string> DownloadFile(string appID, string documentID, string documentURL);
     /// <summary>
     /// Takes one string like the single-argument DownloadFile but is a separate call. Callers pick
     /// one by name.
     /// </summary>
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<string> DownloadEmpPhoto(string attachmentContent);
 }

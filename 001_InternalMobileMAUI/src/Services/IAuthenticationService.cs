@@ -7,39 +7,29 @@ namespace InternalMobileMAUI.Services;
 
 public interface IAuthenticationService
 {
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<ResultMessage<TokenResult>> Token(string username, string password);
     /// <summary>
     /// Takes no arguments, so the token it refreshes comes from state held outside the call.
     /// </summary>
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<ResultMessage<TokenResult>> RefreshToken();
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<UserInfo> GetUserInfo(string userPv);
     /// <summary>
     /// The overload without userPv works from state held outside the call rather than an explicit
     /// user.
     /// </summary>
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<UserInfo> GetUserInfo();
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<UserInfo> GetUserInfoWithClaims();
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<ActionStatus> ResetPassword(ResetPasswordInfo info);
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<ResultMessage<string>> ResetPwdCheckUser(ResetPasswordInfo info);
     /// <summary>
     /// Both this and SetFirebaseToken take a whole UserDevice. Which fields each one reads is set
     /// by the implementation.
     /// </summary>
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<GenericResponse<UserDevice>> CheckAddUserDevice(UserDevice userDevice);
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<GenericResponse<UserDevice>> SetFirebaseToken(UserDevice userDevice);
     /// <summary>
     /// isDeleted is a nullable bool with three states, and its default null is distinct from false.
     /// </summary>
-    [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     Task<List<UserDevice>> GetAllDevices(string userpv, bool? isDeleted = null);
     /// <summary>
     /// Reads the signed-in user's details from the gateway and stores them in Setting.UserInfo.

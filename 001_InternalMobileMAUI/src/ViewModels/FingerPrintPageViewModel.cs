@@ -260,7 +260,7 @@ public class FingerPrintPageViewModel : ViewModelBase, IInitialize
     {
         try
         {
-            var r = await fingerPrintService.CancelLeave(new ServicesRequestMessage { RequestId = Request.Id, Notes = CancelNotes });
+            var r = await fingerPrintService.CancelFingerPrint(new ServicesRequestMessage { RequestId = Request.Id, Notes = CancelNotes });
             if (r.Result == "OK")
             {
                 ReopenForm(r.Message);
