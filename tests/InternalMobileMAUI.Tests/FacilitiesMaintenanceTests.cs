@@ -43,6 +43,7 @@ public class FacilitiesMaintenanceTests
         employee.Execute("type buildSite Building A, floor 2");
         employee.Execute("type description Water leaking from the ceiling");
         employee.Execute("tap attach");
+        Until(employee, "leak.png");
         employee.Execute("tap send");
         Assert.Contains("was sent", Until(employee, "was sent"));
         var number = Session.Wait(employee, ContainerLocator.Container.Resolve<IUserRequestService>().GetMyRequests(1, 1, "Facilities maintenance")).Single().RequestId;
